@@ -1,0 +1,112 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace TalveRel
+{
+    public partial class EditPassword : Form
+    {
+        private Password password;
+        public Password Password { get => password; }
+        public EditPassword()
+        {
+            InitializeComponent();
+            password = new Password();
+            passwordBindingSource.DataSource = password;
+            createChangedGroupBox.Visible = false;
+        }
+        public EditPassword(long id)
+        {
+            InitializeComponent();
+            // Single throws unless exactly one entry has this id.
+            password = Program.TrEnt.Passwords.Where(p => p.Id == id).Single();
+            passwordBindingSource.DataSource = password;
+            // The password box has no data binding, so it is filled by hand here and read back on
+            // OK.
+            passwordBox.Text = Program.Crypt.Decrypt(password.Password1, password.Guid);
+            addMore.Visible = false;
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            if (name.Text == "")
+            {
+                LorsaRix.BbCsStandardLib.Alerts.Error("Name could not be empty");
+                this.name.Focus();
+                return;
+            }
+            password.Change_date = DateTime.Now;
+            // Id 0 marks an entry not yet saved; only then are the creation date and Guid set and
+            // the entity added.
+            if (password.Id == 0)
+            {
+                password.Creation_date = password.Change_date;
+                password.Guid = Guid.NewGuid().ToString();
+                Program.TrEnt.Passwords.Add(password);
+            }
+            // Runs after the Id check so a new entry already has its Guid, which is passed to
+            // Encrypt with the text.
+            password.Password1 = Program.Crypt.Encrypt(passwordBox.Text, password.Guid);
+            Program.TrEnt.SaveChanges(false);
+
+            if (addMore.Checked)
+            {
+                password = new Password();
+                passwordBindingSource.DataSource = password;
+                this.passwordBox.Text = "";
+                this.name.Focus();
+            }
+            else
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+        }
+
+        private void goUrl_Click(object sender, EventArgs e)
+        {
+            if (url.Text.Length > 0)
+            {
+                String waURL = url.Text;
+                #region validacion de url
+                if (!System.Text.RegularExpressions.Regex.IsMatch(url.Text, "^(ht)|ftps?://",
+                    System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                {
+                    waURL = "http://" + waURL;
+                }
+                #endregion
+                try
+                {
+                    System.Diagnostics.Process.Start(waURL);
+                }
+                catch (Exception ex)
+                {
+                    LorsaRix.BbCsStandardLib.Alerts.Error(ex);
+                }
+            }
+        }
+
+        private void cancelButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void viewpassCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            passwordBox.UseSystemPasswordChar = !viewpassCheckBox.Checked;
+        }
+
+        private void copyPassButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // SetText throws on an empty box; that is reported through Debug.
+                Clipboard.SetText(passwordBox.Text);
+            }
+            catch (Exception ex)
+            {
+                LorsaRix.BbCsStandardLib.Alerts.Debug(ex);
+            }
+        }
+    }
+}

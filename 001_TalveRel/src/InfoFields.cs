@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace TalveRel
+{
+    public class InfoFields
+    {
+        public string Title { get; set; }
+        /// <summary>
+        /// Throws if KeywordArray is null, since the constructor leaves it unset; an empty list
+        /// yields "".
+        /// </summary>
+        public string Keywords { get => string.Join("; ", this.KeywordArray); }
+        public List<string> KeywordArray { get; set; }
+        public long Id { get; set; }
+
+        public InfoFields()
+        {
+        }
+    }
+
+    public class InfoFieldsComparer : IEqualityComparer<InfoFields>
+    {
+        public bool Equals(InfoFields b1, InfoFields b2)
+        {
+            // A null on either side counts as unequal, even when both are null.
+            if (b1 == null || b2 == null)
+                return false;
+
+            // Identity is the Id alone; Title and keywords are ignored.
+            return b1.Id == b2.Id;
+        }
+
+        public int GetHashCode(InfoFields b)
+        {
+            return (b == null ? 0 : b.Id.GetHashCode());
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+namespace TalveRel {
+	/// <summary>
+	/// Print state is static, so only one print job can run at a time.
+	/// </summary>
+	public static class TextBoxPrinter {
+		/// <summary>
+		/// A <see cref="Font"/> representing the font to use for printing the content of the <see cref="TextBox"/>.
+		/// </summary>
+		private static Font printFont = new Font( "Arial", 10 );
+
+		/// <summary>
+		/// An <see cref="int"/> containing the number representing the last line to print from the <see cref="TextBox"/>.
+		/// </summary>
+		private static int lineIndex = 0;
+
+		private static TextBox textBox;
+
+		private static string title;
+
+		public static Font PrintFont { get => printFont; set => printFont = value; }
+
+		/// <summary>
+		/// Allows a user to print a <see cref="TextBox"/> via a <see cref="PrintDocument"/>, 
+		/// without being in a Print Preview control.
+		/// </summary>
+		public static void Print( this TextBox tBox ) {
+			Print( tBox, "" );
+		}
+
+		public static void Print( this TextBox tBox, string tit ) {
+			// Resets the shared state for each job; pages are then pulled one after another
+			// through PrintPage.
+			lineIndex = 0;
+			textBox = tBox;
+			title = tit;
+			var dlg = new PrintDialog();
+			// Page ranges and selection are turned off because NextLine always walks every line
+			// from the start.
+			dlg.AllowSomePages = dlg.AllowSelection = dlg.AllowCurrentPage = false;
+			if( dlg.ShowDialog() == DialogResult.OK ) {
+				var pd = new PrintDocument();
+				pd.PrinterSettings = dlg.PrinterSettings;
+				pd.PrintPage += PrintPage;
+				dlg.Dispose();
+				pd.Print();
+			}
+		}
+
+		/// <summary>
+		/// Returns the next line to be printed from the <see cref="TextBox"/>.
+		/// </summary>
+		/// <returns>A <see cref="string"/> containing string to print.</returns>
+		private static string NextLine() {
+			if( lineIndex < textBox.Lines.Length )
+				return textBox.Lines[lineIndex++];
+			else
+				return null;
+		}
+
+		/// <summary>
+		/// Prints one or more pages via a <see cref="PrintDocument"/>.
+		/// </summary>
+		/// <param name="sender">An <see cref="object"/> representing the sender of the event.</param>
+		/// <param name="ev">A <see cref="PrintPageEventArgs"/> containing args for the <see cref="PrintDocument"/>.</param>
+		private static void PrintPage( object sender, PrintPageEventArgs ev ) {
+			int leftMargin = (int)Math.Round( (double)ev.MarginBounds.Left );
+			int topMargin = (int)Math.Round( (double)ev.MarginBounds.Top );
+			int textWidth = (int)Math.Round( (double)ev.MarginBounds.Width );
+			int lineHeight = (int)Math.Round( printFont.GetHeight( ev.Graphics ) );
+			// Whole lines that fit the margin height. For example, 1000 units over a 16-unit font
+			// gives 62.
+			int linesPerPage = (int)Math.Round( ev.MarginBounds.Height / printFont.GetHeight( ev.Graphics ) );
+			int position = 0;
+			if( !string.IsNullOrEmpty( title ) ) {
+				Rectangle rect = new Rectangle( leftMargin, topMargin, textWidth, 3 * lineHeight );
+				ev.Graphics.DrawString( title, printFont, Brushes.Black, rect, new StringFormat() { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center } );
+				// Cleared after drawing so only the first page gets the title. The title takes
+				// three line heights, so the text starts at position 3.
+				title = null;
+				position = 3;
+			}
+
+			var line = (string)null;
+			while( position < linesPerPage && ( line = NextLine() ) != null ) {
+				// A line wider than the margin wraps. For example, width 1200 over textWidth 650
+				// takes 2 line heights. Max keeps empty lines at 1.
+				int rectHeight = Math.Max( 1, (int)Math.Ceiling( ev.Graphics.MeasureString( line, printFont ).Width / textWidth ) );
+				Rectangle rect = new Rectangle( leftMargin, topMargin + ( position * lineHeight ), textWidth, rectHeight * lineHeight );
+				ev.Graphics.DrawString( line, printFont, Brushes.Black, rect, new StringFormat() );
+				position += rectHeight;
+			}
+
+			// line is null only when the text ran out. If the loop stopped on a full page, it
+			// holds the last drawn line, so another page is requested.
+			ev.HasMorePages = ( line != null );
+		}
+	}
+}

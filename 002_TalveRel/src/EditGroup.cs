@@ -1,0 +1,159 @@
+using LorsaRix.BbCsWinFormLib;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace TalveRel
+{
+    /// <summary>
+    /// Form used to edit the existing groups.
+    /// </summary>
+    public class EditGroup : Form
+    {
+        private System.ComponentModel.IContainer components;
+        private Button ok;
+        private Button cancel;
+        private DataGridView sqlGrid;
+        private BindingSource groupBindingSource;
+        private DataGridViewTextBoxColumn idDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn obsDataGridViewTextBoxColumn;
+
+        /// <summary>
+        /// Creates a new instance of the class.
+        /// </summary>
+        /// <param name="mainForm">Main window of the application.</param>
+        public EditGroup (Form mainForm)
+        {
+            InitializeComponent();
+            MdiParent = mainForm;
+            // The grid edits the group objects loaded here; changes reach the store only through
+            // SaveChanges in ok_Click.
+            sqlGrid.DataSource = Program.TrCommEnt.Groups.OrderBy(g => g.Name).ToList();
+        }
+
+        private void ok_Click(object sender, EventArgs e)
+        {
+            Program.TrCommEnt.SaveChanges();
+            // Groups are reloaded only after a successful save.
+            Program.TrCommEnt.ReloadGroups();
+            Close();
+        }
+
+        /// <summary>
+        /// Cancel does not call SaveChanges, so grid edits are not written here.
+        /// </summary>
+        private void cancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(EditGroup));
+            ok = new Button();
+            cancel = new Button();
+            sqlGrid = new DataGridView();
+            idDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            obsDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            groupBindingSource = new BindingSource(components);
+            ((System.ComponentModel.ISupportInitialize)sqlGrid).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)groupBindingSource).BeginInit();
+            SuspendLayout();
+            // 
+            // ok
+            // 
+            ok.Anchor = AnchorStyles.Bottom;
+            ok.Location = new System.Drawing.Point(58, 308);
+            ok.Name = "ok";
+            ok.Size = new System.Drawing.Size(75, 23);
+            ok.TabIndex = 1;
+            ok.Text = "O&K";
+            ok.UseVisualStyleBackColor = true;
+            ok.Click += new EventHandler(ok_Click);
+            // 
+            // cancel
+            // 
+            cancel.Anchor = AnchorStyles.Bottom;
+            cancel.Location = new System.Drawing.Point(153, 308);
+            cancel.Name = "cancel";
+            cancel.Size = new System.Drawing.Size(75, 23);
+            cancel.TabIndex = 2;
+            cancel.Text = "Cancel";
+            cancel.UseVisualStyleBackColor = true;
+            cancel.Click += new EventHandler(cancel_Click);
+            // 
+            // sqlGrid
+            // 
+            sqlGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            sqlGrid.AutoGenerateColumns = false;
+            sqlGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            sqlGrid.Columns.AddRange(new DataGridViewColumn[] {
+                idDataGridViewTextBoxColumn,
+                nameDataGridViewTextBoxColumn,
+                obsDataGridViewTextBoxColumn});
+            sqlGrid.DataSource = groupBindingSource;
+            sqlGrid.Location = new System.Drawing.Point(6, 7);
+            sqlGrid.Name = "sqlGrid";
+            sqlGrid.Size = new System.Drawing.Size(274, 278);
+            sqlGrid.TabIndex = 0;
+            // 
+            // idDataGridViewTextBoxColumn
+            // 
+            idDataGridViewTextBoxColumn.DataPropertyName = "Id";
+            idDataGridViewTextBoxColumn.HeaderText = "Id";
+            idDataGridViewTextBoxColumn.Name = "idDataGridViewTextBoxColumn";
+            idDataGridViewTextBoxColumn.Visible = false;
+            // 
+            // nameDataGridViewTextBoxColumn
+            // 
+            nameDataGridViewTextBoxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            nameDataGridViewTextBoxColumn.DataPropertyName = "Name";
+            nameDataGridViewTextBoxColumn.HeaderText = "Name";
+            nameDataGridViewTextBoxColumn.Name = "nameDataGridViewTextBoxColumn";
+            nameDataGridViewTextBoxColumn.Width = 60;
+            // 
+            // obsDataGridViewTextBoxColumn
+            // 
+            obsDataGridViewTextBoxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            obsDataGridViewTextBoxColumn.DataPropertyName = "Obs";
+            obsDataGridViewTextBoxColumn.HeaderText = "Obs";
+            obsDataGridViewTextBoxColumn.Name = "obsDataGridViewTextBoxColumn";
+            // 
+            // groupBindingSource
+            // 
+            groupBindingSource.DataSource = typeof(Group);
+            // 
+            // EditGroup
+            // 
+            AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(287, 343);
+            Controls.Add(sqlGrid);
+            Controls.Add(cancel);
+            Controls.Add(ok);
+            Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+            Name = "EditGroup";
+            ShowInTaskbar = false;
+            Text = "Edit groups";
+            ((System.ComponentModel.ISupportInitialize)sqlGrid).EndInit();
+            ((System.ComponentModel.ISupportInitialize)groupBindingSource).EndInit();
+            ResumeLayout(false);
+        }
+    }
+}
