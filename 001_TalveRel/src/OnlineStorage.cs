@@ -22,7 +22,7 @@ namespace TalveRel
 		private CloudType SelectedProvider
 		{
 			// Any state other than OneDrive checked means GoogleDrive.
-			get { return this.useOneDrive.Checked ? CloudType.OneDrive : CloudType.GoogleDrive; }
+			get { return this.useOneDrive.Checked ? CloudType.Microsoft : CloudType.Google; }
 		}
 
 		#endregion
@@ -32,8 +32,8 @@ namespace TalveRel
 		public OnlineStorage()
 		{
 			this.InitializeComponent();
-			this.useOneDrive.Checked = Properties.Settings.Default.CloudProvider == CloudType.OneDrive;
-			this.useGoogle.Checked = Properties.Settings.Default.CloudProvider == CloudType.GoogleDrive;
+			this.useOneDrive.Checked = Properties.Settings.Default.CloudProvider == CloudType.Microsoft;
+			this.useGoogle.Checked = Properties.Settings.Default.CloudProvider == CloudType.Google;
 			this.checkUpdateOnStart.Checked = Properties.Settings.Default.TrosCheckOnStart;
 			this.checkUpdatesEvery.Checked = Properties.Settings.Default.TrosCheckEvery > 0;
 			// updateCheckPeriod has a Minimum of 1 and throws if given less. A stored 0 means
@@ -141,9 +141,9 @@ namespace TalveRel
 					var execLog = new DbSync(fileName).Sync(true, false);
 					Program.TrEnt.EnableNotifications();
 
-					if (execLog.IsChanged)
+					if (execLog.Success)
 					{
-						if (string.IsNullOrEmpty(execLog.Text))
+						if (string.IsNullOrEmpty(execLog.Msg))
 						{
 							Alerts.Warning("No items to synchronize", false);
 						}
@@ -151,7 +151,7 @@ namespace TalveRel
 						{
 							using (TextViewer textViewer = new TextViewer())
 							{
-								textViewer.LoadString("Sync log", execLog.Text);
+								textViewer.LoadString("Sync log", execLog.Msg);
 								textViewer.ShowDialog();
 							}
 						}

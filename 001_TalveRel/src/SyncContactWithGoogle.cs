@@ -88,7 +88,7 @@ namespace TalveRel {
 								contact.Lname = locContact["Lname"];
 								contact.Fname = locContact["Fname"];
 								contact.Nick = locContact["Nick"];
-								contact.Street = locContact["Address"];
+								contact.Address = locContact["Address"];
 								contact.Obs = locContact["Obs"];
 								contact.Mobile = locContact["Mobile"];
 								contact.Phone = locContact["Phone"];
@@ -213,7 +213,7 @@ namespace TalveRel {
 							Lname = contact["Lname"],
 							Fname = contact["Fname"],
 							Nick = contact["Nick"],
-							Street = contact["Address"],
+							Address = contact["Address"],
 							Obs = contact["Obs"],
 							Mobile = contact["Mobile"],
 							Phone = contact["Phone"],

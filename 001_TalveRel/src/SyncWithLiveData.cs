@@ -30,15 +30,15 @@ namespace TalveRel {
 			try {
 				db = new LorsaRix.DbOperationsSqlite(Program.ConnString);
 				db.Connect();
-				// sincronizo asegurando que el default cloudtype sea Azure
-				service = new MicrosoftServices(ClientInfoCollection<CloudType>.Get( CloudType.Azure ), ServiceTypes.OneDrive | ServiceTypes.AzureStorageAccount);
+				// sincronizo asegurando que el default cloudtype sea Microsoft
+				service = new MicrosoftServices(ClientInfoCollection<CloudType>.Get( CloudType.Microsoft ), ServiceTypes.OneDrive | ServiceTypes.AzureStorageAccount);
 
 				SyncStartedAction?.Invoke();
 
 				var liveContacts = await service.GetContacts();
 				// limpiamos los ids de contactos que están en la lista local pero que fueron borrados o cambiados su id en la nube
 				db.Execute("update contacts set live_id=null where live_id=''");
-				var exLiveIds = db.GetKeyVal<int>("select live_id, id from contacts where live_id is not null");
+				var exLiveIds = db.GetKeyVal<int>("select live_id, id from contacts where live_id is not null", -1);
 				// A local link whose id no longer comes back from the cloud is cleared. That row
 				// is then handled later by the name match or by the upload step.
 				foreach( var exLiveId in exLiveIds ) {
@@ -76,7 +76,7 @@ namespace TalveRel {
 								p.Mobile = dbc.Mobile;
 								p.Phone = dbc.Phone;
 								p.OtherPhonesStr = dbc.Other_phones;
-								p.Street = dbc.Address;
+								p.Address = dbc.Address;
 								p.Obs = dbc.Obs;
 								p.ChangeDate = dbc.Change_date;
 								await service.UpdateContact( p );
@@ -85,7 +85,7 @@ namespace TalveRel {
 						}
 					} else {
 						// esto es un nuevo contacto o fue renombrado de nombre o apellidos y lo linkeo
-						int id = db.GetElement<int>( SqlFormat( "select id from contacts where fname='{0}' and lname='{1}' and (email='{2}' or mobile='{3}') and live_id is null", p.Fname, p.Lname, p.Email, p.Mobile ) );
+						int id = db.GetElement<int>( SqlFormat( "select id from contacts where fname='{0}' and lname='{1}' and (email='{2}' or mobile='{3}') and live_id is null", p.Fname, p.Lname, p.Email, p.Mobile ), -1 );
 						if( id == -1 ) {
 							// è un nuovo contacto
 							db.Execute( SqlFormat( "insert into contacts (guid, live_id, fname, lname, email, other_emails, mobile, phone, other_phones, address, active, creation_date, change_date, nick, obs) values " +
@@ -161,7 +161,7 @@ namespace TalveRel {
 							Mobile = rr["Mobile"],
 							Phone = rr["Phone"],
 							OtherPhonesStr = rr["Other_phones"],
-							Street = rr["Address"],
+							Address = rr["Address"],
 							Obs = rr["Obs"]
 						};
 						var crc = await service.CreateContact( p );
