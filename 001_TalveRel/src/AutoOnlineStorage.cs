@@ -2,8 +2,8 @@ using System;
 using System.Threading.Tasks;
 using System.IO;
 using System.Text;
-using LorsaRix.JalreZoCloudServices;
-using LorsaRix.JalreZoStandardLib;
+using LorsaRix.BbCsCloudServices;
+using LorsaRix.BbCsStandardLib;
 
 namespace TalveRel
 {
@@ -139,7 +139,7 @@ namespace TalveRel
                 if (diffMsg.Length > 0)
                 {
                     // Differences from both files are written together as a single log entry.
-                    var log = new LorsaRix.JalreZoStandardLib.History(Path.Combine(Program.UserDir, "autotros.log"), 1000);
+                    var log = new LorsaRix.BbCsStandardLib.History(Path.Combine(Program.UserDir, "autotros.log"), 1000);
                     log.Add(diffMsg.ToString());
                     log.Save();
                 }

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using LorsaRix.JalreZoStandardLib;
+using LorsaRix.BbCsStandardLib;
 using System.Linq;
-using LorsaRix.JalreZoWinFormLib;
+using LorsaRix.BbCsWinFormLib;
 using System.Diagnostics;
 
 namespace TalveRel {

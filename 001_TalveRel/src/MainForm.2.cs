@@ -16,9 +16,9 @@ using LorsaRix.Common;
 using LorsaRix.Common.Gui;
 using LorsaRix.Contacts;
 using LorsaRix.Licensing;
-using LorsaRix.JalreZoStandardLib;
-using LorsaRix.JalreZoWinFormLib;
-using LorsaRix.JalreZoWinLib;
+using LorsaRix.BbCsStandardLib;
+using LorsaRix.BbCsWinFormLib;
+using LorsaRix.BbCsWinLib;
 
 namespace TalveRel
 {

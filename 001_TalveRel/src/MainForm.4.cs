@@ -9,7 +9,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using DotNetMiscLib;
 using LorsaRix.BbCsStandardLib;
 using TalveRel.Properties;
 using DateTimeFormatInfo = System.Globalization.DateTimeFormatInfo;

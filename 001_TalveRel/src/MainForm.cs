@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using BbEntityWrapperLib;
 using System.Xml.Serialization;
 using System.IO;
 using System.Xml.Linq;
