@@ -39,43 +39,42 @@ namespace TalveRel
             int importCount = 0;
             var filter = impType == ImportTypes.SKIP_EXISTING_NAMEDATA ? typeof(Contact).GetProperty(dataFilterName) : null;
 
-            using (var ts = new System.Transactions.TransactionScope())
+            foreach (var record in Records)
             {
-                foreach (var record in Records)
+                // Imported contacts are active unless the file says otherwise.
+                var c = new Contact { Active = true };
+                foreach (var field in record)
                 {
-                    // Imported contacts are active unless the file says otherwise.
-                    var c = new Contact { Active = true };
-                    foreach (var field in record)
-                    {
-                        var prop = typeof(Contact).GetProperty(field.Key);
-                        var type = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
-                        prop.SetValue(c, Convert.ChangeType(field.Value, type, CultureInfo.CurrentCulture));
-                    }
-                    string fname = c.Fname, lname = c.Lname;
-                    bool import = true;
-
-                    switch (impType)
-                    {
-                        case ImportTypes.SKIP_EXISTING_NAMEDATA:   //Based on names and the chosen field.
-                            import = !Program.TrEnt.Contacts.Where(x => x.Fname == fname && x.Lname == lname).AsEnumerable()
-                                .Any(x => Equals(filter.GetValue(x), filter.GetValue(c)));
-                            break;
-                        case ImportTypes.SKIP_EXISTING_NAMES:   //Based on names only.
-                            import = !Program.TrEnt.Contacts.Any(x => x.Fname == fname && x.Lname == lname);
-                            break;
-                        default:    //Always import.
-                            break;
-                    }
-                    if (import)
-                    {
-                        Program.TrEnt.Contacts.Add(c);
-                        importCount++;
-                    }
+                    var prop = typeof(Contact).GetProperty(field.Key);
+                    var type = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
+                    prop.SetValue(c, Convert.ChangeType(field.Value, type, CultureInfo.CurrentCulture));
                 }
-                Program.TrEnt.SaveChanges(true);
-                ts.Complete();
-                return importCount;
+                string fname = c.Fname, lname = c.Lname;
+                bool import = true;
+
+                switch (impType)
+                {
+                    case ImportTypes.SKIP_EXISTING_NAMEDATA:   //Based on names and the chosen field.
+                        import = !Program.TrEnt.Contacts.Where(x => x.Fname == fname && x.Lname == lname).AsEnumerable()
+                            .Any(x => Equals(filter.GetValue(x), filter.GetValue(c)));
+                        break;
+                    case ImportTypes.SKIP_EXISTING_NAMES:   //Based on names only.
+                        import = !Program.TrEnt.Contacts.Any(x => x.Fname == fname && x.Lname == lname);
+                        break;
+                    default:    //Always import.
+                        break;
+                }
+                if (import)
+                {
+                    Program.TrEnt.Contacts.Add(c);
+                    importCount++;
+                }
             }
+            // One SaveChanges writes all the new contacts in one transaction. A TransactionScope
+            // around the queries above would open an enlisted SQLite connection per query, and
+            // the second one waits on the first's lock ("database is locked").
+            Program.TrEnt.SaveChanges(true);
+            return importCount;
         }
     }
 }

@@ -181,7 +181,9 @@ namespace TalveRel
 
             var yearly = Program.TrEnt.Frequencies.Where(f => f.Name == "Yearly").Single();
 
-            using (var ts = new System.Transactions.TransactionScope())
+            // No TransactionScope: with System.Data.SQLite every query in it opens another
+            // enlisted connection, which waits on the first one's lock. SaveChanges alone writes
+            // all the new events in one transaction.
             {
                 foreach (var ef in EventList)
                 {
@@ -242,7 +244,6 @@ namespace TalveRel
                     }
                 }
                 Program.TrEnt.SaveChanges(true);
-                ts.Complete();
                 return importCount;
             }
         }

@@ -38,7 +38,7 @@ namespace TalveRel
             {
                 con.Open();
                 var tables = new List<string>();
-                using (var cmd = new SQLiteCommand("select name from sqlite_master where type='table' and name not like 'sqlite%'", con))
+                using (var cmd = new SQLiteCommand("select name from sqlite_master where type='table' and name not like 'sqlite%' order by rowid", con))
                 using (var rd = cmd.ExecuteReader())
                 {
                     while (rd.Read())
@@ -96,10 +96,10 @@ namespace TalveRel
                 return false;
             }
 
-            // The delete triggers log into DeletedObjects, so that table is emptied last.
+            // The tables come in the order CreateDB made them, so DeletedObjects, which the delete
+            // triggers fill, is emptied last.
             var tables = ds.Tables.Cast<DataTable>()
-                .Where(t => t.TableName != "Db_info" && t.TableName != "Master_password")
-                .OrderBy(t => t.TableName == "DeletedObjects").ToList();
+                .Where(t => t.TableName != "Db_info" && t.TableName != "Master_password").ToList();
             using (var con = new SQLiteConnection(Program.ConnString))
             {
                 con.Open();
