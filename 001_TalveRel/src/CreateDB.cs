@@ -464,7 +464,7 @@ end"
             string.Format("insert into frequencies (name, default_alarm_lead_time, internal) values ('Easter-yearly', {0}, 1)", 7 * 24 * 60),
             string.Format("insert into frequencies (name, default_alarm_lead_time, internal) values ('OrthodoxEaster-yearly', {0}, 1)", 7 * 24 * 60),
 
-            "insert into master_password (password) values ('Ogya4b2frm5Z/6rzPG1LNA==')"
+            "insert into master_password (password) values ('O4qHJwKDwlyXrVRUn9B1Iw==')"
         };
     }
 

@@ -457,7 +457,7 @@ namespace TalveRel {
                   while (sch.Alarm.Active && sch.Alarm.Next_occurrence < crtDay);
                }
                // Saved once for all advanced schedules, and only when at least one was past.
-               Program.TrEnt.SaveChanges(checkDate: true);
+               Program.TrEnt.SaveChanges(enableAutogenerateFieldsOnAdd: true);
             }
          }
       }

@@ -160,7 +160,7 @@ namespace TalveRel
             {
                 foreach (var passo in passofa)
                 {
-                    var iv = Guid.Parse(passo.Guid).ToByteArray();
+                    var iv = Desc2Iv(Guid.Parse(passo.Guid).ToString("N"));
                     passo.Password1 = Encrypt(Decrypt(passo.Password1, mykey, iv), newKey, iv);
                 }
                 mpassc.Password = MasterPasswordMD5 = CalculateMD5Hash(pass); ;
@@ -207,7 +207,7 @@ namespace TalveRel
             }
 
             var oldKey = Pass2Key(oldPass);
-            var iv = guid.ToByteArray();
+            var iv = Desc2Iv(guid.ToString("N"));
             return Encrypt(Decrypt(input, oldKey, iv), mykey, iv);
         }
 

@@ -17,6 +17,10 @@ namespace TalveRel
         /// Live ID for use with Live Connect
         /// </summary>
         public string Live_id { get; set; }
+        /// <summary>
+        /// Google contact ID for use with Google sync
+        /// </summary>
+        public string Google_id { get; set; }
         public string Fname { get; set; }
         public string Lname { get; set; }
         public string Nick { get; set; }
@@ -46,6 +50,11 @@ namespace TalveRel
         public bool Do_not_sync { get; set; }
         public DateTime? Creation_date { get; set; }
         public DateTime? Change_date { get; set; }
+
+        /// <summary>
+        /// Name in the ContactNameFormat order, as ContactListItem.Name; not mapped to a column
+        /// </summary>
+        public string FormattedName => ContactListItem.LFName(Lname, Fname);
 
         /// <summary>
         /// Navigation property
