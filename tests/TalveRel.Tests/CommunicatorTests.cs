@@ -1,0 +1,191 @@
+extern alias TRComm;
+
+using LorsaRix.BbCsStandardLib;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using netDumbster.smtp;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace TalveRel.Tests
+{
+    using TRComm::TalveRel;
+
+    /// <summary>
+    /// A temporary HOME for the whole class: the settings file's path is fixed at its first save.
+    /// </summary>
+    public class TempHome : IDisposable
+    {
+        public readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "trcomm-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public TempHome()
+        {
+            foreach (var v in new[] { "HOME", "XDG_CONFIG_HOME", "XDG_DATA_HOME" })
+                Environment.SetEnvironmentVariable(v, Dir);
+        }
+
+        public void Dispose() => Directory.Delete(Dir, true);
+    }
+
+    /// <summary>
+    /// TRCommunicator's groups and sending, each test on a fresh Communicator database.
+    /// </summary>
+    public class CommunicatorTests : IClassFixture<TempHome>, IDisposable
+    {
+        private readonly string dir;
+        private readonly List<string> alerts = new List<string>();
+        private readonly ContactListItem[] contacts =
+        {
+            new ContactListItem { Guid = "g1", Firstname = "Anna", Lastname = "Berg", Email = "anna@example.test", Address = "Main St 1" },
+            new ContactListItem { Guid = "g2", Firstname = "Carl", Lastname = "Dahl", Email = "", Address = "Side St 2" },
+        };
+
+        public CommunicatorTests(TempHome home)
+        {
+            dir = Directory.CreateDirectory(Path.Combine(home.Dir, Guid.NewGuid().ToString("N"))).FullName;
+            CreateDB.Do(Path.Combine(dir, Program.DbFilename));
+            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            Program.TrCommEnt = new TrCommEntities();
+            Alerts.SetMessageBox((text, caption, buttons, icon) => { alerts.Add(text); return DialogResult.OK; });
+        }
+
+        public void Dispose()
+        {
+            Program.TrCommEnt.Dispose();
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            Directory.Delete(dir, true);
+        }
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Ok(Form form) =>
+            form.GetType().GetMethod("ok_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        [Fact]
+        public void DefineGroupRefusesEmptyAndDuplicateNamesAndSavesANewGroup()
+        {
+            Program.TrCommEnt.Groups.Add(new Group { Name = "Friends" });
+            Program.TrCommEnt.SaveChanges();
+            int reloads = 0;
+            Program.TrCommEnt.GroupsChanged += () => reloads++;
+            foreach (var name in new[] { "", "Friends" })
+            {
+                using (var frm = new DefineGroup())
+                {
+                    Field<RadioButton>(frm, "newGroup").Checked = true;
+                    Field<TextBox>(frm, "groupName").Text = name;
+                    Ok(frm);
+                    Assert.Equal(DialogResult.None, frm.DialogResult);
+                }
+            }
+            Assert.Equal(2, alerts.Count);
+            using (var frm = new DefineGroup())
+            {
+                Field<RadioButton>(frm, "newGroup").Checked = true;
+                Field<TextBox>(frm, "groupName").Text = "Family";
+                Ok(frm);
+                Assert.Equal("Family", Program.TrCommEnt.Groups.Single(g => g.Id == frm.GroupId).Name);
+            }
+            Assert.Equal(1, reloads);
+        }
+
+        private SendMessages Sender(string msg, bool email, bool pdf, string pdfFolder = "")
+        {
+            var m = new Message { Name = "Greeting", Msg = msg, Active = true };
+            Program.TrCommEnt.Messages.Add(m);
+            Program.TrCommEnt.SaveChanges();
+            var frm = new SendMessages(m.Id, contacts);
+            Field<CheckBox>(frm, "print").Checked = false;
+            Field<CheckBox>(frm, "sendEmail").Checked = email;
+            Field<CheckBox>(frm, "savePdf").Checked = pdf;
+            Field<TextBox>(frm, "pdfFolder").Text = pdfFolder;
+            return frm;
+        }
+
+        private void SetSmtp(string server, int? port, string mail)
+        {
+            var s = Program.TrCommEnt.Settings.Single();
+            s.Smtp_server = server;
+            s.Smtp_port = port;
+            s.Mail = mail;
+            s.Header = "Club header";
+            s.Footer = "Club footer";
+            Program.TrCommEnt.SaveChanges();
+        }
+
+        private string[] History(string type) =>
+            (from h in Program.TrCommEnt.Message_history
+             join t in Program.TrCommEnt.Message_types on h.Message_type_id equals t.Id
+             where t.Name == type
+             select h.Contact_guid).ToArray();
+
+        [Fact]
+        public void SendsOneMailPerContactWithAnAddress()
+        {
+            using (var server = Configuration.Configure().WithRandomPort().Build())
+            {
+                SetSmtp("localhost", server.Configuration.Port, "club@example.test");
+                int sent = 0;
+                Program.TrCommEnt.SentMessagesChanged += () => sent++;
+                using (var frm = Sender("Hello {NAME}!", true, false))
+                {
+                    Ok(frm);
+                }
+                var mail = Assert.Single(server.ReceivedEmail);
+                Assert.Equal("anna@example.test", mail.ToAddresses.Single().Address);
+                Assert.Equal("Greeting", mail.Subject);
+                Assert.Contains("Hello Berg Anna!", mail.MessageParts[0].BodyData);
+                Assert.Equal(new[] { "g1" }, History("email"));
+                Assert.Equal(1, sent);
+            }
+        }
+
+        [Fact]
+        public void SavesOnePdfPerContact()
+        {
+            SetSmtp("", 25, "");
+            string pdfDir = Directory.CreateDirectory(Path.Combine(dir, "pdf")).FullName;
+            using (var frm = Sender("Dear {NAME}, welcome.", false, true, pdfDir))
+            {
+                Ok(frm);
+            }
+            var files = Directory.GetFiles(pdfDir).OrderBy(f => f).ToArray();
+            Assert.Equal(new[] { "BergAnna_", "DahlCarl_" }, files.Select(f => Path.GetFileName(f).Substring(0, 9)));
+            using (var pdf = PdfDocument.Open(files[1]))
+            {
+                string text = string.Join(" ", pdf.GetPage(1).GetWords().Select(w => w.Text));
+                foreach (var part in new[] { "Club header", "Club footer", "Dahl Carl", "Side St 2", "Dear Dahl Carl, welcome." })
+                    Assert.Contains(part, text);
+            }
+            Assert.Equal(new[] { "g1", "g2" }, History("save_pdf").OrderBy(g => g));
+        }
+
+        [Theory]
+        [InlineData("no action", "At least one action must be checked")]
+        [InlineData("no server", "Must set Server, Port and From address")]
+        [InlineData("no port", "Must set Server, Port and From address")]
+        [InlineData("no sender", "Must set Server, Port and From address")]
+        [InlineData("absent attachment", "Invalid attachment")]
+        [InlineData("no pdf folder", "Select a folder first")]
+        [InlineData("absent pdf folder", "Folder not exists")]
+        public void RefusesToSendWithoutWhatTheActionNeeds(string missing, string error)
+        {
+            SetSmtp(missing == "no server" ? "" : "localhost", missing == "no port" ? (int?)null : 25, missing == "no sender" ? "" : "club@example.test");
+            bool pdf = missing.Contains("pdf");
+            string folder = missing == "absent pdf folder" ? Path.Combine(dir, "absent") : "";
+            using (var frm = Sender("Hi", !pdf && missing != "no action", pdf, folder))
+            {
+                if (missing == "absent attachment")
+                    Field<TextBox>(frm, "attachment").Text = Path.Combine(dir, "absent.txt");
+                Ok(frm);
+            }
+            Assert.Equal(new[] { error }, alerts);
+            Assert.Empty(Program.TrCommEnt.Message_history);
+        }
+    }
+}
