@@ -20,6 +20,7 @@ namespace TalveRel
         private ComboBox messageCombo;
         private Button send;
         private DataGridView messagesGrid;
+        private Button newMessage;
         private Button saveMessages;
         private TextBox mail;
         private TextBox header;
@@ -70,6 +71,7 @@ namespace TalveRel
             messageCombo = new ComboBox();
             send = new Button();
             messagesGrid = new DataGridView();
+            newMessage = new Button();
             saveMessages = new Button();
             mail = new TextBox();
             header = new TextBox();
@@ -158,10 +160,12 @@ namespace TalveRel
             // messagesPage: the templates, edited in place
             // 
             messagesPage.Size = new System.Drawing.Size(612, 534);
-            messagesPage.Controls.AddRange(new Control[] { messagesGrid, saveMessages });
+            messagesPage.Controls.AddRange(new Control[] { messagesGrid, newMessage, saveMessages });
             messagesPage.Name = "messagesPage";
             messagesPage.Text = "Messages";
             messagesGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            // rows are added by the New button: Mono's grid loses the row typed into its own new row
+            messagesGrid.AllowUserToAddRows = false;
             messagesGrid.AutoGenerateColumns = false;
             messagesGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             messagesGrid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
@@ -172,8 +176,14 @@ namespace TalveRel
             messagesGrid.Location = new System.Drawing.Point(8, 8);
             messagesGrid.Name = "messagesGrid";
             messagesGrid.Size = new System.Drawing.Size(596, 468);
+            newMessage.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            newMessage.Location = new System.Drawing.Point(8, 484);
+            newMessage.Name = "newMessage";
+            newMessage.Size = new System.Drawing.Size(75, 23);
+            newMessage.Text = "&New";
+            newMessage.Click += new System.EventHandler(newMessage_Click);
             saveMessages.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            saveMessages.Location = new System.Drawing.Point(8, 484);
+            saveMessages.Location = new System.Drawing.Point(89, 484);
             saveMessages.Name = "saveMessages";
             saveMessages.Size = new System.Drawing.Size(75, 23);
             saveMessages.Text = "Sa&ve";

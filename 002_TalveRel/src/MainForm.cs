@@ -152,6 +152,11 @@ namespace TalveRel
             }
         }
 
+        private void newMessage_Click(object sender, EventArgs e)
+        {
+            Program.TrCommEnt.Messages.Add(new Message { Msg = "Dear {NAME},", Active = true });
+        }
+
         private void saveMessages_Click(object sender, EventArgs e)
         {
             messagesGrid.EndEdit();
