@@ -13,14 +13,15 @@ namespace TalveRel.Properties
         }
 
         /// <summary>
-        /// "Lastname Firstname" or "Firstname Lastname", as in TalveRel's options.
+        /// "Lastname Firstname" or "Firstname Lastname", as in TalveRel's options. Application
+        /// scoped, as the Communicator has no options window: Save leaves it alone (Mono saves
+        /// an unchanged user-scoped string as empty).
         /// </summary>
-        [System.Configuration.UserScopedSetting]
+        [System.Configuration.ApplicationScopedSetting]
         [System.Configuration.DefaultSettingValue("Lastname Firstname")]
         public string ContactNameFormat
         {
             get { return (string)this["ContactNameFormat"]; }
-            set { this["ContactNameFormat"] = value; }
         }
 
         [System.Configuration.UserScopedSetting]
