@@ -15,7 +15,6 @@ namespace TalveRel.Tests
             Assert.True(isRise && isSet);
             Assert.InRange((rise - new DateTime(2024, 6, 21, 3, 43, 0)).TotalMinutes, -3, 3);
             Assert.InRange((set - new DateTime(2024, 6, 21, 20, 21, 0)).TotalMinutes, -3, 3);
-
         }
 
         [Fact]
