@@ -119,7 +119,7 @@ namespace TalveRel
             // 
             this.alarmLeadTimeVal.Location = new System.Drawing.Point(110, 90);
             this.alarmLeadTimeVal.Maximum = new decimal(new int[] {
-            9999,
+            999999,
             0,
             0,
             0});
