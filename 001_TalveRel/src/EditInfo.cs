@@ -17,7 +17,8 @@ namespace TalveRel
         public EditInfo()
         {
             InitializeComponent();
-            info = new Info();
+            // The date pickers refuse DateTime.MinValue; SaveChanges stamps the stored dates.
+            info = new Info { Creation_date = DateTime.Now, Change_date = DateTime.Now };
             infoBindingSource.DataSource = info;
             createChangedGroupBox.Visible = false;
             LoadKeywords();

@@ -16,7 +16,9 @@ namespace TalveRel
         public EditLog()
         {
             InitializeComponent();
-            log = new Log { Date = DateTime.Now };
+            // The date pickers refuse DateTime.MinValue; SaveChanges stamps the stored dates.
+            var now = DateTime.Now;
+            log = new Log { Date = now, Creation_date = now, Change_date = now };
             logBindingSource.DataSource = log;
             createChangedGroupBox.Visible = false;
         }

@@ -39,7 +39,7 @@ namespace TalveRel
 
         private void LoadNameDays()
         {
-            var rows = WithDb(db => db.QueryAsString("select rowid, name, month, day, main from namedays order by month, day, name"));
+            var rows = WithDb(db => db.QueryAsString("select rowid, name, month, day, main=1 as main from namedays order by month, day, name"));
             nameDayList.BeginUpdate();
             nameDayList.Items.Clear();
             foreach (var row in rows)
