@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using LorsaRix.BbCsStandardLib;
+using LorsaRix.BbCsWinLib;
 using TalveRel.Properties;
 using DateTimeFormatInfo = System.Globalization.DateTimeFormatInfo;
 using MonthCalendar.BbCsMonthCalendar;

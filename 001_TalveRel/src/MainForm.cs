@@ -11,6 +11,7 @@ using TalveRel.Properties;
 using LorsaRix.Licensing;
 using LorsaRix.BbCsWinFormLib;
 using LorsaRix.BbCsStandardLib;
+using LorsaRix.BbCsWinLib;
 using System.Drawing;
 using System.Threading;
 using System.Security.Cryptography;
