@@ -15,39 +15,12 @@ namespace TalveRel.Tests
     [Collection("TalveRel program")]
     public sealed class ImportExportTests : IDisposable
     {
-        private readonly string home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        private readonly string oldHome = Environment.GetEnvironmentVariable("HOME");
-        private readonly string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly ProgramFolder folder = new ProgramFolder();
+        private string home => folder.Home;
 
-        public ImportExportTests()
-        {
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
-            Program.UserDir = Path.Combine(home, ".config", "LorsaRix", "TalveRel");
-            Program.MainDbPath = Path.Combine(Program.UserDir, Program.MainDbFilename);
-            Program.ConnString = DbOperationsSqlite.BuildConnectionString(Program.MainDbPath, false, "");
-            CreateDB.Create(Program.MainDbPath, true);
-            AppDomain.CurrentDomain.SetData("DataDirectory", Program.UserDir);
-            Program.TrEnt = new TalveRelEntities();
-            CreateDB.Initialize();
-            Program.Crypt = new TrCrypto(null);
-        }
+        public void Dispose() => folder.Dispose();
 
-        public void Dispose()
-        {
-            Program.TrEnt.Dispose();
-            System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            Environment.SetEnvironmentVariable("HOME", oldHome);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-            try { Directory.Delete(home, true); } catch (IOException) { }
-        }
-
-        private string WriteFile(string name, string text)
-        {
-            string path = Path.Combine(home, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
+        private string WriteFile(string name, string text) => folder.WriteFile(name, text);
 
         private static void AddContact(string fname, string lname, string email)
         {
