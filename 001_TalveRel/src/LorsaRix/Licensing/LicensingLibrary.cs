@@ -248,7 +248,8 @@ namespace LorsaRix.Licensing
             {
                 if (_isService == null)
                 {
-                    if (Environment.UserInteractive)
+                    // Mono reports every process as not interactive; a Unix process is no service.
+                    if (Environment.UserInteractive || IsUnix)
                     {
                         // *********************************
                         // UNIX
