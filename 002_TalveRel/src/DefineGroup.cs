@@ -72,16 +72,12 @@ namespace TalveRel
                 if (groupName.Text.Length == 0)
                 {
                     LorsaRix.BbCsStandardLib.Alerts.Error("Must give a name to the new group");
-                    // The OK button has DialogResult.OK; resetting it to None keeps the dialog
-                    // open after the error.
-                    DialogResult = DialogResult.None;
                     return;
                 }
                 // Only an exact name match counts as a duplicate.
                 if (Program.TrCommEnt.Groups.Where(g => g.Name == groupName.Text).Count() > 0)
                 {
                     LorsaRix.BbCsStandardLib.Alerts.Error("Group with this name already exists");
-                    DialogResult = DialogResult.None;
                     return;
                 }
 
@@ -98,6 +94,9 @@ namespace TalveRel
                 GroupName = groupName.Text;
                 Program.TrCommEnt.ReloadGroups();
             }
+            // Set here, not on the button: under Mono a button's DialogResult closes the dialog
+            // even when the handler refuses.
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -132,7 +131,6 @@ namespace TalveRel
             // 
             // ok
             // 
-            ok.DialogResult = DialogResult.OK;
             ok.Location = new System.Drawing.Point(124, 208);
             ok.Name = "ok";
             ok.Size = new System.Drawing.Size(75, 23);

@@ -1,6 +1,7 @@
 // Stand-in for Stampa.ReportDocument of the Stampa report library (served by no package
 // registry): a printable page laid out by an XML template of text blocks and pictures, filled
 // with parameters, printed through PrintDocument or written as PDF with PdfPig.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -100,12 +101,14 @@ namespace Stampa
         }
 
         /// <summary>
-        /// Writes the page as a PDF file, text in Helvetica wrapped at word boundaries.
+        /// Writes the page as a PDF file, text wrapped at word boundaries in the system's Arial or
+        /// DejaVu Sans (Helvetica, a Standard 14 font, has no letters such as 'å'), else Helvetica.
         /// </summary>
         public void SerializeToPdfFile(string path)
         {
             var builder = new PdfDocumentBuilder();
-            var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+            string ttf = new[] { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf"), "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf" }.FirstOrDefault(File.Exists);
+            var font = ttf == null ? builder.AddStandard14Font(Standard14Font.Helvetica) : builder.AddTrueTypeFont(File.ReadAllBytes(ttf));
             var page = builder.AddPage(pageWidth, pageHeight);
             foreach (XElement block in blocks)
             {

@@ -41,7 +41,7 @@ namespace TalveRel.Tests
         private readonly ContactListItem[] contacts =
         {
             new ContactListItem { Guid = "g1", Firstname = "Anna", Lastname = "Berg", Email = "anna@example.test", Address = "Main St 1" },
-            new ContactListItem { Guid = "g2", Firstname = "Carl", Lastname = "Dahl", Email = "", Address = "Side St 2" },
+            new ContactListItem { Guid = "g2", Firstname = "Carl", Lastname = "Dahl", Email = "", Address = "Sjövägen 2" },
         };
 
         public CommunicatorTests(TempHome home)
@@ -90,6 +90,7 @@ namespace TalveRel.Tests
                 Field<TextBox>(frm, "groupName").Text = "Family";
                 Ok(frm);
                 Assert.Equal("Family", Program.TrCommEnt.Groups.Single(g => g.Id == frm.GroupId).Name);
+                Assert.Equal(DialogResult.OK, frm.DialogResult);
             }
             Assert.Equal(1, reloads);
         }
@@ -159,7 +160,7 @@ namespace TalveRel.Tests
             using (var pdf = PdfDocument.Open(files[1]))
             {
                 string text = string.Join(" ", pdf.GetPage(1).GetWords().Select(w => w.Text));
-                foreach (var part in new[] { "Club header", "Club footer", "Dahl Carl", "Side St 2", "Dear Dahl Carl, welcome." })
+                foreach (var part in new[] { "Club header", "Club footer", "Dahl Carl", "Sjövägen 2", "Dear Dahl Carl, welcome." })
                     Assert.Contains(part, text);
             }
             Assert.Equal(new[] { "g1", "g2" }, History("save_pdf").OrderBy(g => g));
