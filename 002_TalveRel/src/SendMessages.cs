@@ -440,6 +440,7 @@ namespace TalveRel {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(471, 286);
             this.ControlBox = false;
             this.Controls.Add(this.attach);
