@@ -97,7 +97,6 @@ namespace TalveRel
             // 
             // ok
             // 
-            this.ok.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.ok.Location = new System.Drawing.Point(178, 349);
             this.ok.Name = "ok";
             this.ok.Size = new System.Drawing.Size(75, 23);

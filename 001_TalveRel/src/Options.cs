@@ -101,6 +101,10 @@ namespace TalveRel
             else nameFormatCombo.SelectedIndex = 0;
 
             autoloadMonthCnt.Value   = Settings.Default.AutoloadLogMonthCnt;
+            // Mono's grid binds again (showing every column) when its handle is made, so the
+            // handles are made before the columns are set up.
+            _ = eventTypeDataGrid.Handle;
+            _ = frequencyDataGridView.Handle;
             eventTypeDataGrid.DataSource = Program.TrEnt.Event_types.OrderBy(et => et.Name).ToList();
 
             eventTypeDataGrid.Columns["Id"].Visible           = false;
@@ -110,6 +114,10 @@ namespace TalveRel
             eventTypeDataGrid.Columns["Events"].Visible       = false;
 
             frequencyDataGridView.DataSource = Program.TrEnt.Frequencies.Where(f => !f.Internal).OrderBy(f => f.Name).ToList();
+            // Mono makes the columns of a grid bound to a plain list read-only; .NET leaves them
+            // editable.
+            foreach (var grid in new[] { eventTypeDataGrid, frequencyDataGridView })
+                foreach (DataGridViewColumn column in grid.Columns) column.ReadOnly = false;
             frequencyDataGridView.Columns["Id"].Visible = false;
             frequencyDataGridView.Columns["Internal"].Visible = false;
             frequencyDataGridView.Columns["Alarms"].Visible = false;
@@ -128,8 +136,9 @@ namespace TalveRel
         }
 
         /// <summary>
-        /// Setting DialogResult to None on any failure below keeps the dialog open, because the OK
-        /// button closes with DialogResult.OK. The password change is applied before the event-type
+        /// The dialog closes with DialogResult.OK set at the end; setting DialogResult to None on
+        /// any failure below keeps it open (Mono closes a modal form as soon as a button's
+        /// DialogResult is set, before this handler runs). The password change is applied before the event-type
         /// check. The settings are assigned before that check too, but they reach disk only through
         /// Save at the end.
         /// </summary>
@@ -271,6 +280,7 @@ namespace TalveRel
             // This persists grid edits and deletions made in the dialog.
             Program.TrEnt.SaveChanges(true);
             Settings.Default.Save();
+            DialogResult = DialogResult.OK;
         }
 
         private void eventTypeDataGrid_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
