@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using LorsaRix;
+using LorsaRix.Common.Gui;
+using LorsaRix.Licensing;
+using TalveRel.Properties;
+using Xunit;
+
+namespace TalveRel.Tests
+{
+    /// <summary>
+    /// The Tools and Help jobs, driven through the dialogs' own handlers (no modal dialogs).
+    /// </summary>
+    [Collection("TalveRel program")]
+    public class ToolsTests : IDisposable
+    {
+        private readonly ProgramFolder folder = new ProgramFolder();
+
+        public void Dispose()
+        {
+            Settings.Default.Reset();
+            folder.Dispose();
+        }
+
+        private static T Get<T>(object form, string field) =>
+            (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Call(object form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+        [Fact]
+        public void Options_OkSavesSettingsAndGridsAndMovesNotesFile()
+        {
+            File.WriteAllText(Program.NotesFile, "my notes");
+            string custom = Directory.CreateDirectory(Path.Combine(folder.Home, "Sync")).FullName;
+            using (var options = new Options())
+            {
+                Get<CheckBox>(options, "startMinimized").Checked = true;
+                Get<NumericUpDown>(options, "startHour").Value = 7;
+                Get<NumericUpDown>(options, "startMinute").Value = 5;
+                Get<CheckBox>(options, "showSchInCal").Checked = true;
+                Get<ComboBox>(options, "nameFormatCombo").SelectedItem = "Lastname Firstname";
+                Get<NumericUpDown>(options, "autoloadMonthCnt").Value = 4;
+                Get<CheckBox>(options, "autolock").Checked = false;
+                Get<ComboBox>(options, "mouseClickToOpen").SelectedIndex = 1;
+                typeof(Options).GetField("customNotesPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(options, custom);
+                Get<RadioButton>(options, "customNotesLocation").Checked = true;
+                var types = Get<DataGridView>(options, "eventTypeDataGrid");
+                Assert.False(types.Columns["Color"].Visible || types.Columns["Name"].ReadOnly);
+                types.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "Work").Cells["Name"].Value = "Job";
+                var frequencies = Get<DataGridView>(options, "frequencyDataGridView");
+                Assert.False(frequencies.Columns["Name"].Visible && frequencies.Columns["Id"].Visible);
+                frequencies.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "daily").Cells["Default_alarm_lead_time"].Value = 30;
+
+                Call(options, "ok_Click");
+
+                Assert.Equal(DialogResult.OK, options.DialogResult);
+                Assert.True(options.MustReloadMonth && options.NotesPathChanged);
+            }
+            Settings.Default.Reload();
+            Assert.True(Settings.Default.StartMinimized && Settings.Default.ShowSchedulesInCalendar);
+            Assert.False(Settings.Default.AutoLockPassPage || Settings.Default.LeftClickOpen);
+            Assert.Equal("07:05", Settings.Default.AllDayEventAlarmTime);
+            Assert.Equal("Lastname Firstname", Settings.Default.ContactNameFormat);
+            Assert.Equal(4, Settings.Default.AutoloadLogMonthCnt);
+            Assert.Equal(custom, Settings.Default.NotesPath);
+            // values left at their defaults still read back (Mono's provider could blank them)
+            Assert.Equal("MANUAL", Settings.Default.TrosUpload);
+            Assert.Equal(new DateTime(2000, 1, 1), Settings.Default.LastNamedayAlarm);
+            Assert.Equal(Path.Combine(custom, "TalveRelNotes.txt"), Program.NotesFile);
+            Assert.Equal("my notes", File.ReadAllText(Program.NotesFile));
+            using (var ent = new TalveRelEntities())
+            {
+                Assert.Contains(ent.Event_types, t => t.Name == "Job");
+                Assert.Equal(30, ent.Frequencies.Single(f => f.Name == "daily").Default_alarm_lead_time);
+            }
+        }
+
+        [Fact]
+        public void Options_MasterPasswordChangeKeepsStoredPasswordsReadable()
+        {
+            var guid = Guid.NewGuid();
+            Assert.True(Program.Crypt.CheckAndSetPassword("TalveRel"));
+            Program.TrEnt.Passwords.Add(new Password { Guid = guid.ToString(), Name = "mail", Password1 = Program.Crypt.Encrypt("s3cret", guid), Creation_date = DateTime.Now, Change_date = DateTime.Now });
+            Program.TrEnt.SaveChanges(false);
+            Program.Crypt = new TrCrypto(null);
+            using (var options = new Options())
+            {
+                Get<TextBox>(options, "currentPassword").Text = "wrong";
+                Get<TextBox>(options, "newPassword").Text = Get<TextBox>(options, "retypePassword").Text = "Secret99";
+                Call(options, "ok_Click");
+                Assert.Equal(DialogResult.None, options.DialogResult);
+                Assert.Contains("Incorrect master password", folder.Alerts);
+
+                Get<TextBox>(options, "currentPassword").Text = "TalveRel";
+                Call(options, "ok_Click");
+                Assert.Equal(DialogResult.OK, options.DialogResult);
+            }
+            var crypt = new TrCrypto(null);
+            Assert.False(crypt.CheckAndSetPassword("TalveRel"));
+            Assert.True(crypt.CheckAndSetPassword("Secret99"));
+            var stored = new TalveRelEntities().Passwords.Single(p => p.Name == "mail");
+            Assert.Equal("s3cret", crypt.Decrypt(stored.Password1, Guid.Parse(stored.Guid)));
+        }
+
+        [Fact]
+        public void IdleProcessing_OkStoresCommandsAndIdleStartInSeconds()
+        {
+            using (var idle = new IdleProcessing())
+            {
+                Get<CheckBox>(idle, "enabledCheck").Checked = true;
+                Get<NumericUpDown>(idle, "idleStartTime").Value = 3;
+                Get<ComboBox>(idle, "idleStartUnit").SelectedIndex = 1;
+                Get<TextBox>(idle, "onIdleList").Lines = new[] { " lock-screen ", "", "pause-music" };
+                Get<TextBox>(idle, "onOutOfIdleList").Lines = new[] { "resume-music" };
+                Call(idle, "ok_Click");
+                Assert.True(idle.IsIdleProcEnabled);
+                Assert.Equal(180u, idle.IdleStart);
+            }
+            Settings.Default.Reload();
+            Assert.Equal(new[] { "lock-screen", "pause-music" }, Settings.Default.OnIdleList.Cast<string>());
+            Assert.Equal(new[] { "resume-music" }, Settings.Default.OnOutOfIdleList.Cast<string>());
+            Assert.Equal("minutes", Settings.Default.IdleStartUnit);
+        }
+
+        [Fact]
+        public void Timer_StopwatchPausesAndCountdownEndsAndBigTimerKeepsAwake()
+        {
+            var noSleep = new List<bool>();
+            using (var timer = new TimerTool(false) { NoSleepChangedEvent = noSleep.Add })
+            {
+                Get<RadioButton>(timer, "timeInSec").Checked = true;
+                Call(timer, "timerStart_Click");
+                Thread.Sleep(300);
+                Call(timer, "timer_Tick");
+                Call(timer, "timerPause_Click");
+                string paused = Get<TextBox>(timer, "timerValue").Text;
+                Thread.Sleep(200);
+                Call(timer, "timer_Tick");
+                Assert.Equal(paused, Get<TextBox>(timer, "timerValue").Text);
+                Assert.InRange(double.Parse(paused), 0.25, 5);
+
+                Get<ComboBox>(timer, "countdownFromUm").SelectedIndex = 0;
+                Get<NumericUpDown>(timer, "countdownFromVal").Value = 1;
+                Call(timer, "countdownStart_Click");
+                Call(timer, "timer_Tick");
+                Assert.NotEqual("0.00", Get<TextBox>(timer, "countdownValue").Text);
+                Thread.Sleep(1100);
+                Call(timer, "timer_Tick");
+                Assert.Equal("0.00", Get<TextBox>(timer, "countdownValue").Text);
+
+                Call(timer, "bigTimer_Click");
+                var big = Application.OpenForms.OfType<BigTimer>().Single();
+                Call(timer, "timer_Tick");
+                Assert.Equal(paused, big.Contents);
+                big.Close();
+                Assert.Equal(new[] { true, false }, noSleep);
+            }
+        }
+
+        [Fact]
+        public void PasswordGenerator_UsesChosenPoolAndLength()
+        {
+            using (var generator = new PasswordGenerator())
+            {
+                Get<CheckBox>(generator, "useSpecChars").Checked = false;
+                Get<CheckBox>(generator, "useDigits").Checked = true;
+                Get<CheckBox>(generator, "avoidSimilar").Checked = true;
+                Get<ComboBox>(generator, "charCase").SelectedIndex = 1;
+                Get<NumericUpDown>(generator, "passLength").Value = 32;
+                Call(generator, "generate_Click");
+                string password = Get<TextBox>(generator, "password").Text;
+                Assert.Equal(32, password.Length);
+                Assert.Matches("^[A-HJ-NP-Z2-9]+$", password);
+            }
+        }
+
+        [Fact]
+        public void DateCalculator_ShowsDaysBetweenAndShiftedDate()
+        {
+            using (var calc = new Calculator())
+            {
+                Get<DateTimePicker>(calc, "fromDate").Value = new DateTime(2024, 2, 20);
+                Get<DateTimePicker>(calc, "toDate").Value = new DateTime(2024, 3, 1);
+                Call(calc, "interval_ValueChanged");
+                Assert.Equal("10 day(s)", Get<Control>(calc, "daysBetween").Text);
+                Get<DateTimePicker>(calc, "baseDate").Value = new DateTime(2024, 3, 1);
+                Get<NumericUpDown>(calc, "days").Value = -1;
+                Call(calc, "addDays_ValueChanged");
+                Assert.Equal(new DateTime(2024, 2, 29).ToString("D", Program.CrtCulture), Get<Control>(calc, "resultDate").Text);
+            }
+        }
+
+        [Fact]
+        public void NameDays_AlertRaisedForContactWithTodaysNameDayOnce()
+        {
+            var today = DateTime.Today;
+            using (var nameDays = new NameDays())
+            {
+                nameDays.AddNameDay("Anna", today.Month, today.Day, true);
+            }
+            Program.TrEnt.Contacts.Add(new Contact { Fname = "Anna", Lname = "Berg", Active = true });
+            Program.TrEnt.SaveChanges(true);
+            Settings.Default.NamedayAlarmEnabled = true;
+            // only crtDay of the main window is read by the check
+            var main = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
+            typeof(MainForm).GetField("crtDay", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, today);
+            typeof(MainForm).GetMethod("NamedayCheck", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            var alarm = Application.OpenForms.OfType<NamedayAlarm>().Single();
+            alarm.Close();
+            Assert.Equal(today, Settings.Default.LastNamedayAlarm.Date);
+        }
+
+        [Fact]
+        public void Registration_MadeUpKeyIsRefusedAndTrialContinues()
+        {
+            var lic = new LicensingLibrary("Reminder-V1", "lorsaRix Reminder", "http://reminder-vendor.example/", string.Empty, string.Empty) { TrialDays = 30 };
+            Assert.True(lic.CheckLicense());
+            using (var registration = new frmRegistration(lic))
+            {
+                registration.Controls.OfType<TextBox>().First().Text = "Jane Doe";
+                registration.Controls.OfType<TextBox>().Last().Text = "ABCD-1234-EFGH-5678";
+                var check = registration.Controls.OfType<Button>().Single(b => b.Text == "Check");
+                typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check, new object[] { EventArgs.Empty });
+                Assert.StartsWith("Not licensed.", registration.Controls.OfType<Label>().Single(l => l.Text.Contains("licensed")).Text);
+            }
+            Assert.False(lic.LicensedUser);
+            // the refused key is not kept: the next start goes on in trial mode
+            var next = new LicensingLibrary("Reminder-V1", "lorsaRix Reminder", "http://reminder-vendor.example/", string.Empty, string.Empty) { TrialDays = 30 };
+            Assert.True(next.CheckLicense());
+            Assert.False(next.LicensedUser);
+            Assert.InRange(next.TrialDaysLeft(), 29, 30);
+        }
+    }
+}
