@@ -28,7 +28,7 @@ namespace TalveRel
                 // cancels the upload.
                 if (onlineFileUpdated > (DateTimeOffset)Program.GetLastTrosUpdateCheck() && !await Sync(tros, true)) return false;
 
-                await tros.UploadAsync();
+                if (await tros.UploadAsync() == null) throw new IOException("Upload failed");
                 // The check time is stamped after uploading, so this upload is not later seen as a
                 // remote change.
                 Program.SetLastTrosUpdateCheck();

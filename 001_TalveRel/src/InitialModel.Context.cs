@@ -108,6 +108,9 @@ namespace TalveRel
         public void EnableNotifications()
         {
             enableNotifications = true;
+            // Syncs write behind this context, so the rows it holds are read again first.
+            var context = ((IObjectContextAdapter)this).ObjectContext;
+            context.Refresh(System.Data.Entity.Core.Objects.RefreshMode.StoreWins, context.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged).Where(x => !x.IsRelationship).Select(x => x.Entity));
             ReloadData();
         }
 

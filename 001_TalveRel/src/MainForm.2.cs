@@ -168,7 +168,9 @@ namespace TalveRel
                 if (timeToUpdateCheck <= 0 && (!disableAlarmsWhenFullscreenApplicationRunningToolStripMenuItem.Checked || !WindowOps.IsFullscreenAppRunning))
                 {
                     // Re-arms the countdown before the awaits, so a later tick that arrives while
-                    // the sync or check is still running does not start a second one.
+                    // the sync or check is still running does not start a second one; without
+                    // periodic checks the check is switched off instead.
+                    updateCheckEnabled = false;
                     SetUpdateCheck(false);
                     if (Properties.Settings.Default.AutoSyncEnabled)
                     {

@@ -59,9 +59,9 @@ namespace TalveRel {
 				if (SyncStartedAction != null)
 					SyncStartedAction();
 
-				// If no calendar has this name, SingleOrDefault returns null and reading .Id
-				// throws, so the run fails instead of creating a calendar.
-				var myCalId = (await service.GetCalendarList()).SingleOrDefault(x => x.Name == myCalName).Id;
+				// If no calendar has this name, SingleOrDefault returns null and the calendar is
+				// created.
+				var myCalId = (await service.GetCalendarList()).SingleOrDefault(x => x.Name == myCalName)?.Id;
 				var myCal = string.IsNullOrEmpty(myCalId)
 					? await service.CreateCalendar(new CommonCalendar { Name = myCalName })
 					: await service.GetCalendar(myCalId);
