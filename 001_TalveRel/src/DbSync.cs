@@ -2,7 +2,6 @@ using LorsaRix.BbCsStandardLib;
 using System;
 using System.Data.Entity;
 using System.Data.SQLite;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -339,7 +338,7 @@ namespace TalveRel
               {
               string pass = string.IsNullOrEmpty(tu.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(tu.Pass, tu.Id), tu.Id);
               db.ExecuteSqlCommand("update Passwords set (Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)=(select s.Name, s.Url, s.Username, '" +
-                  Quote(pass) + "', s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where s.guid=$sguid) where guid='" + tu.Id.ToString() + "'", new SqlParameter("$sguid", tu.Id));
+                  Quote(pass) + "', s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where s.guid=$sguid) where guid='" + tu.Id.ToString() + "'", new SQLiteParameter("$sguid", tu.Id));
               ++changes;
               }
             Fi("Password updates");
@@ -348,7 +347,7 @@ namespace TalveRel
               {
               string pass = string.IsNullOrEmpty(tu.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(tu.Pass, tu.Id), tu.Id);
               db.ExecuteSqlCommand("insert into Passwords (Guid, Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)" +
-                  "select GuidBlob2Str(Guid), Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid=$sguid", new SqlParameter("$sguid", tu.Id));
+                  "select GuidBlob2Str(Guid), Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid=$sguid", new SQLiteParameter("$sguid", tu.Id));
               ++changes;
               }
             Fi("Password inserts");
