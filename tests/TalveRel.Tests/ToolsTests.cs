@@ -237,5 +237,94 @@ namespace TalveRel.Tests
             Assert.False(next.LicensedUser);
             Assert.InRange(next.TrialDaysLeft(), 29, 30);
         }
+
+        [Fact]
+        public void FileEncryption_RefusesMissingFileAndBadPasswordsBeforeAskingWhereToSave()
+        {
+            string file = folder.WriteFile("plain.txt", "secret");
+            using (var tool = new FileEncryption())
+            {
+                // a refusal that slipped through would reach the save dialog: null makes that fail, not hang
+                typeof(FileEncryption).GetField("saveFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tool, null);
+                Get<TextBox>(tool, "filePath").Text = file + ".missing";
+                Call(tool, "ok_Click");
+                Get<TextBox>(tool, "filePath").Text = file;
+                Get<TextBox>(tool, "password").Text = "pass1234";
+                Get<TextBox>(tool, "repassword").Text = "pass1235";
+                Call(tool, "ok_Click");
+                Get<TextBox>(tool, "password").Text = Get<TextBox>(tool, "repassword").Text = "abc";
+                Call(tool, "ok_Click");
+            }
+            Assert.Equal(new[] { "Must select a valid input file", "Passwords not match", "Password must have at least 4 characters length" }, folder.Alerts);
+            Assert.Equal(new[] { file }, Directory.GetFiles(folder.Home));
+        }
+
+        [Fact]
+        public void SunriseSunset_ShowsChosenCountryCityAndSunTimesAndRemembersThem()
+        {
+            Program.GeonamesDbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Geonames.db");
+            object Shown(SunRiseSetForm f, string grid, string fact) =>
+                Get<PropertyGrid>(f, grid).SelectedObject.GetType().GetProperty(fact).GetValue(Get<PropertyGrid>(f, grid).SelectedObject);
+            using (var form = new SunRiseSetForm())
+            {
+                Call(form, "SunRiseSetForm_Load");
+                Get<ComboBox>(form, "countryCombo").SelectedValue = "1";
+                Assert.Equal("Helsinki", Shown(form, "countryPropertyGrid", "Capital"));
+                Assert.Equal("Finnish, Swedish, Inari Sami", Shown(form, "countryPropertyGrid", "Languages"));
+                Assert.Equal("Helsinki", Get<ComboBox>(form, "cityCombo").Text);
+                Get<ComboBox>(form, "cityCombo").SelectedValue = "3";
+                Get<DateTimePicker>(form, "dateTimePicker").Value = new DateTime(2024, 12, 21);
+                Assert.Equal("65.01236", Shown(form, "cityPropertyGrid", "Latitude"));
+                // Oulu at midwinter: a short day about noon of its GMT+2 zone
+                Assert.InRange(TimeSpan.Parse((string)Shown(form, "suntimesPropertyGrid", "DayLength")).TotalMinutes, 210, 240);
+                Assert.Equal(10, DateTime.Parse((string)Shown(form, "suntimesPropertyGrid", "Sunrise"), Program.CrtCulture).Hour);
+                form.GetType().GetMethod("SunRiseSetForm_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+            }
+            using (var again = new SunRiseSetForm())
+            {
+                Assert.Equal("Finland/Oulu", Get<ComboBox>(again, "countryCombo").Text + "/" + Get<ComboBox>(again, "cityCombo").Text);
+            }
+        }
+
+        [Fact]
+        public void NameDays_AddAndRemoveThroughButtons()
+        {
+            using (var nameDays = new NameDays())
+            {
+                var list = Get<ListView>(nameDays, "nameDayList");
+                Call(nameDays, "add_Click");
+                Assert.Equal(new[] { "Name could not be empty" }, folder.Alerts);
+                Get<TextBox>(nameDays, "nameBox").Text = " Lucia ";
+                Get<DateTimePicker>(nameDays, "date").Value = new DateTime(2024, 12, 13);
+                Get<CheckBox>(nameDays, "mainCheck").Checked = false;
+                Call(nameDays, "add_Click");
+                Get<TextBox>(nameDays, "nameBox").Text = "Anna";
+                Get<DateTimePicker>(nameDays, "date").Value = new DateTime(2024, 12, 9);
+                Get<CheckBox>(nameDays, "mainCheck").Checked = true;
+                Call(nameDays, "add_Click");
+                Assert.Equal(new[] { "Anna|yes", "Lucia|" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text));
+                Assert.NotEqual(IntPtr.Zero, list.Handle); // Mono keeps a selection only in a list whose window exists
+                list.Items[0].Selected = true;
+                Call(nameDays, "remove_Click");
+                // the list is read back from NameDays.db after each change
+                Assert.Equal(new[] { "Lucia" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+            }
+        }
+
+        [Fact]
+        public void CheckForUpdates_SaysThereIsNone()
+        {
+            Call(FormatterServices.GetUninitializedObject(typeof(MainForm)), "checkForUpdatesStripMenuItem_Click");
+            Assert.Equal(new[] { "No Update" }, folder.Alerts);
+        }
+
+        [Fact]
+        public void StartCommunicator_SaysNotInstalledWhenProgramFolderLacksIt()
+        {
+            // the test host's folder, not bin/, is StartupPath here; starting the program was tried by hand
+            Assert.False(File.Exists(Path.Combine(Application.StartupPath, "TRCommunicator.exe")));
+            Call(FormatterServices.GetUninitializedObject(typeof(MainForm)), "startCommunicatorToolStripMenuItem_Click");
+            Assert.Equal(new[] { "Communicator is not installed" }, folder.Alerts);
+        }
     }
 }
