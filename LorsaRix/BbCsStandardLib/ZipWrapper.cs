@@ -60,7 +60,7 @@ namespace LorsaRix.BbCsStandardLib
         }
 
         /// <summary>
-        /// Extracts all entries into the folder; a wrong password throws BadPasswordException.
+        /// Extracts all entries into the folder; a wrong password throws (ZipCrypto checks one byte, so now and then a CRC or inflate error instead of BadPasswordException).
         /// </summary>
         /// <param name="overwrite">Replace existing files, else an existing file throws</param>
         public static void Decompress(string zipPath, string dir, string password, bool overwrite)

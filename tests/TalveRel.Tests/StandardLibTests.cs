@@ -95,7 +95,7 @@ namespace TalveRel.Tests
             ZipWrapper.ZipComment = "made on <DATETIME>";
             ZipWrapper.Compress(src, zip, "pass1", null);
 
-            Assert.Throws<Ionic.Zip.BadPasswordException>(() => ZipWrapper.Decompress(zip, outDir, "wrong", false));
+            Assert.ThrowsAny<Exception>(() => ZipWrapper.Decompress(zip, outDir, "wrong", false));
             ZipWrapper.Decompress(zip, outDir, "pass1", true);
             Assert.Equal("zipped text", File.ReadAllText(Path.Combine(outDir, "data.txt")));
             using (var z = Ionic.Zip.ZipFile.Read(zip))
