@@ -120,7 +120,7 @@ namespace TalveRel
                     // series is 1, 4, 7, 10 and so on.
                     while (true)
                     {
-                        var timeSpan = Next_occurrence - day0;
+                        var timeSpan = Next_occurrence.Date - day0.Date;
                         if (Math.Abs(timeSpan.Days) % Step == 0)
                         {
                             break;
@@ -147,7 +147,7 @@ namespace TalveRel
 
                     while (true)
                     {
-                        var timeSpan = Next_occurrence - day1;
+                        var timeSpan = Next_occurrence.Date - day1.Date;
                         if (Math.Abs(timeSpan.Days) % Step == 0)
                         {
                             break;
@@ -177,7 +177,7 @@ namespace TalveRel
                     var delta = 7 * Step;
                     while (true)
                     {
-                        var timeSpan = Next_occurrence - day3;
+                        var timeSpan = Next_occurrence.Date - day3.Date;
                         if (Math.Abs(timeSpan.Days) % delta == 0)
                         {
                             break;

@@ -19,6 +19,8 @@ namespace TalveRel
         {
             InitializeComponent();
             contact = new Contact { Active = true };
+            // A new contact has no dates yet; the hidden date pickers show now instead of failing.
+            creationDate.DataBindings[0].NullValue = changeDate.DataBindings[0].NullValue = DateTime.Now;
             contactBindingSource.DataSource = contact;
             createChangedGroupBox.Visible = false;
             googleLink.Visible = liveLink.Visible = false;
