@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TalveRel.Tests
+{
+    /// <summary>
+    /// The main window's jobs (contacts, calendar, events, schedules, alarms) through the first-commit
+    /// handlers, on a MainForm built the way Program.Main builds it (never shown, so no licence dialog).
+    /// </summary>
+    [Collection("TalveRel program")]
+    public sealed class MainWindowTests : IDisposable
+    {
+        private readonly ProgramFolder folder = new ProgramFolder();
+
+        public void Dispose() => folder.Dispose();
+
+        private static T Get<T>(object o, string field) =>
+            (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        private static void Call(object o, string method, params object[] args) =>
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null,
+                args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
+
+        private static void Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
+
+        private static List<string> Names(MainForm f, string source) =>
+            Get<BindingSource>(f, source).Cast<object>().Select(x => (string)x.GetType().GetProperty(x is ScheduleFields ? "Descr" : "Name").GetValue(x)).ToList();
+
+        private static Alarm NewAlarm(string frequency, DateTime start) => new Alarm
+        {
+            Frequency = Program.TrEnt.Frequencies.Single(x => x.Name == frequency),
+            Step = 1, Start_date = start, Next_occurrence = start, Alarm_date = start, Active = true
+        };
+
+        private static Event AddEvent(string name, string frequency, DateTime start, string type = "Alarm")
+        {
+            var ev = new Event { Name = name, Alarm = NewAlarm(frequency, start), Event_types = Program.TrEnt.Event_types.Single(t => t.Name == type) };
+            Program.TrEnt.Events.Add(ev);
+            Program.TrEnt.SaveChanges(true);
+            return ev;
+        }
+
+        private static Schedule AddSchedule(string description, DateTime start, string command = "/bin/true", string arguments = "")
+        {
+            var sc = new Schedule { Description = description, Command = command, Arguments = arguments, Alarm = NewAlarm("daily", start) };
+            Program.TrEnt.Schedules.Add(sc);
+            Program.TrEnt.SaveChanges(true);
+            return sc;
+        }
+
+        private static void AddContact(string fname, string email, string mobile, bool active = true)
+        {
+            Program.TrEnt.Contacts.Add(new Contact { Fname = fname, Lname = "X", Email = email, Mobile = mobile, Active = active });
+            Program.TrEnt.SaveChanges(true);
+        }
+
+        [Fact]
+        public void ContactsAddEditOncePerContactAndDelete()
+        {
+            using (var f = new MainForm())
+            using (var add = new EditContact())
+            {
+                add.BindingContext = new BindingContext();   // binds as Show does: empty dates must bind to the date pickers
+                add.Contact.Fname = Get<TextBox>(add, "fname").Text = "Ann";
+                Click(add, "okButton_Click");
+                Assert.Equal(new[] { "Ann " }, Names(f, "contactBindingSource"));
+
+                Call(f, "EditContact");
+                Call(f, "EditContact");
+                Assert.Single(f.OwnedForms.OfType<EditContact>());
+
+                Click(f, "contactDelete_Click");
+                Assert.Empty(Program.TrEnt.Contacts);
+                Assert.Empty(Names(f, "contactBindingSource"));
+            }
+        }
+
+        [Fact]
+        public void ContactFiltersNumberMarkerTextLabelAndActive()
+        {
+            AddContact("Ann", "ann@x.org", "555");
+            AddContact("Bob", "bob@y.org", null);
+            AddContact("Cid", "cid@x.org", "777", active: false);
+            using (var f = new MainForm())
+            {
+                var phone = Get<TextBox>(f, "contactPhone");
+                phone.Text = "\\d";
+                Assert.Equal(new[] { "Ann X" }, Names(f, "contactBindingSource"));
+                phone.Text = "y.org";
+                Assert.Equal(new[] { "Bob X" }, Names(f, "contactBindingSource"));
+                Click(f, "phoneFilterLabel_DoubleClick");
+                Get<TextBox>(f, "contactName").Text = "an";
+                Assert.Equal(new[] { "Ann X" }, Names(f, "contactBindingSource"));
+                Click(f, "nameFilterLabel_DoubleClick");
+                Get<ComboBox>(f, "contactActive").SelectedIndex = 1;
+                Assert.Equal(new[] { "Cid X" }, Names(f, "contactBindingSource"));
+            }
+        }
+
+        [Fact]
+        public void SendEmailOpensOneMailtoLinkForTheSelectedRows()
+        {
+            AddContact("Ann", "a@x.org", null);
+            AddContact("Bob", "b@y.org", null);
+            // Mono runs a mailto: "file" found on PATH, so a script of that name records the link.
+            string bin = Directory.CreateDirectory(Path.Combine(folder.Home, "bin")).FullName, log = Path.Combine(folder.Home, "mail.log");
+            foreach (var link in new[] { "mailto:a@x.org;b@y.org", "mailto:b@y.org;a@x.org" })
+            {
+                File.WriteAllText(Path.Combine(bin, link), "#!/bin/sh\necho \"$(basename \"$0\")\" >> " + log + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, link) + "\"").WaitForExit();
+            }
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                using (var f = new MainForm())
+                {
+                    var grid = Get<DataGridView>(f, "contactDataGrid");
+                    grid.BindingContext = new BindingContext();
+                    grid.SelectAll();
+                    Click(f, "sendemailToSelectedContactsToolStripMenuItem_Click");
+                }
+                for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                Assert.Single(File.ReadAllLines(log));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
+        public void CalendarShowsMonthItemsAcknowledgesAndDeletes()
+        {
+            var settings = Properties.Settings.Default;
+            settings.ShowSchedulesInCalendar = true;
+            try
+            {
+                AddEvent("Standup", "weekly", new DateTime(2024, 3, 4, 9, 0, 0));
+                AddSchedule("Backup", new DateTime(2024, 4, 10, 22, 0, 0));
+                using (var f = new MainForm())
+                {
+                    var cal = Get<Pabo.Calendar.MonthCalendar>(f, "monthCalendar");
+                    cal.SelectDate(new DateTime(2024, 4, 1));   // the month change loads April
+                    Assert.Equal("Standup (09:00)", cal.GetDateInfo(new DateTime(2024, 4, 8)).Single().Text);
+                    Assert.Equal("*Backup", cal.GetDateInfo(new DateTime(2024, 4, 10)).Single().Text);
+
+                    Click(f, "calendarAck_Click");
+                    Assert.Equal(new DateTime(2024, 3, 11, 9, 0, 0), Program.TrEnt.Events.Single(e => e.Name == "Standup").Alarm.Next_occurrence);
+                    Assert.StartsWith("Next occurrence", folder.Alerts.Last());
+
+                    cal.SelectDate(new DateTime(2024, 4, 10));
+                    Click(f, "calendarDelete_Click");
+                    Assert.Empty(Program.TrEnt.Schedules);
+                    Assert.Empty(cal.GetDateInfo(new DateTime(2024, 4, 10)));
+                }
+            }
+            finally
+            {
+                settings.ShowSchedulesInCalendar = false;
+            }
+        }
+
+        [Fact]
+        public void EventsFilterByTypeAcknowledgeAndDelete()
+        {
+            var later = DateTime.Today.AddDays(3);
+            AddEvent("Dentist", "one time", later);
+            using (var f = new MainForm())
+            {
+                Get<CheckBox>(f, "eventAllTypesCheckBox").Checked = false;
+                Get<ComboBox>(f, "eventTypeFilter").Text = "alarm";
+                Call(f, "EventFilter");
+                Assert.Contains("Dentist", Names(f, "eventBindingSource"));
+                Assert.DoesNotContain("Christmas", Names(f, "eventBindingSource"));
+
+                Get<TextBox>(f, "eventName").Text = "dent";
+                Get<TabControl>(f, "mainTabControl").SelectedTab = Get<TabPage>(f, "eventPage");
+                Click(f, "acknowledgeToolStripMenuItem_Click");
+                Assert.False(Program.TrEnt.Events.Single(e => e.Name == "Dentist").Alarm.Active);
+                Assert.Equal("Event deactivated", folder.Alerts.Last());
+                Assert.Empty(Names(f, "eventBindingSource"));
+
+                Get<ComboBox>(f, "eventActive").SelectedIndex = 1;
+                Click(f, "deleteEvent_Click");
+                Assert.False(Program.TrEnt.Events.Any(e => e.Name == "Dentist"));
+            }
+        }
+
+        [Fact]
+        public void SchedulesFilterAcknowledgeAndDelete()
+        {
+            var later = DateTime.Today.AddDays(1).AddHours(10);
+            AddSchedule("Backup", later, "/usr/bin/rsync", "-a home");
+            AddSchedule("Mail", later);
+            using (var f = new MainForm())
+            {
+                Get<TextBox>(f, "scheduleDescription").Text = "RSYNC";
+                Assert.Equal(new[] { "Backup" }, Names(f, "scheduleBindingSource"));
+                Get<TabControl>(f, "mainTabControl").SelectedTab = Get<TabPage>(f, "schedulePage");
+                Click(f, "acknowledgeToolStripMenuItem_Click");
+                Assert.Equal(later.AddDays(1), Program.TrEnt.Schedules.Single(s => s.Description == "Backup").Alarm.Next_occurrence);
+
+                Click(f, "scheduleDelete_Click");
+                Assert.Equal(new[] { "Mail" }, Program.TrEnt.Schedules.Select(s => s.Description).ToArray());
+            }
+        }
+
+        [Fact]
+        public void EventAlarmAcknowledgesAndSnoozes()
+        {
+            var due = DateTime.Today;
+            var ev = AddEvent("Call", "daily", due);
+            using (var alarm = new EventAlarm(ev))
+            {
+                Click(alarm, "snooze_Click");
+            }
+            Assert.Equal(due, ev.Alarm.Next_occurrence);
+            Assert.InRange(ev.Alarm.Alarm_date, DateTime.Now.AddSeconds(30), DateTime.Now.AddSeconds(61));
+            using (var alarm = new EventAlarm(ev))
+            {
+                Click(alarm, "ack_Click");
+            }
+            Assert.Equal(due.AddDays(1), Program.TrEnt.Events.Single(e => e.Name == "Call").Alarm.Next_occurrence);
+        }
+
+        [Fact]
+        public void ScheduleAlarmRunsTheCommandAndMovesOn()
+        {
+            string marker = Path.Combine(folder.Home, "ran.txt");
+            var due = DateTime.Today;
+            var sc = AddSchedule("Touch", due, "/usr/bin/touch", marker);
+            using (var alarm = new ScheduleAlarm(sc))
+            {
+                Assert.Null(alarm.Run());
+            }
+            for (int i = 0; i < 50 && !File.Exists(marker); i++) System.Threading.Thread.Sleep(100);
+            Assert.True(File.Exists(marker));
+            Assert.Equal(due.AddDays(1), sc.Alarm.Next_occurrence);
+        }
+
+        [Fact]
+        public void MissedSchedulesAreAdvancedAtStart()
+        {
+            AddSchedule("Nightly", DateTime.Today.AddDays(-3));
+            new MainForm().Dispose();
+            Assert.Equal(DateTime.Today.AddDays(1), Program.TrEnt.Schedules.Single().Alarm.Next_occurrence);
+        }
+    }
+
+    /// <summary>The recurrence rules of Alarm that the calendar and the alarms rest on.</summary>
+    public class AlarmRecurrenceTests
+    {
+        private static Alarm Timed(string frequency, int step, DateTime start) => new Alarm
+        {
+            Frequency = new Frequency { Name = frequency }, Step = step, Active = true, Start_date = start, Next_occurrence = start
+        };
+
+        [Fact]
+        public void WeeklyTimedEventFallsOnItsWeekday()
+        {
+            Assert.Equal(new[] { 1, 8, 15, 22, 29 }, Timed("weekly", 1, new DateTime(2024, 3, 4, 9, 0, 0)).DayOfAlarm(2024, 4));
+        }
+
+        [Fact]
+        public void DailyStepCountsWholeDaysFromNextOccurrence()
+        {
+            Assert.Equal(new[] { 3, 6, 9, 12, 15, 18, 21, 24, 27, 30 }, Timed("daily", 3, new DateTime(2024, 3, 10, 18, 30, 0)).DayOfAlarm(2024, 4));
+        }
+
+        [Fact]
+        public void MonthlyNextOccurrenceKeepsTheStartDayAfterAShortMonth()
+        {
+            var a = Timed("monthly", 1, new DateTime(2024, 1, 31, 8, 0, 0));
+            a.SetNextOccurrence();
+            Assert.Equal(new DateTime(2024, 2, 29, 8, 0, 0), a.Next_occurrence);
+            Assert.Equal(new DateTime(2024, 3, 31, 8, 0, 0), a.CalculateNextOccurrence());
+        }
+    }
+}
