@@ -86,7 +86,14 @@ namespace TalveRel
             Database.Connection.Close();
             GC.Collect();
             System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            GC.WaitForPendingFinalizers();
+            // Mono's Application.Exit (also inside Restart) holds the open-form list while forms
+            // close, and an undisposed form's finalizer waits for that list: the wait would never
+            // end there. Those closes need none: the process ends, and restore paths disconnected
+            // before replacing files.
+            if (!System.Threading.Monitor.IsEntered(System.Windows.Forms.Application.OpenForms))
+            {
+                GC.WaitForPendingFinalizers();
+            }
         }
 
         public void ReloadData()
