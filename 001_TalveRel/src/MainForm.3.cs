@@ -897,6 +897,8 @@ namespace TalveRel
 				v = v.Where(ev => ev.Txt.ToLower().Contains(txt));
 			}
 
+			// Mono's grid throws when its current row lies past the end of the new, shorter list.
+			logBindingSource.Position = 0;
 			logBindingSource.DataSource = v.ToList();
 
 			statusLabelTxt[this.logPage.Name] =
