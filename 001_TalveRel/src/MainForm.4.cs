@@ -532,6 +532,8 @@ namespace TalveRel
                     filtered = selectedKwList.Items.Cast<string>().Aggregate(new List<InfoFields>(), (current, kw) => current.Union(filtered.Where(x => x.KeywordArray.Contains(kw)), ifEqCmp).ToList());
                 }
             }
+            // Mono's grid throws when its current row lies past the end of the new, shorter list.
+            infoBindingSource.Position = 0;
             infoBindingSource.DataSource = filtered;
             statusLabelTxt[infoPage.Name] = string.Format("{0} info entry shown from a total of {1}, there are {2} keywords",
                 filtered.Count, infoFields.Count(), kwList.Items.Count);
