@@ -78,7 +78,8 @@ namespace TalveRel {
 			int position = 0;
 			if( !string.IsNullOrEmpty( title ) ) {
 				Rectangle rect = new Rectangle( leftMargin, topMargin, textWidth, 3 * lineHeight );
-				ev.Graphics.DrawString( title, printFont, Brushes.Black, rect, new StringFormat() { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center } );
+				// NoClip: on a printer Mono clips text in a rectangle at the wrong scale and drops it.
+				ev.Graphics.DrawString( title, printFont, Brushes.Black, rect, new StringFormat( StringFormatFlags.NoClip ) { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Center } );
 				// Cleared after drawing so only the first page gets the title. The title takes
 				// three line heights, so the text starts at position 3.
 				title = null;
@@ -91,7 +92,7 @@ namespace TalveRel {
 				// takes 2 line heights. Max keeps empty lines at 1.
 				int rectHeight = Math.Max( 1, (int)Math.Ceiling( ev.Graphics.MeasureString( line, printFont ).Width / textWidth ) );
 				Rectangle rect = new Rectangle( leftMargin, topMargin + ( position * lineHeight ), textWidth, rectHeight * lineHeight );
-				ev.Graphics.DrawString( line, printFont, Brushes.Black, rect, new StringFormat() );
+				ev.Graphics.DrawString( line, printFont, Brushes.Black, rect, new StringFormat( StringFormatFlags.NoClip ) );
 				position += rectHeight;
 			}
 
