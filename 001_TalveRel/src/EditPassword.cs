@@ -11,7 +11,8 @@ namespace TalveRel
         public EditPassword()
         {
             InitializeComponent();
-            password = new Password();
+            // Mono's date pickers refuse DateTime.MinValue; OK stamps the stored dates.
+            password = new Password { Creation_date = DateTime.Now, Change_date = DateTime.Now };
             passwordBindingSource.DataSource = password;
             createChangedGroupBox.Visible = false;
         }
@@ -51,7 +52,7 @@ namespace TalveRel
 
             if (addMore.Checked)
             {
-                password = new Password();
+                password = new Password { Creation_date = DateTime.Now, Change_date = DateTime.Now };
                 passwordBindingSource.DataSource = password;
                 this.passwordBox.Text = "";
                 this.name.Focus();
