@@ -184,6 +184,8 @@ namespace TalveRel
             {
                 filtered = filtered.Where(p => p.Username.ToLower().Contains(passwordUsername.Text.ToLower()));
             }
+            // Mono's grid throws when its current row lies past the end of the new, shorter list.
+            passwordBindingSource.Position = 0;
             passwordBindingSource.DataSource = filtered.ToList();
             statusLabelTxt[passwordPage.Name] = string.Format("{0} passwords shown from a total of {1}", filtered.Count(), passwordFields.Count());
             SetRecCntStatusLabel();
