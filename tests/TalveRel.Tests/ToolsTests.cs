@@ -326,5 +326,36 @@ namespace TalveRel.Tests
             Call(FormatterServices.GetUninitializedObject(typeof(MainForm)), "startCommunicatorToolStripMenuItem_Click");
             Assert.Equal(new[] { "Communicator is not installed" }, folder.Alerts);
         }
+
+        [Fact]
+        public void IdleProcessing_MainWindowRunsListsOnGoingIdleAndComingBack()
+        {
+            // each line is started as one program, without arguments: scripts that leave a mark
+            string Script(string name)
+            {
+                string path = folder.WriteFile(name + ".sh", $"#!/bin/sh\ntouch '{folder.Home}/{name}'\n");
+                System.Diagnostics.Process.Start("chmod", $"+x '{path}'").WaitForExit();
+                return path;
+            }
+            bool Appears(string name) => SpinWait.SpinUntil(() => File.Exists(Path.Combine(folder.Home, name)), 3000);
+            Settings.Default.IdleProcessingEnabled = true;
+            Settings.Default.IdleStartTime = 1;
+            Settings.Default.IdleStartUnit = "seconds";
+            Settings.Default.OnIdleList = new System.Collections.Specialized.StringCollection { Script("went-idle") };
+            Settings.Default.OnOutOfIdleList = new System.Collections.Specialized.StringCollection { Script("came-back") };
+            using (var main = new MainForm())
+            {
+                // the idle time is the X display's own: reset as input resets it, then no input for 2 s
+                LorsaRix.BbCsWinLib.WindowOps.SendKbEvent();
+                Thread.Sleep(2100);
+                Call(main, "timer_Tick");
+                Assert.True(Appears("went-idle"));
+                Assert.Matches("^Idle for [2-4] s$", Get<ToolStripStatusLabel>(main, "idleToolStripStatusLabel").Text);
+                Assert.False(File.Exists(Path.Combine(folder.Home, "came-back")));
+                LorsaRix.BbCsWinLib.WindowOps.SendKbEvent();
+                Call(main, "timer_Tick");
+                Assert.True(Appears("came-back"));
+            }
+        }
     }
 }
