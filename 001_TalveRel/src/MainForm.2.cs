@@ -947,6 +947,8 @@ namespace TalveRel
                        where c.Active == (contactActive.SelectedIndex == 0)
                        select c;
 
+            // Mono's grid throws when its current row lies past the end of the new, shorter list.
+            contactBindingSource.Position = 0;
             contactBindingSource.DataSource = filtered.ToList();
             // Count() runs both queries again, once for the filtered list and once for the total.
             statusLabelTxt[contactPage.Name] = $"{filtered.Count()} contacts shown from a total of {contactFields.Count()}";

@@ -508,6 +508,8 @@ namespace TalveRel
 			// SelectedIndex 0 shows active events; any other index shows inactive ones.
 			v = v.Where(e => e.Active == (eventActive.SelectedIndex == 0));
 
+			// Mono's grid throws when its current row lies past the end of the new, shorter list.
+			eventBindingSource.Position = 0;
 			eventBindingSource.DataSource = v.ToList();
 
 			statusLabelTxt[this.eventPage.Name] =
@@ -707,6 +709,8 @@ namespace TalveRel
 			// SelectedIndex 0 means active schedules; any other index means inactive.
 			v = v.Where(e => e.Active == (scheduleActive.SelectedIndex == 0));
 
+			// Mono's grid throws when its current row lies past the end of the new, shorter list.
+			scheduleBindingSource.Position = 0;
 			scheduleBindingSource.DataSource = v.ToList();
 
 			statusLabelTxt[this.schedulePage.Name] =

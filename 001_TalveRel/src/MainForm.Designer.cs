@@ -2036,6 +2036,7 @@ namespace TalveRel
             this.reloadNotes.TabIndex = 2;
             this.reloadNotes.Text = "Reload";
             this.reloadNotes.UseVisualStyleBackColor = true;
+            this.reloadNotes.Click += new System.EventHandler(this.notesPage_Click);
             // 
             // notesWrapTextCheck
             // 

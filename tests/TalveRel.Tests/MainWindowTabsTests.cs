@@ -191,6 +191,9 @@ namespace TalveRel.Tests
                 System.Threading.Thread.Sleep(50);
             }
             Assert.Equal("changed outside", box.Text);
+            box.Text = "draft";
+            Call(Get<Button>(f, "reloadNotes"), "OnClick", EventArgs.Empty);   // its Click, as PerformClick needs a shown button
+            Assert.Equal("changed outside", box.Text);
 
             Get<CheckBox>(f, "notesWrapTextCheck").Checked = false;
             Assert.False(box.WordWrap);

@@ -31,6 +31,15 @@ namespace TalveRel.Tests
         private static List<string> Names(MainForm f, string source) =>
             Get<BindingSource>(f, source).Cast<object>().Select(x => (string)x.GetType().GetProperty(x is ScheduleFields ? "Descr" : "Name").GetValue(x)).ToList();
 
+        /// <summary>Binds the form's grids and selects the grid's last row, as a user clicking it does
+        /// (Mono's grid threw when a filter then shortened the list past it).</summary>
+        private static void SelectLast(MainForm f, string grid)
+        {
+            f.BindingContext = new BindingContext();
+            var g = Get<DataGridView>(f, grid);
+            g.CurrentCell = g.Rows[g.RowCount - 1].Cells[0];
+        }
+
         private static Alarm NewAlarm(string frequency, DateTime start) => new Alarm
         {
             Frequency = Program.TrEnt.Frequencies.Single(x => x.Name == frequency),
@@ -89,6 +98,7 @@ namespace TalveRel.Tests
             using (var f = new MainForm())
             {
                 var phone = Get<TextBox>(f, "contactPhone");
+                SelectLast(f, "contactDataGrid");
                 phone.Text = "\\d";
                 Assert.Equal(new[] { "Ann X" }, Names(f, "contactBindingSource"));
                 phone.Text = "y.org";
@@ -179,6 +189,7 @@ namespace TalveRel.Tests
                 Assert.Contains("Dentist", Names(f, "eventBindingSource"));
                 Assert.DoesNotContain("Christmas", Names(f, "eventBindingSource"));
 
+                SelectLast(f, "eventDataGrid");
                 Get<TextBox>(f, "eventName").Text = "dent";
                 Get<TabControl>(f, "mainTabControl").SelectedTab = Get<TabPage>(f, "eventPage");
                 Click(f, "acknowledgeToolStripMenuItem_Click");
@@ -200,6 +211,7 @@ namespace TalveRel.Tests
             AddSchedule("Mail", later);
             using (var f = new MainForm())
             {
+                SelectLast(f, "scheduleDataGrid");
                 Get<TextBox>(f, "scheduleDescription").Text = "RSYNC";
                 Assert.Equal(new[] { "Backup" }, Names(f, "scheduleBindingSource"));
                 Get<TabControl>(f, "mainTabControl").SelectedTab = Get<TabPage>(f, "schedulePage");
