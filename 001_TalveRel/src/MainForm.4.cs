@@ -327,9 +327,12 @@ namespace TalveRel
             mainTabControl.SelectedTab = lastNotPasswordPage ?? notesPage;
         }
 
-        private void passwordPage_Enter(object sender, EventArgs e)
+        // Checked while the tab is being selected, so a refusal cancels the change: Mono raises the
+        // page's Enter in the middle of the change and then shows the page whatever Enter selected.
+        // Mono's cancel does not repaint the tab headers, which showed the password tab meanwhile.
+        private void mainTabControl_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            if (!Program.Crypt.PasswordOK)
+            if (e.TabPage == passwordPage && !Program.Crypt.PasswordOK)
             {
                 string password = "";
                 var f = new EnterPassword(Resources.MainForm_passwordPage_Enter_Enter_master_password)
@@ -345,8 +348,9 @@ namespace TalveRel
 
                 if (string.IsNullOrEmpty(password) || !Program.Crypt.CheckAndSetPassword(password))
                 {
-                    mainTabControl.SelectedTab = lastNotPasswordPage ?? notesPage;
+                    e.Cancel = true;
                     Alerts.Error("Must enter a valid master password to access this page");
+                    mainTabControl.Invalidate();
                 }
             }
         }

@@ -791,6 +791,7 @@ namespace TalveRel
             this.mainTabControl.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.mainTabControl.TabIndex = 3;
             this.mainTabControl.SelectedIndexChanged += new System.EventHandler(this.mainTabControl_SelectedIndexChanged);
+            this.mainTabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.mainTabControl_Selecting);
             // 
             // contactPage
             // 
@@ -2085,7 +2086,6 @@ namespace TalveRel
             this.passwordPage.TabIndex = 5;
             this.passwordPage.Text = "Passwords";
             this.passwordPage.UseVisualStyleBackColor = true;
-            this.passwordPage.Enter += new System.EventHandler(this.passwordPage_Enter);
             // 
             // lockPassPage
             // 
