@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml.Linq;
-using LorsaRix.BbCsStandardLib;
 using TalveRel;
 
 namespace LorsaRix.Contacts
@@ -12,13 +10,11 @@ namespace LorsaRix.Contacts
     /// <summary>
     /// Exports the active contacts as Windows Contacts (one XML .contact file per contact).
     /// </summary>
-    public partial class WindowsContactsExporterForm : Form
+    public class WindowsContactsExporterForm : ContactFolderForm
     {
         public WindowsContactsExporterForm()
+            : base("Export Windows Contacts", "Select the folder to write the .contact files into", Export, "exported")
         {
-            InitializeComponent();
-            // Windows keeps the user's contacts here.
-            folder.Text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Contacts");
         }
 
         /// <summary>
@@ -77,38 +73,6 @@ namespace LorsaRix.Contacts
         private static IEnumerable<string> Lines(string text)
         {
             return (text ?? "").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-        }
-
-        private void browse_Click(object sender, EventArgs e)
-        {
-            folderBrowser.SelectedPath = folder.Text;
-            if (folderBrowser.ShowDialog() == DialogResult.OK)
-            {
-                folder.Text = folderBrowser.SelectedPath;
-            }
-        }
-
-        private void ok_Click(object sender, EventArgs e)
-        {
-            if (!Directory.Exists(folder.Text))
-            {
-                Alerts.Warning("Folder does not exist");
-                return;
-            }
-            try
-            {
-                Alerts.Info(Export(folder.Text) + " contacts exported");
-            }
-            catch (Exception ex)
-            {
-                Alerts.Error(ex);
-            }
-            Close();
-        }
-
-        private void cancel_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

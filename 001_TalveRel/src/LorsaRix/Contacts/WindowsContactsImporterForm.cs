@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml.Linq;
-using LorsaRix.BbCsStandardLib;
 using TalveRel;
 
 namespace LorsaRix.Contacts
@@ -12,7 +10,7 @@ namespace LorsaRix.Contacts
     /// <summary>
     /// Imports the Windows Contacts of a folder (one XML .contact file per contact).
     /// </summary>
-    public partial class WindowsContactsImporterForm : Form
+    public class WindowsContactsImporterForm : ContactFolderForm
     {
         /// <summary>
         /// XML namespace of the .contact files
@@ -20,10 +18,8 @@ namespace LorsaRix.Contacts
         internal static readonly XNamespace Ns = "http://schemas.microsoft.com/Contact";
 
         public WindowsContactsImporterForm()
+            : base("Import Windows Contacts", "Select the folder of the .contact files to import", Import, "imported")
         {
-            InitializeComponent();
-            // Windows keeps the user's contacts here.
-            folder.Text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Contacts");
         }
 
         /// <summary>
@@ -33,38 +29,6 @@ namespace LorsaRix.Contacts
         internal static int Import(string path)
         {
             return new ContactFileImporter(path).Import();
-        }
-
-        private void browse_Click(object sender, EventArgs e)
-        {
-            folderBrowser.SelectedPath = folder.Text;
-            if (folderBrowser.ShowDialog() == DialogResult.OK)
-            {
-                folder.Text = folderBrowser.SelectedPath;
-            }
-        }
-
-        private void ok_Click(object sender, EventArgs e)
-        {
-            if (!Directory.Exists(folder.Text))
-            {
-                Alerts.Warning("Folder does not exist");
-                return;
-            }
-            try
-            {
-                Alerts.Info(Import(folder.Text) + " contacts imported");
-            }
-            catch (Exception ex)
-            {
-                Alerts.Error(ex);
-            }
-            Close();
-        }
-
-        private void cancel_Click(object sender, EventArgs e)
-        {
-            Close();
         }
 
         /// <summary>

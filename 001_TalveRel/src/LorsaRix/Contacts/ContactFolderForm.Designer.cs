@@ -1,6 +1,6 @@
 namespace LorsaRix.Contacts
 {
-    partial class WindowsContactsExporterForm
+    partial class ContactFolderForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -24,10 +24,6 @@ namespace LorsaRix.Contacts
             this.ok = new System.Windows.Forms.Button();
             this.cancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            //
-            // folderBrowser
-            //
-            this.folderBrowser.Description = "Select the folder to write the .contact files into";
             //
             // label1
             //
@@ -78,7 +74,7 @@ namespace LorsaRix.Contacts
             this.cancel.UseVisualStyleBackColor = true;
             this.cancel.Click += new System.EventHandler(this.cancel_Click);
             //
-            // WindowsContactsExporterForm
+            // ContactFolderForm
             //
             this.AcceptButton = this.ok;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -91,10 +87,9 @@ namespace LorsaRix.Contacts
             this.Controls.Add(this.folder);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.Name = "WindowsContactsExporterForm";
+            this.Name = "ContactFolderForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Export Windows Contacts";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
