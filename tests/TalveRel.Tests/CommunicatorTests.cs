@@ -16,23 +16,8 @@ namespace TalveRel.Tests
     using TRComm::TalveRel;
 
     /// <summary>
-    /// A temporary HOME for the whole class: the settings file's path is fixed at its first save.
-    /// </summary>
-    public class TempHome : IDisposable
-    {
-        public readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "trcomm-" + Guid.NewGuid().ToString("N"))).FullName;
-
-        public TempHome()
-        {
-            foreach (var v in new[] { "HOME", "XDG_CONFIG_HOME", "XDG_DATA_HOME" })
-                Environment.SetEnvironmentVariable(v, Dir);
-        }
-
-        public void Dispose() => Directory.Delete(Dir, true);
-    }
-
-    /// <summary>
-    /// TRCommunicator's groups and sending, each test on a fresh Communicator database.
+    /// TRCommunicator's groups and sending, each test on a fresh Communicator database. The temporary
+    /// HOME is the whole class's: the settings file's path is fixed at its first save.
     /// </summary>
     public class CommunicatorTests : IClassFixture<TempHome>, IDisposable
     {
@@ -46,7 +31,7 @@ namespace TalveRel.Tests
 
         public CommunicatorTests(TempHome home)
         {
-            dir = Directory.CreateDirectory(Path.Combine(home.Dir, Guid.NewGuid().ToString("N"))).FullName;
+            dir = Directory.CreateDirectory(Path.Combine(home.Home, Guid.NewGuid().ToString("N"))).FullName;
             CreateDB.Do(Path.Combine(dir, Program.DbFilename));
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
             Program.TrCommEnt = new TrCommEntities();

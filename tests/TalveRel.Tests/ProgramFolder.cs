@@ -9,19 +9,15 @@ using Xunit;
 namespace TalveRel.Tests
 {
     /// <summary>
-    /// A fresh TalveRel user folder in a temporary HOME, set up the way Program.Main does: the
-    /// database created and initialised, TrEnt and Crypt made. Alerts are recorded instead of shown;
-    /// Ask answers <see cref="Answer"/>. Tests that use it join the "TalveRel program" collection,
-    /// since Program's fields are static.
+    /// A fresh temporary HOME, with the XDG folders and the cloud stand-in's folder (TALVEREL_CLOUD)
+    /// in it, while it lives; Dispose puts the variables back and removes the folder.
     /// </summary>
-    public class ProgramFolder : IDisposable
+    public class TempHome : IDisposable
     {
         public readonly string Home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        public readonly List<string> Alerts = new List<string>();
-        public bool Answer = true;
         private readonly Dictionary<string, string> oldEnv = new Dictionary<string, string>();
 
-        public ProgramFolder()
+        public TempHome()
         {
             foreach (var v in new[] { "HOME", "XDG_CONFIG_HOME", "XDG_DATA_HOME", "TALVEREL_CLOUD" })
             {
@@ -31,6 +27,31 @@ namespace TalveRel.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, ".local", "share"));
             Environment.SetEnvironmentVariable("TALVEREL_CLOUD", Path.Combine(Home, "Cloud"));
+        }
+
+        public virtual void Dispose()
+        {
+            foreach (var v in oldEnv)
+            {
+                Environment.SetEnvironmentVariable(v.Key, v.Value);
+            }
+            try { Directory.Delete(Home, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// A fresh TalveRel user folder in a temporary HOME, set up the way Program.Main does: the
+    /// database created and initialised, TrEnt and Crypt made. Alerts are recorded instead of shown;
+    /// Ask answers <see cref="Answer"/>. Tests that use it join the "TalveRel program" collection,
+    /// since Program's fields are static.
+    /// </summary>
+    public class ProgramFolder : TempHome
+    {
+        public readonly List<string> Alerts = new List<string>();
+        public bool Answer = true;
+
+        public ProgramFolder()
+        {
             LorsaRix.BbCsStandardLib.Alerts.SetMessageBox((text, caption, buttons, icon) =>
             {
                 Alerts.Add(text);
@@ -57,15 +78,11 @@ namespace TalveRel.Tests
             return path;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             Program.TrEnt.Dispose();
             System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            foreach (var v in oldEnv)
-            {
-                Environment.SetEnvironmentVariable(v.Key, v.Value);
-            }
-            try { Directory.Delete(Home, true); } catch (IOException) { }
+            base.Dispose();
         }
     }
 

@@ -18,32 +18,6 @@ namespace TalveRel.Tests
             public string Value { get => (string)this["Value"]; set => this["Value"] = value; }
         }
 
-        /// <summary>Points the user folders at a fresh temporary folder while the action runs</summary>
-        private static void InTempHome(Action<string> action)
-        {
-            string[] names = { "HOME", "XDG_CONFIG_HOME", "XDG_DATA_HOME" };
-            string[] saved = names.Select(Environment.GetEnvironmentVariable).ToArray();
-            string home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            try
-            {
-                Environment.SetEnvironmentVariable("HOME", home);
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
-                action(home);
-            }
-            finally
-            {
-                for (int i = 0; i < names.Length; i++)
-                {
-                    Environment.SetEnvironmentVariable(names[i], saved[i]);
-                }
-                if (Directory.Exists(home))
-                {
-                    Directory.Delete(home, true);
-                }
-            }
-        }
-
         [Fact]
         public void WaitCountsToTotalAndPassesCancelOn()
         {
@@ -90,31 +64,31 @@ namespace TalveRel.Tests
         [Fact]
         public void DetectConfPathFindsSavedSettingsFile()
         {
-            InTempHome(home =>
+            using (var home = new TempHome())
             {
                 Assert.Equal(string.Empty, WindowOps.DetectConfPath(false));
                 var settings = new TestSettings { Value = "saved" };
                 settings.Save();
                 string path = WindowOps.DetectConfPath(false);
-                Assert.StartsWith(home, path);
+                Assert.StartsWith(home.Home, path);
                 Assert.Contains("saved", File.ReadAllText(path));
-            });
+            }
         }
 
         [Fact]
         public void AutoStartRoundTripsThroughAutostartEntry()
         {
-            InTempHome(home =>
+            using (var home = new TempHome())
             {
                 string exe = "/opt/talve rel/TalveRel.exe";
                 new AutoStart(exe).Enabled = true;
-                string entry = Path.Combine(home, ".config", "autostart", "TalveRel.desktop");
+                string entry = Path.Combine(home.Home, ".config", "autostart", "TalveRel.desktop");
                 Assert.Contains("Exec=mono \"" + exe + "\"", File.ReadAllText(entry));
                 Assert.True(new AutoStart(exe).Enabled);
                 new AutoStart(exe).Enabled = false;
                 Assert.False(File.Exists(entry));
                 Assert.False(new AutoStart(exe).Enabled);
-            });
+            }
         }
     }
 }
