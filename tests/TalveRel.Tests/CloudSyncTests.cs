@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LorsaRix.BbCsCloudServices;
 using Xunit;
+using static TalveRel.Tests.Private;
 
 namespace TalveRel.Tests
 {
@@ -67,12 +67,6 @@ namespace TalveRel.Tests
                 new Dictionary<string, object> { { "@guid", Guid.NewGuid().ToString() }, { "@fname", fname } });
             other.Disconnect();
         }
-
-        private static void Click(Form form, string handler) =>
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-
-        private static T Field<T>(Form form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         [Fact]
         public void GoogleContactSyncUploadsLocalAndDownloadsRemote()
@@ -188,13 +182,13 @@ namespace TalveRel.Tests
                 Click(form, "deleteButton_Click");
                 Assert.Null(tros.GetOnlineFileStatusAsync().Result.Updated);
 
-                Field<CheckBox>(form, "checkUpdateOnStart").Checked = true;
-                Field<CheckBox>(form, "checkUpdatesEvery").Checked = true;
-                Field<NumericUpDown>(form, "updateCheckPeriod").Value = 5;
-                Field<CheckBox>(form, "autoSyncEnabled").Checked = true;
-                Field<NumericUpDown>(form, "backupsToKeep").Value = 7;
-                Field<RadioButton>(form, "autoUploadOn").Checked = true;
-                Field<RadioButton>(form, "useOneDrive").Checked = true;
+                Get<CheckBox>(form, "checkUpdateOnStart").Checked = true;
+                Get<CheckBox>(form, "checkUpdatesEvery").Checked = true;
+                Get<NumericUpDown>(form, "updateCheckPeriod").Value = 5;
+                Get<CheckBox>(form, "autoSyncEnabled").Checked = true;
+                Get<NumericUpDown>(form, "backupsToKeep").Value = 7;
+                Get<RadioButton>(form, "autoUploadOn").Checked = true;
+                Get<RadioButton>(form, "useOneDrive").Checked = true;
                 Click(form, "ok_Click");
             }
             Assert.Equal(new object[] { CloudType.Microsoft, true, 5, true, 7, "AUTO" },

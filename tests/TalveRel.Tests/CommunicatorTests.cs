@@ -5,11 +5,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using netDumbster.smtp;
 using UglyToad.PdfPig;
 using Xunit;
+using static TalveRel.Tests.Private;
 
 namespace TalveRel.Tests
 {
@@ -45,11 +45,7 @@ namespace TalveRel.Tests
             Directory.Delete(dir, true);
         }
 
-        private static T Field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        private static void Ok(Form form) =>
-            form.GetType().GetMethod("ok_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        private static void Ok(Form form) => Call(form, "ok_Click", null, EventArgs.Empty);
 
         [Fact]
         public void DefineGroupRefusesEmptyAndDuplicateNamesAndSavesANewGroup()
@@ -62,8 +58,8 @@ namespace TalveRel.Tests
             {
                 using (var frm = new DefineGroup())
                 {
-                    Field<RadioButton>(frm, "newGroup").Checked = true;
-                    Field<TextBox>(frm, "groupName").Text = name;
+                    Get<RadioButton>(frm, "newGroup").Checked = true;
+                    Get<TextBox>(frm, "groupName").Text = name;
                     Ok(frm);
                     Assert.Equal(DialogResult.None, frm.DialogResult);
                 }
@@ -71,8 +67,8 @@ namespace TalveRel.Tests
             Assert.Equal(2, alerts.Count);
             using (var frm = new DefineGroup())
             {
-                Field<RadioButton>(frm, "newGroup").Checked = true;
-                Field<TextBox>(frm, "groupName").Text = "Family";
+                Get<RadioButton>(frm, "newGroup").Checked = true;
+                Get<TextBox>(frm, "groupName").Text = "Family";
                 Ok(frm);
                 Assert.Equal("Family", Program.TrCommEnt.Groups.Single(g => g.Id == frm.GroupId).Name);
                 Assert.Equal(DialogResult.OK, frm.DialogResult);
@@ -86,10 +82,10 @@ namespace TalveRel.Tests
             Program.TrCommEnt.Messages.Add(m);
             Program.TrCommEnt.SaveChanges();
             var frm = new SendMessages(m.Id, contacts);
-            Field<CheckBox>(frm, "print").Checked = false;
-            Field<CheckBox>(frm, "sendEmail").Checked = email;
-            Field<CheckBox>(frm, "savePdf").Checked = pdf;
-            Field<TextBox>(frm, "pdfFolder").Text = pdfFolder;
+            Get<CheckBox>(frm, "print").Checked = false;
+            Get<CheckBox>(frm, "sendEmail").Checked = email;
+            Get<CheckBox>(frm, "savePdf").Checked = pdf;
+            Get<TextBox>(frm, "pdfFolder").Text = pdfFolder;
             return frm;
         }
 
@@ -167,7 +163,7 @@ namespace TalveRel.Tests
             using (var frm = Sender("Hi", !pdf && missing != "no action", pdf, folder))
             {
                 if (missing == "absent attachment")
-                    Field<TextBox>(frm, "attachment").Text = Path.Combine(dir, "absent.txt");
+                    Get<TextBox>(frm, "attachment").Text = Path.Combine(dir, "absent.txt");
                 Ok(frm);
             }
             Assert.Equal(new[] { error }, alerts);

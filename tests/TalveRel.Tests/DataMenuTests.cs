@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LorsaRix.BbCsStandardLib;
 using Xunit;
+using static TalveRel.Tests.Private;
 
 namespace TalveRel.Tests
 {
@@ -190,18 +190,17 @@ namespace TalveRel.Tests
             string csv = folder.WriteFile("c.csv", "Jane;X;jane@new\r\n");
             using (var form = new ContactImporterForm())
             {
-                T Field<T>(string name) => (T)typeof(ContactImporterForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 form.BindingContext = new BindingContext();
-                Field<TextBox>("path").Text = csv;
-                Field<RadioButton>("xmlRadioButton").Checked = false;
-                Field<TextBox>("separator").Text = ";";
-                Field<RadioButton>("importAllRadio").Checked = true;
-                foreach (DataGridViewRow row in Field<DataGridView>("fieldMapGrid").Rows)
+                Get<TextBox>(form, "path").Text = csv;
+                Get<RadioButton>(form, "xmlRadioButton").Checked = false;
+                Get<TextBox>(form, "separator").Text = ";";
+                Get<RadioButton>(form, "importAllRadio").Checked = true;
+                foreach (DataGridViewRow row in Get<DataGridView>(form, "fieldMapGrid").Rows)
                 {
                     int col = Array.IndexOf(new[] { "Fname", "Lname", "Email" }, row.Cells["dataFields"].Value);
                     row.Cells["fileFields"].Value = col < 0 ? "" : col.ToString();
                 }
-                typeof(ContactImporterForm).GetMethod("ok_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Call(form, "ok_Click", null, EventArgs.Empty);
             }
 
             Assert.Equal("1 items imported", folder.Alerts.Last());

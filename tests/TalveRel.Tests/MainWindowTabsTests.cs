@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DGVPrinterHelper;
 using Xunit;
+using static TalveRel.Tests.Private;
 
 namespace TalveRel.Tests
 {
@@ -33,14 +34,6 @@ namespace TalveRel.Tests
             main = new MainForm { BindingContext = new BindingContext() };
             return main;
         }
-
-        private static T Get<T>(object o, string field) =>
-            (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
-
-        private static object Call(object o, string method, params object[] args) =>
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-
-        private static void Click(Form f, string handler) => Call(f, handler, f, EventArgs.Empty);
 
         /// <summary>Fills an editor's text boxes, presses its OK and returns it.</summary>
         private static Form Save(Form editor, params (string box, string text)[] fields)
@@ -274,18 +267,17 @@ namespace TalveRel.Tests
 
             // The grid printer's page code, with the columns and rows its preview takes.
             var printer = new DGVPrinter { Title = "TalveRel", PageNumbers = true };
-            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            typeof(DGVPrinter).GetField("grid", flags).SetValue(printer, grid);
-            typeof(DGVPrinter).GetField("columns", flags).SetValue(printer, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList());
-            typeof(DGVPrinter).GetField("rows", flags).SetValue(printer, grid.Rows.Cast<DataGridViewRow>().ToList());
+            Set(printer, "grid", grid);
+            Set(printer, "columns", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList());
+            Set(printer, "rows", grid.Rows.Cast<DataGridViewRow>().ToList());
             var gridDoc = new PrintDocument();
-            gridDoc.PrintPage += (s, e) => typeof(DGVPrinter).GetMethod("PrintPage", flags).Invoke(printer, new object[] { s, e });
+            gridDoc.PrintPage += (s, e) => Call(printer, "PrintPage", s, e);
             Assert.True(PreviewPages(gridDoc) > 1);
-            Assert.Equal(80, (int)typeof(DGVPrinter).GetField("nextRow", flags).GetValue(printer));
+            Assert.Equal(80, Get<int>(printer, "nextRow"));
 
             var month = Get<Pabo.Calendar.MonthCalendar>(f, "monthCalendar");
             var monthDoc = new PrintDocument();
-            monthDoc.PrintPage += (s, e) => typeof(Pabo.Calendar.MonthCalendar).GetMethod("Draw", flags).Invoke(month, new object[] { e.Graphics, e.MarginBounds });
+            monthDoc.PrintPage += (s, e) => Call(month, "Draw", e.Graphics, e.MarginBounds);
             Assert.Equal(1, PreviewPages(monthDoc));
 
             // The notes printer: the title on the first page, then as many lines as fit.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static TalveRel.Tests.Private;
 
 namespace TalveRel.Tests
 {
@@ -18,15 +18,6 @@ namespace TalveRel.Tests
         private readonly ProgramFolder folder = new ProgramFolder();
 
         public void Dispose() => folder.Dispose();
-
-        private static T Get<T>(object o, string field) =>
-            (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
-        private static void Call(object o, string method, params object[] args) =>
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null,
-                args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
-
-        private static void Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
 
         private static List<string> Names(MainForm f, string source) =>
             Get<BindingSource>(f, source).Cast<object>().Select(x => (string)x.GetType().GetProperty(x is ScheduleFields ? "Descr" : "Name").GetValue(x)).ToList();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
@@ -11,6 +10,7 @@ using LorsaRix.Common.Gui;
 using LorsaRix.Licensing;
 using TalveRel.Properties;
 using Xunit;
+using static TalveRel.Tests.Private;
 
 namespace TalveRel.Tests
 {
@@ -28,12 +28,6 @@ namespace TalveRel.Tests
             folder.Dispose();
         }
 
-        private static T Get<T>(object form, string field) =>
-            (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        private static void Call(object form, string handler) =>
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-
         [Fact]
         public void Options_OkSavesSettingsAndGridsAndMovesNotesFile()
         {
@@ -49,7 +43,7 @@ namespace TalveRel.Tests
                 Get<NumericUpDown>(options, "autoloadMonthCnt").Value = 4;
                 Get<CheckBox>(options, "autolock").Checked = false;
                 Get<ComboBox>(options, "mouseClickToOpen").SelectedIndex = 1;
-                typeof(Options).GetField("customNotesPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(options, custom);
+                Set(options, "customNotesPath", custom);
                 Get<RadioButton>(options, "customNotesLocation").Checked = true;
                 var types = Get<DataGridView>(options, "eventTypeDataGrid");
                 Assert.False(types.Columns["Color"].Visible || types.Columns["Name"].ReadOnly);
@@ -58,7 +52,7 @@ namespace TalveRel.Tests
                 Assert.False(frequencies.Columns["Name"].Visible && frequencies.Columns["Id"].Visible);
                 frequencies.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "daily").Cells["Default_alarm_lead_time"].Value = 30;
 
-                Call(options, "ok_Click");
+                Click(options, "ok_Click");
 
                 Assert.Equal(DialogResult.OK, options.DialogResult);
                 Assert.True(options.MustReloadMonth && options.NotesPathChanged);
@@ -94,12 +88,12 @@ namespace TalveRel.Tests
             {
                 Get<TextBox>(options, "currentPassword").Text = "wrong";
                 Get<TextBox>(options, "newPassword").Text = Get<TextBox>(options, "retypePassword").Text = "Secret99";
-                Call(options, "ok_Click");
+                Click(options, "ok_Click");
                 Assert.Equal(DialogResult.None, options.DialogResult);
                 Assert.Contains("Incorrect master password", folder.Alerts);
 
                 Get<TextBox>(options, "currentPassword").Text = "TalveRel";
-                Call(options, "ok_Click");
+                Click(options, "ok_Click");
                 Assert.Equal(DialogResult.OK, options.DialogResult);
             }
             var crypt = new TrCrypto(null);
@@ -119,7 +113,7 @@ namespace TalveRel.Tests
                 Get<ComboBox>(idle, "idleStartUnit").SelectedIndex = 1;
                 Get<TextBox>(idle, "onIdleList").Lines = new[] { " lock-screen ", "", "pause-music" };
                 Get<TextBox>(idle, "onOutOfIdleList").Lines = new[] { "resume-music" };
-                Call(idle, "ok_Click");
+                Click(idle, "ok_Click");
                 Assert.True(idle.IsIdleProcEnabled);
                 Assert.Equal(180u, idle.IdleStart);
             }
@@ -136,28 +130,28 @@ namespace TalveRel.Tests
             using (var timer = new TimerTool(false) { NoSleepChangedEvent = noSleep.Add })
             {
                 Get<RadioButton>(timer, "timeInSec").Checked = true;
-                Call(timer, "timerStart_Click");
+                Click(timer, "timerStart_Click");
                 Thread.Sleep(300);
-                Call(timer, "timer_Tick");
-                Call(timer, "timerPause_Click");
+                Click(timer, "timer_Tick");
+                Click(timer, "timerPause_Click");
                 string paused = Get<TextBox>(timer, "timerValue").Text;
                 Thread.Sleep(200);
-                Call(timer, "timer_Tick");
+                Click(timer, "timer_Tick");
                 Assert.Equal(paused, Get<TextBox>(timer, "timerValue").Text);
                 Assert.InRange(double.Parse(paused), 0.25, 5);
 
                 Get<ComboBox>(timer, "countdownFromUm").SelectedIndex = 0;
                 Get<NumericUpDown>(timer, "countdownFromVal").Value = 1;
-                Call(timer, "countdownStart_Click");
-                Call(timer, "timer_Tick");
+                Click(timer, "countdownStart_Click");
+                Click(timer, "timer_Tick");
                 Assert.NotEqual("0.00", Get<TextBox>(timer, "countdownValue").Text);
                 Thread.Sleep(1100);
-                Call(timer, "timer_Tick");
+                Click(timer, "timer_Tick");
                 Assert.Equal("0.00", Get<TextBox>(timer, "countdownValue").Text);
 
-                Call(timer, "bigTimer_Click");
+                Click(timer, "bigTimer_Click");
                 var big = Application.OpenForms.OfType<BigTimer>().Single();
-                Call(timer, "timer_Tick");
+                Click(timer, "timer_Tick");
                 Assert.Equal(paused, big.Contents);
                 big.Close();
                 Assert.Equal(new[] { true, false }, noSleep);
@@ -174,7 +168,7 @@ namespace TalveRel.Tests
                 Get<CheckBox>(generator, "avoidSimilar").Checked = true;
                 Get<ComboBox>(generator, "charCase").SelectedIndex = 1;
                 Get<NumericUpDown>(generator, "passLength").Value = 32;
-                Call(generator, "generate_Click");
+                Click(generator, "generate_Click");
                 string password = Get<TextBox>(generator, "password").Text;
                 Assert.Equal(32, password.Length);
                 Assert.Matches("^[A-HJ-NP-Z2-9]+$", password);
@@ -188,11 +182,11 @@ namespace TalveRel.Tests
             {
                 Get<DateTimePicker>(calc, "fromDate").Value = new DateTime(2024, 2, 20);
                 Get<DateTimePicker>(calc, "toDate").Value = new DateTime(2024, 3, 1);
-                Call(calc, "interval_ValueChanged");
+                Click(calc, "interval_ValueChanged");
                 Assert.Equal("10 day(s)", Get<Control>(calc, "daysBetween").Text);
                 Get<DateTimePicker>(calc, "baseDate").Value = new DateTime(2024, 3, 1);
                 Get<NumericUpDown>(calc, "days").Value = -1;
-                Call(calc, "addDays_ValueChanged");
+                Click(calc, "addDays_ValueChanged");
                 Assert.Equal(new DateTime(2024, 2, 29).ToString("D", Program.CrtCulture), Get<Control>(calc, "resultDate").Text);
             }
         }
@@ -210,8 +204,8 @@ namespace TalveRel.Tests
             Settings.Default.NamedayAlarmEnabled = true;
             // only crtDay of the main window is read by the check
             var main = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
-            typeof(MainForm).GetField("crtDay", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, today);
-            typeof(MainForm).GetMethod("NamedayCheck", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            Set(main, "crtDay", today);
+            Call(main, "NamedayCheck");
             var alarm = Application.OpenForms.OfType<NamedayAlarm>().Single();
             alarm.Close();
             Assert.Equal(today, Settings.Default.LastNamedayAlarm.Date);
@@ -227,7 +221,7 @@ namespace TalveRel.Tests
                 registration.Controls.OfType<TextBox>().First().Text = "Jane Doe";
                 registration.Controls.OfType<TextBox>().Last().Text = "ABCD-1234-EFGH-5678";
                 var check = registration.Controls.OfType<Button>().Single(b => b.Text == "Check");
-                typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(check, new object[] { EventArgs.Empty });
+                Call(check, "OnClick", EventArgs.Empty);
                 Assert.StartsWith("Not licensed.", registration.Controls.OfType<Label>().Single(l => l.Text.Contains("licensed")).Text);
             }
             Assert.False(lic.LicensedUser);
@@ -245,15 +239,15 @@ namespace TalveRel.Tests
             using (var tool = new FileEncryption())
             {
                 // a refusal that slipped through would reach the save dialog: null makes that fail, not hang
-                typeof(FileEncryption).GetField("saveFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tool, null);
+                Set(tool, "saveFileDialog", null);
                 Get<TextBox>(tool, "filePath").Text = file + ".missing";
-                Call(tool, "ok_Click");
+                Click(tool, "ok_Click");
                 Get<TextBox>(tool, "filePath").Text = file;
                 Get<TextBox>(tool, "password").Text = "pass1234";
                 Get<TextBox>(tool, "repassword").Text = "pass1235";
-                Call(tool, "ok_Click");
+                Click(tool, "ok_Click");
                 Get<TextBox>(tool, "password").Text = Get<TextBox>(tool, "repassword").Text = "abc";
-                Call(tool, "ok_Click");
+                Click(tool, "ok_Click");
             }
             Assert.Equal(new[] { "Must select a valid input file", "Passwords not match", "Password must have at least 4 characters length" }, folder.Alerts);
             Assert.Equal(new[] { file }, Directory.GetFiles(folder.Home));
@@ -267,7 +261,7 @@ namespace TalveRel.Tests
                 Get<PropertyGrid>(f, grid).SelectedObject.GetType().GetProperty(fact).GetValue(Get<PropertyGrid>(f, grid).SelectedObject);
             using (var form = new SunRiseSetForm())
             {
-                Call(form, "SunRiseSetForm_Load");
+                Click(form, "SunRiseSetForm_Load");
                 Get<ComboBox>(form, "countryCombo").SelectedValue = "1";
                 Assert.Equal("Helsinki", Shown(form, "countryPropertyGrid", "Capital"));
                 Assert.Equal("Finnish, Swedish, Inari Sami", Shown(form, "countryPropertyGrid", "Languages"));
@@ -278,7 +272,7 @@ namespace TalveRel.Tests
                 // Oulu at midwinter: a short day about noon of its GMT+2 zone
                 Assert.InRange(TimeSpan.Parse((string)Shown(form, "suntimesPropertyGrid", "DayLength")).TotalMinutes, 210, 240);
                 Assert.Equal(10, DateTime.Parse((string)Shown(form, "suntimesPropertyGrid", "Sunrise"), Program.CrtCulture).Hour);
-                form.GetType().GetMethod("SunRiseSetForm_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+                Call(form, "SunRiseSetForm_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
             }
             using (var again = new SunRiseSetForm())
             {
@@ -292,20 +286,20 @@ namespace TalveRel.Tests
             using (var nameDays = new NameDays())
             {
                 var list = Get<ListView>(nameDays, "nameDayList");
-                Call(nameDays, "add_Click");
+                Click(nameDays, "add_Click");
                 Assert.Equal(new[] { "Name could not be empty" }, folder.Alerts);
                 Get<TextBox>(nameDays, "nameBox").Text = " Lucia ";
                 Get<DateTimePicker>(nameDays, "date").Value = new DateTime(2024, 12, 13);
                 Get<CheckBox>(nameDays, "mainCheck").Checked = false;
-                Call(nameDays, "add_Click");
+                Click(nameDays, "add_Click");
                 Get<TextBox>(nameDays, "nameBox").Text = "Anna";
                 Get<DateTimePicker>(nameDays, "date").Value = new DateTime(2024, 12, 9);
                 Get<CheckBox>(nameDays, "mainCheck").Checked = true;
-                Call(nameDays, "add_Click");
+                Click(nameDays, "add_Click");
                 Assert.Equal(new[] { "Anna|yes", "Lucia|" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[2].Text));
                 Assert.NotEqual(IntPtr.Zero, list.Handle); // Mono keeps a selection only in a list whose window exists
                 list.Items[0].Selected = true;
-                Call(nameDays, "remove_Click");
+                Click(nameDays, "remove_Click");
                 // the list is read back from NameDays.db after each change
                 Assert.Equal(new[] { "Lucia" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             }
@@ -314,7 +308,7 @@ namespace TalveRel.Tests
         [Fact]
         public void CheckForUpdates_SaysThereIsNone()
         {
-            Call(FormatterServices.GetUninitializedObject(typeof(MainForm)), "checkForUpdatesStripMenuItem_Click");
+            Click(FormatterServices.GetUninitializedObject(typeof(MainForm)), "checkForUpdatesStripMenuItem_Click");
             Assert.Equal(new[] { "No Update" }, folder.Alerts);
         }
 
@@ -323,7 +317,7 @@ namespace TalveRel.Tests
         {
             // the test host's folder, not bin/, is StartupPath here; starting the program was tried by hand
             Assert.False(File.Exists(Path.Combine(Application.StartupPath, "TRCommunicator.exe")));
-            Call(FormatterServices.GetUninitializedObject(typeof(MainForm)), "startCommunicatorToolStripMenuItem_Click");
+            Click(FormatterServices.GetUninitializedObject(typeof(MainForm)), "startCommunicatorToolStripMenuItem_Click");
             Assert.Equal(new[] { "Communicator is not installed" }, folder.Alerts);
         }
 
@@ -348,12 +342,12 @@ namespace TalveRel.Tests
                 // the idle time is the X display's own: reset as input resets it, then no input for 2 s
                 LorsaRix.BbCsWinLib.WindowOps.SendKbEvent();
                 Thread.Sleep(2100);
-                Call(main, "timer_Tick");
+                Click(main, "timer_Tick");
                 Assert.True(Appears("went-idle"));
                 Assert.Matches("^Idle for [2-4] s$", Get<ToolStripStatusLabel>(main, "idleToolStripStatusLabel").Text);
                 Assert.False(File.Exists(Path.Combine(folder.Home, "came-back")));
                 LorsaRix.BbCsWinLib.WindowOps.SendKbEvent();
-                Call(main, "timer_Tick");
+                Click(main, "timer_Tick");
                 Assert.True(Appears("came-back"));
             }
         }
