@@ -13,19 +13,7 @@ namespace TalveRel {
     public ContactImporterForm() {
       InitializeComponent();
 
-      // Values are Windows code page numbers. SelectedValue is cast to int when importing and
-      // previewing, so keep them ints.
-      encodingCombo.DataSource = new[] {
-        new {name = "UTF-8", enc = 65001},
-        new {name = "Western European (Windows)", enc = 1252},
-        new {name = "Central European (Windows)", enc = 1250},
-        new {name = "Cyrillic (Windows)", enc = 1251},
-        new {name = "Unicode", enc = 1200},
-        new {name = "Western European (DOS)", enc = 850},
-        new {name = "Central European (DOS)", enc = 852}
-      };
-      encodingCombo.DisplayMember = "name";
-      encodingCombo.ValueMember = "enc";
+      FillEncodingCombo(encodingCombo);
 
       var types = typeof (Contact).GetProperties();
       foreach (var type in types) {
@@ -39,6 +27,25 @@ namespace TalveRel {
         }
       }
       skipFieldCombo.SelectedIndex = 0;
+    }
+
+    /// <summary>
+    /// Offers the encodings of a file to import; the ICS import uses it too.
+    /// </summary>
+    internal static void FillEncodingCombo(ComboBox encodingCombo) {
+      // Values are Windows code page numbers. SelectedValue is cast to int when importing and
+      // previewing, so keep them ints.
+      encodingCombo.DataSource = new[] {
+        new {name = "UTF-8", enc = 65001},
+        new {name = "Western European (Windows)", enc = 1252},
+        new {name = "Central European (Windows)", enc = 1250},
+        new {name = "Cyrillic (Windows)", enc = 1251},
+        new {name = "Unicode", enc = 1200},
+        new {name = "Western European (DOS)", enc = 850},
+        new {name = "Central European (DOS)", enc = 852}
+      };
+      encodingCombo.DisplayMember = "name";
+      encodingCombo.ValueMember = "enc";
     }
 
     private void ok_Click(object sender, EventArgs e) {

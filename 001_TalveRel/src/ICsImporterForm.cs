@@ -14,18 +14,7 @@ namespace TalveRel
         {
             InitializeComponent();
 
-            // Values are Windows code page numbers, as in the contact import.
-            encodingCombo.DataSource = new[] {
-                new {name = "UTF-8", enc = 65001},
-                new {name = "Western European (Windows)", enc = 1252},
-                new {name = "Central European (Windows)", enc = 1250},
-                new {name = "Cyrillic (Windows)", enc = 1251},
-                new {name = "Unicode", enc = 1200},
-                new {name = "Western European (DOS)", enc = 850},
-                new {name = "Central European (DOS)", enc = 852}
-            };
-            encodingCombo.DisplayMember = "name";
-            encodingCombo.ValueMember = "enc";
+            ContactImporterForm.FillEncodingCombo(encodingCombo);
         }
 
         private void browse_Click(object sender, EventArgs e)
