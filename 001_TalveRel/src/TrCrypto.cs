@@ -156,17 +156,13 @@ namespace TalveRel
 
             var passofa = Program.TrEnt.Passwords.Select(p => p).ToList();
             var mpassc = Program.TrEnt.Master_password.Single();
-            using (var t = new System.Transactions.TransactionScope())
+            foreach (var passo in passofa)
             {
-                foreach (var passo in passofa)
-                {
-                    var iv = Desc2Iv(Guid.Parse(passo.Guid).ToString("N"));
-                    passo.Password1 = Encrypt(Decrypt(passo.Password1, mykey, iv), newKey, iv);
-                }
-                mpassc.Password = MasterPasswordMD5 = CalculateMD5Hash(pass); ;
-                Program.TrEnt.SaveChanges(true);
-                t.Complete();
+                var iv = Desc2Iv(Guid.Parse(passo.Guid).ToString("N"));
+                passo.Password1 = Encrypt(Decrypt(passo.Password1, mykey, iv), newKey, iv);
             }
+            mpassc.Password = MasterPasswordMD5 = CalculateMD5Hash(pass); ;
+            Program.TrEnt.SaveChanges(true);
             mykey = newKey;
 
             return true;

@@ -9,8 +9,8 @@ using Xunit;
 namespace TalveRel.Tests
 {
     /// <summary>
-    /// The first start on an empty user folder: the seeded database, the licence trial, the
-    /// announced master password and its change.
+    /// The first start on an empty user folder: the seeded database, the licence trial, and the
+    /// announced master password.
     /// </summary>
     [Collection("TalveRel program")]
     public sealed class StartTests : IDisposable
@@ -101,26 +101,6 @@ static class Lic {
             Assert.False(Program.Crypt.CheckAndSetPassword(Program.AppName.ToLower()));
             Assert.True(Program.Crypt.CheckAndSetPassword(Program.AppName));
             Assert.True(Program.Crypt.PasswordOK);
-        }
-
-        [Fact]
-        public void MasterPasswordChangeKeepsStoredPasswordsReadable()
-        {
-            // stored as EditPassword stores it
-            Program.Crypt.CheckAndSetPassword(Program.AppName);
-            var stored = new Password { Name = "bank", Guid = Guid.NewGuid().ToString(), Creation_date = DateTime.Now };
-            stored.Password1 = Program.Crypt.Encrypt("s3cret!", stored.Guid);
-            Program.TrEnt.Passwords.Add(stored);
-            Program.TrEnt.SaveChanges(false);
-
-            Assert.False(Program.Crypt.ChangeMasterPassword("abc"));
-            Assert.True(Program.Crypt.ChangeMasterPassword("NewMaster1"));
-
-            Program.Crypt = new TrCrypto(null);
-            Assert.False(Program.Crypt.CheckAndSetPassword(Program.AppName));
-            Assert.True(Program.Crypt.CheckAndSetPassword("NewMaster1"));
-            var back = Program.TrEnt.Passwords.AsNoTracking().Single();
-            Assert.Equal("s3cret!", Program.Crypt.Decrypt(back.Password1, back.Guid));
         }
     }
 }

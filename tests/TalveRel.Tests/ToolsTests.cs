@@ -84,6 +84,8 @@ namespace TalveRel.Tests
             Program.TrEnt.Passwords.Add(new Password { Guid = guid.ToString(), Name = "mail", Password1 = Program.Crypt.Encrypt("s3cret", guid), Creation_date = DateTime.Now, Change_date = DateTime.Now });
             Program.TrEnt.SaveChanges(false);
             Program.Crypt = new TrCrypto(null);
+            // The main window's change handlers query the database while the change is saved.
+            using (new MainForm())
             using (var options = new Options())
             {
                 Get<TextBox>(options, "currentPassword").Text = "wrong";
