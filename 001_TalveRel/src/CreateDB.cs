@@ -87,6 +87,10 @@ namespace TalveRel
             using (var ent = new TalveRelEntities())
 #pragma warning disable 612
             {
+                // A database created empty for a 7.x upgrade that fell back gets a first start's rows.
+                if (!ent.Event_types.Any())
+                    foreach (var cmd in InsertCommands)
+                        ent.Database.ExecuteSqlCommand(cmd);
                 long evTypeId = ent.Event_types.Single(x => x.Name == "Holiday").Id;
 
                 var theFreq = ent.Frequencies.SingleOrDefault(x => x.Name == "yearly") ??

@@ -157,6 +157,17 @@ namespace TalveRel.Tests
             "insert into Info (Guid, Title, Creation_date) values ('0e000000-0000-0000-0000-000000000001', 'Wifi', '2015-01-01');" +
             "insert into KeywordInfomap values (1, 1);";
 
+        /// <summary>Program.Main with an old 7.x database and no current one: an empty new database.</summary>
+        private static DbSync StartUpgrade(string old)
+        {
+            Program.TrEnt.Dispose();
+            SQLiteConnection.ClearAllPools();
+            File.Delete(Program.MainDbPath);
+            CreateDB.Create(Program.MainDbPath, false);
+            Program.TrEnt = new TalveRelEntities();
+            return new DbSync(old);
+        }
+
         [Fact]
         public void Upgrade7To8MovesDataAndReEncryptsPasswords()
         {
@@ -164,13 +175,7 @@ namespace TalveRel.Tests
             string old = Path.Combine(Program.UserDir, "TalveRel.db");
             Exec(old, Db7 + "insert into Master_password (Password) values ('" + CrypterPre8.CalculateMD5Hash(pass) + "');" +
                 "insert into Passwords (Guid, Name, Password) values ('" + guid + "', 'bank', '" + new CrypterPre8(pass).Encrypt("old-secret", guid) + "')");
-            // Program.Main without a current database: an empty new one, then the transfer.
-            Program.TrEnt.Dispose();
-            SQLiteConnection.ClearAllPools();
-            File.Delete(Program.MainDbPath);
-            CreateDB.Create(Program.MainDbPath, false);
-            Program.TrEnt = new TalveRelEntities();
-            var dbs = new DbSync(old);
+            var dbs = StartUpgrade(old);
 
             Assert.Equal(CrypterPre8.CalculateMD5Hash(pass), dbs.TryGetPasswordMd5());
             Assert.True(dbs.TryTransfer7To8(pass));
@@ -181,6 +186,23 @@ namespace TalveRel.Tests
             Assert.Equal("old log", Program.TrEnt.Logs.Single().Txt);
             var pw = Program.TrEnt.Passwords.Single();
             Assert.Equal("old-secret", new TrCrypto(pass).Decrypt(pw.Password1, pw.Guid));
+        }
+
+        /// <summary>The fallback when the old file gives no password hash (a failed or cancelled
+        /// transfer takes the same one): a clean start, like a first start.</summary>
+        [Fact]
+        public void UpgradeWithoutPasswordHashStartsClean()
+        {
+            string old = Path.Combine(Program.UserDir, "TalveRel.db");
+            Exec(old, Db7);
+            Assert.Null(StartUpgrade(old).TryGetPasswordMd5());
+
+            CreateDB.Initialize();
+
+            Assert.Equal(6, Program.TrEnt.Event_types.Count());
+            Assert.Equal(8, Program.TrEnt.Frequencies.Count());
+            Assert.Contains(Program.TrEnt.Events, e => e.Name == "Christmas");
+            Assert.True(new TrCrypto(null).CheckAndSetPassword(Program.AppName));
         }
 
         [Fact]
