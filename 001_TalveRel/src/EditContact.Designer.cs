@@ -279,7 +279,7 @@ namespace TalveRel
             // 
             // changeDate
             // 
-            this.changeDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.contactBindingSource, "Change_date", true));
+            this.changeDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.contactBindingSource, "Change_date", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.changeDate.Enabled = false;
             this.changeDate.Location = new System.Drawing.Point(270, 27);
             this.changeDate.Name = "changeDate";

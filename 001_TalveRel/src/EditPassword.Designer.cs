@@ -150,7 +150,7 @@ namespace TalveRel
             // 
             // changeDate
             // 
-            this.changeDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.passwordBindingSource, "Change_date", true));
+            this.changeDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.passwordBindingSource, "Change_date", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.changeDate.Enabled = false;
             this.changeDate.Location = new System.Drawing.Point(216, 27);
             this.changeDate.Name = "changeDate";

@@ -112,6 +112,21 @@ namespace TalveRel.Tests
         }
 
         [Fact]
+        public void EditedLogKeepsItsNewChangeDateThroughTheNextSave()
+        {
+            var f = Main();
+            Save(new EditLog(), ("txt", "old entry")).Dispose();
+            DateTime? before = Program.TrEnt.Logs.Single().Change_date;
+            System.Threading.Thread.Sleep(10);
+
+            Click(f, "logEdit_Click");   // the owned, shown editor
+            Click(f.OwnedForms.OfType<EditLog>().Single(), "okButton_Click");
+            Save(new EditLog(), ("txt", "next entry")).Dispose();
+
+            Assert.True(Program.TrEnt.Logs.AsNoTracking().Single(l => l.Txt == "old entry").Change_date > before);
+        }
+
+        [Fact]
         public void InfoCenterManagesKeywordsAndFiltersByTitleAndKeywordsWithAndOr()
         {
             var kw = new EditKeywords();
