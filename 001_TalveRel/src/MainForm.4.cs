@@ -146,7 +146,10 @@ namespace TalveRel
 
         private void notesTextBox_Leave(object sender, EventArgs e)
         {
-            SaveNotes();
+            if (notesDirty)
+            {
+                SaveNotes();
+            }
         }
 
         private void notesPage_Click(object sender, EventArgs e)

@@ -202,6 +202,12 @@ namespace TalveRel.Tests
             box.Text = "draft";
             Call(Get<Button>(f, "reloadNotes"), "OnClick", EventArgs.Empty);   // its Click, as PerformClick needs a shown button
             Assert.Equal("changed outside", box.Text);
+            // Nothing typed, autodetection off: the button takes the focus from the box, then reloads.
+            Get<FileSystemWatcher>(f, "notesWatcher").EnableRaisingEvents = false;
+            File.WriteAllText(Program.NotesFile, "changed again");
+            Click(f, "notesTextBox_Leave");
+            Call(Get<Button>(f, "reloadNotes"), "OnClick", EventArgs.Empty);
+            Assert.Equal("changed again", box.Text);
 
             Get<CheckBox>(f, "notesWrapTextCheck").Checked = false;
             Assert.False(box.WordWrap);
