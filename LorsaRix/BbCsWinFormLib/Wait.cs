@@ -78,13 +78,14 @@ namespace LorsaRix.BbCsWinFormLib
         }
 
         /// <summary>
-        /// Closes the window; later calls do nothing
+        /// Takes the window away; later calls do nothing. It is disposed, not closed: Mono ignores
+        /// Close while another form, such as the modal dialog that started the wait, is active.
         /// </summary>
         public void Stop()
         {
             if (!IsDisposed)
             {
-                Close();
+                Dispose();
             }
         }
 

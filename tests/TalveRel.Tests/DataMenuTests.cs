@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using LorsaRix.BbCsStandardLib;
 using Xunit;
@@ -205,27 +206,39 @@ namespace TalveRel.Tests
             Assert.True(new TrCrypto(null).CheckAndSetPassword(Program.AppName));
         }
 
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+
         [Fact]
-        public void ContactImportFormImportsAllRowsInAllMode()
+        public void ContactImportFormImportsAllRowsInAllModeAndTakesItsWaitWindowAway()
         {
             AddContact("Jane", "jane@old");
             string csv = folder.WriteFile("c.csv", "Jane;X;jane@new\r\n");
             using (var form = new ContactImporterForm())
             {
-                form.BindingContext = new BindingContext();
-                Get<TextBox>(form, "path").Text = csv;
-                Get<RadioButton>(form, "xmlRadioButton").Checked = false;
-                Get<TextBox>(form, "separator").Text = ";";
-                Get<RadioButton>(form, "importAllRadio").Checked = true;
-                foreach (DataGridViewRow row in Get<DataGridView>(form, "fieldMapGrid").Rows)
+                form.Shown += (s, e) =>
                 {
-                    int col = Array.IndexOf(new[] { "Fname", "Lname", "Email" }, row.Cells["dataFields"].Value);
-                    row.Cells["fileFields"].Value = col < 0 ? "" : col.ToString();
-                }
-                Call(form, "ok_Click", null, EventArgs.Empty);
+                    // The modal dialog keeps the focus, as a desktop's window manager leaves it.
+                    IntPtr display = XOpenDisplay(IntPtr.Zero);
+                    XSetInputFocus(display, form.Handle, 2, IntPtr.Zero);
+                    XCloseDisplay(display);
+                    Get<TextBox>(form, "path").Text = csv;
+                    Get<RadioButton>(form, "xmlRadioButton").Checked = false;
+                    Get<TextBox>(form, "separator").Text = ";";
+                    Get<RadioButton>(form, "importAllRadio").Checked = true;
+                    foreach (DataGridViewRow row in Get<DataGridView>(form, "fieldMapGrid").Rows)
+                    {
+                        int col = Array.IndexOf(new[] { "Fname", "Lname", "Email" }, row.Cells["dataFields"].Value);
+                        row.Cells["fileFields"].Value = col < 0 ? "" : col.ToString();
+                    }
+                    Call(form, "ok_Click", null, EventArgs.Empty);
+                };
+                form.ShowDialog();
             }
 
             Assert.Equal("1 items imported", folder.Alerts.Last());
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is LorsaRix.BbCsWinFormLib.Wait);
             Assert.Equal(new[] { "jane@new", "jane@old" }, Program.TrEnt.Contacts.AsNoTracking().Select(c => c.Email).OrderBy(e => e).ToArray());
         }
     }
