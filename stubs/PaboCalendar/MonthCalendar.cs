@@ -100,7 +100,6 @@ namespace Pabo.Calendar
         {
             using (var doc = new PrintDocument { DocumentName = Culture.DateTimeFormat.GetMonthName(ActiveMonth.Month) + " " + ActiveMonth.Year })
             {
-                doc.DefaultPageSettings.Landscape = true;
                 doc.PrintPage += (s, e) => Draw(e.Graphics, e.MarginBounds);
                 if (preview)
                 {

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using DGVPrinterHelper;
 using Xunit;
 using static TalveRel.Tests.Private;
 
@@ -265,12 +264,46 @@ namespace TalveRel.Tests
         }
 
         /// <summary>Renders a print document's pages into bitmaps, as a print preview does.</summary>
-        private static int PreviewPages(PrintDocument doc)
+        private static PreviewPageInfo[] PreviewPages(PrintDocument doc)
         {
             var controller = new PreviewPrintController();
             doc.PrintController = controller;
             doc.Print();
-            return controller.GetPreviewPageInfo().Length;
+            return controller.GetPreviewPageInfo();
+        }
+
+        /// <summary>Runs Data > Print on the tab and returns the pages of the print preview it opens.</summary>
+        private static PreviewPageInfo[] PrintPreviewOf(MainForm f, string tab)
+        {
+            Get<TabControl>(f, "mainTabControl").SelectedTab = Get<TabPage>(f, tab);
+            PreviewPageInfo[] pages = null;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var dlg = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
+                if (dlg != null)
+                {
+                    Application.Idle -= idle;
+                    pages = PreviewPages(dlg.Document);
+                    dlg.Close();
+                }
+            };
+            Application.Idle += idle;
+            Click(f, "printToolStripMenuItem_Click");
+            return pages;
+        }
+
+        /// <summary>The x of the rightmost dark pixel of a page.</summary>
+        private static int RightmostInk(Bitmap page)
+        {
+            for (int x = page.Width - 1; x >= 0; x--)
+            {
+                for (int y = 0; y < page.Height; y++)
+                {
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5f) return x;
+                }
+            }
+            return -1;
         }
 
         [Fact]
@@ -283,23 +316,12 @@ namespace TalveRel.Tests
             }
             Program.TrEnt.SaveChanges();
             Call(f, "LogFilter");
-            var grid = Get<DataGridView>(f, "logDataGrid");
-            Assert.Equal(80, grid.RowCount);
+            Assert.Equal(80, Get<DataGridView>(f, "logDataGrid").RowCount);
+            Assert.True(PrintPreviewOf(f, "logPage").Length > 1);
 
-            // The grid printer's page code, with the columns and rows its preview takes.
-            var printer = new DGVPrinter { Title = "TalveRel", PageNumbers = true };
-            Set(printer, "grid", grid);
-            Set(printer, "columns", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList());
-            Set(printer, "rows", grid.Rows.Cast<DataGridViewRow>().ToList());
-            var gridDoc = new PrintDocument();
-            gridDoc.PrintPage += (s, e) => Call(printer, "PrintPage", s, e);
-            Assert.True(PreviewPages(gridDoc) > 1);
-            Assert.Equal(80, Get<int>(printer, "nextRow"));
-
-            var month = Get<Pabo.Calendar.MonthCalendar>(f, "monthCalendar");
-            var monthDoc = new PrintDocument();
-            monthDoc.PrintPage += (s, e) => Call(month, "Draw", e.Graphics, e.MarginBounds);
-            Assert.Equal(1, PreviewPages(monthDoc));
+            // The whole month, its border included, lies within the page.
+            var month = (Bitmap)PrintPreviewOf(f, "calendarPage").Single().Image;
+            Assert.InRange(RightmostInk(month), month.Width * 3 / 4, month.Width - 20);
 
             // The notes printer: the title on the first page, then as many lines as fit.
             var notes = new TextBox { Multiline = true, Text = string.Join("\r\n", Enumerable.Range(1, 150).Select(i => "line " + i)) };
@@ -309,7 +331,7 @@ namespace TalveRel.Tests
             typeof(TextBoxPrinter).GetField("lineIndex", statics).SetValue(null, 0);
             var notesDoc = new PrintDocument();
             notesDoc.PrintPage += (s, e) => typeof(TextBoxPrinter).GetMethod("PrintPage", statics).Invoke(null, new object[] { s, e });
-            Assert.Equal(3, PreviewPages(notesDoc));
+            Assert.Equal(3, PreviewPages(notesDoc).Length);
             Assert.Null(typeof(TextBoxPrinter).GetField("title", statics).GetValue(null));
         }
 
