@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -22,13 +21,17 @@ namespace TalveRel.Tests
 
         public void Dispose() => folder.Dispose();
 
-        private static void Exec(string db, string sql)
+        private static void Exec(string db, string sql, params (string Name, object Value)[] values)
         {
             using (var con = new SQLiteConnection("Data Source=" + db))
             {
                 con.Open();
                 using (var cmd = new SQLiteCommand(sql, con))
                 {
+                    foreach (var (name, value) in values)
+                    {
+                        cmd.Parameters.AddWithValue(name, value);
+                    }
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -79,9 +82,10 @@ namespace TalveRel.Tests
         public void DbSyncWithOtherMasterPasswordLeavesPasswordsWhenNotInteractive()
         {
             string other = CopyDb();
-            Exec(other, "update Master_password set Password='" + Cryptography.CalculateMD5Hash("Other123") + "';" +
+            Exec(other, "update Master_password set Password=@hash;" +
                 "insert into Contacts (Guid, Fname, Email) values ('aaaaaaaa-0000-0000-0000-000000000001', 'Olga', 'olga@x');" +
-                "insert into Passwords (Guid, Name, Password) values ('cccccccc-0000-0000-0000-000000000001', 'site', 'ENC')");
+                "insert into Passwords (Guid, Name, Password) values ('cccccccc-0000-0000-0000-000000000001', 'site', 'ENC')",
+                ("@hash", Cryptography.CalculateMD5Hash("Other123")));
 
             var (ok, msg) = new DbSync(other).Sync(false);
 
@@ -97,12 +101,17 @@ namespace TalveRel.Tests
             AddContact("Kept", "kept@x");
             File.WriteAllText(Program.NotesFile, "my notes");
             File.WriteAllText(Alerts.LogFile, "log line");
-            string zip = Path.Combine(folder.Home, "backup.zip");
+            string backups = Directory.CreateDirectory(Path.Combine(folder.Home, "Backups")).FullName;
+            Properties.Settings.Default.BackupFolder = backups;
             SQLiteConnection.ClearAllPools();
-            // The files the backup menu item collects; the missing name-day database is left out.
-            ZipWrapper.Compress(new List<string> { Program.MainDbPath, Program.NamedayDbPath, Program.NotesFile, Alerts.LogFile }, zip);
+            // Data > Maintenance > Backup complete working directory, its folder dialog answered with OK.
+            OnDialog<Form>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+            var main = new MainForm();
+            Click(main, "backupCompleteworkingDirectoryToolStripMenuItem_Click");
+            string zip = Directory.GetFiles(backups, "TalveRel_Backup_*.zip").Single();
             using (var z = Ionic.Zip.ZipFile.Read(zip))
             {
+                // the missing name-day database is left out
                 Assert.Equal(new[] { "TalveRel.log", "TalveRel8.db", "TalveRelNotes.txt" }, z.EntryFileNames.OrderBy(n => n).ToArray());
             }
 
@@ -112,6 +121,7 @@ namespace TalveRel.Tests
 
             Assert.Equal(new[] { "Kept:kept@x" }, Emails());
             Assert.Equal("my notes", File.ReadAllText(Program.NotesFile));
+            main.Dispose();
         }
 
         [Fact]
@@ -174,8 +184,9 @@ namespace TalveRel.Tests
         {
             const string pass = "Seven77", guid = "0f000000-0000-0000-0000-000000000001";
             string old = Path.Combine(Program.UserDir, "TalveRel.db");
-            Exec(old, Db7 + "insert into Master_password (Password) values ('" + CrypterPre8.CalculateMD5Hash(pass) + "');" +
-                "insert into Passwords (Guid, Name, Password) values ('" + guid + "', 'bank', '" + new CrypterPre8(pass).Encrypt("old-secret", guid) + "')");
+            Exec(old, Db7 + "insert into Master_password (Password) values (@hash);" +
+                "insert into Passwords (Guid, Name, Password) values (@guid, 'bank', @password)",
+                ("@hash", CrypterPre8.CalculateMD5Hash(pass)), ("@guid", guid), ("@password", new CrypterPre8(pass).Encrypt("old-secret", guid)));
             var dbs = StartUpgrade(old);
 
             Assert.Equal(CrypterPre8.CalculateMD5Hash(pass), dbs.TryGetPasswordMd5());

@@ -277,18 +277,11 @@ namespace TalveRel.Tests
         {
             Get<TabControl>(f, "mainTabControl").SelectedTab = Get<TabPage>(f, tab);
             PreviewPageInfo[] pages = null;
-            EventHandler idle = null;
-            idle = (s, e) =>
+            OnDialog<PrintPreviewDialog>(dlg =>
             {
-                var dlg = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
-                if (dlg != null)
-                {
-                    Application.Idle -= idle;
-                    pages = PreviewPages(dlg.Document);
-                    dlg.Close();
-                }
-            };
-            Application.Idle += idle;
+                pages = PreviewPages(dlg.Document);
+                dlg.Close();
+            });
             Click(f, "printToolStripMenuItem_Click");
             return pages;
         }

@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace TalveRel.Tests
 {
@@ -24,5 +26,21 @@ namespace TalveRel.Tests
 
         /// <summary>Runs an event handler of the object with the object as sender.</summary>
         public static void Click(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
+
+        /// <summary>Answers the next dialog of type T that a handler shows modally, once its loop is idle.</summary>
+        public static void OnDialog<T>(Action<T> answer) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dlg != null)
+                {
+                    Application.Idle -= idle;
+                    answer(dlg);
+                }
+            };
+            Application.Idle += idle;
+        }
     }
 }

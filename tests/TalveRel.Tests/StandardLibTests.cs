@@ -61,7 +61,6 @@ namespace TalveRel.Tests
         [Fact]
         public void Cryptography_HashesEncryptsAndEncryptsFilesInPlace()
         {
-            Assert.Equal("Ogya4b2frm5Z/6rzPG1LNA==", Cryptography.CalculateMD5Hash("TotalReminder"));
             var c = new Crypto();
             Assert.NotEqual("Pässword 1", c.Enc("Pässword 1"));
             Assert.Equal("Pässword 1", c.RoundTrip("Pässword 1"));

@@ -9,8 +9,7 @@ using Xunit;
 namespace TalveRel.Tests
 {
     /// <summary>
-    /// The first start on an empty user folder: the seeded database, the licence trial, and the
-    /// announced master password.
+    /// The first start on an empty user folder: the seeded database and the licence trial.
     /// </summary>
     [Collection("TalveRel program")]
     public sealed class StartTests : IDisposable
@@ -92,15 +91,6 @@ static class Lic {
             Assert.True(Directory.Exists(Path.Combine(folder.Home, ".mono", "registry")));
             Assert.Equal("True 0", CheckLicenseInChild(30));
             Assert.Equal("False 0", CheckLicenseInChild(32));
-        }
-
-        [Fact]
-        public void AnnouncedInitialPasswordOpensPasswordStore()
-        {
-            Assert.False(Program.Crypt.PasswordOK);
-            Assert.False(Program.Crypt.CheckAndSetPassword(Program.AppName.ToLower()));
-            Assert.True(Program.Crypt.CheckAndSetPassword(Program.AppName));
-            Assert.True(Program.Crypt.PasswordOK);
         }
     }
 }

@@ -220,11 +220,12 @@ namespace TalveRel.Tests
             Assert.True(lic.CheckLicense());
             using (var registration = new frmRegistration(lic))
             {
-                registration.Controls.OfType<TextBox>().First().Text = "Jane Doe";
+                // A user name that the name rule takes (it ends in the order number), so the key is what is checked.
+                registration.Controls.OfType<TextBox>().First().Text = "Jane Doe 102456";
                 registration.Controls.OfType<TextBox>().Last().Text = "ABCD-1234-EFGH-5678";
                 var check = registration.Controls.OfType<Button>().Single(b => b.Text == "Check");
                 Call(check, "OnClick", EventArgs.Empty);
-                Assert.StartsWith("Not licensed.", registration.Controls.OfType<Label>().Single(l => l.Text.Contains("licensed")).Text);
+                Assert.StartsWith("Not licensed. Invalid user name or license key", registration.Controls.OfType<Label>().Single(l => l.Text.Contains("licensed")).Text);
             }
             Assert.False(lic.LicensedUser);
             // the refused key is not kept: the next start goes on in trial mode
