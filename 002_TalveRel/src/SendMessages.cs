@@ -137,7 +137,8 @@ namespace TalveRel {
                 if(g.Smtp_ssl.HasValue) {
                     smtpClient.EnableSsl = g.Smtp_ssl.Value;
                 }
-                // One attachment object is built here and added to every message in the loop.
+                // One attachment object is built here and added to every message in the loop, its
+                // stream rewound before each, so every message carries the whole file.
                 if(attachment.Text != "") {
                     att = new Attachment(attachment.Text, "application/octet-stream");
                     ContentDisposition disposition = att.ContentDisposition;
@@ -188,6 +189,7 @@ namespace TalveRel {
                 if(sendEmail.Checked && c.Email != "") {
                     MailMessage mm = new MailMessage(g.Mail, c.Email, subject.Text, msg);
                     if(att != null) {
+                        att.ContentStream.Position = 0;
                         mm.Attachments.Add(att);
                     }
                     smtpClient.Send(mm);

@@ -5,8 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
-using netDumbster.smtp;
+using MimeKit;
 using UglyToad.PdfPig;
 using Xunit;
 using static TalveRel.Tests.Private;
@@ -23,7 +27,7 @@ namespace TalveRel.Tests
     {
         private readonly string dir;
         private readonly List<string> alerts = new List<string>();
-        private readonly ContactListItem[] contacts =
+        private readonly List<ContactListItem> contacts = new List<ContactListItem>
         {
             new ContactListItem { Guid = "g1", Firstname = "Anna", Lastname = "Berg", Email = "anna@example.test", Address = "Main St 1" },
             new ContactListItem { Guid = "g2", Firstname = "Carl", Lastname = "Dahl", Email = "", Address = "Sjövägen 2" },
@@ -106,23 +110,80 @@ namespace TalveRel.Tests
              where t.Name == type
              select h.Contact_guid).ToArray();
 
-        [Fact]
-        public void SendsOneMailPerContactWithAnAddress()
+        /// <summary>
+        /// A local SMTP server that keeps the mails it gets. (netDumbster can't take a mail with an
+        /// attachment under Mono: it reads the attachment's ContentId, which Mono leaves null.)
+        /// </summary>
+        private sealed class SmtpSink : IDisposable
         {
-            using (var server = Configuration.Configure().WithRandomPort().Build())
+            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            public readonly List<MimeMessage> Mails = new List<MimeMessage>();
+            public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+            public SmtpSink()
             {
-                SetSmtp("localhost", server.Configuration.Port, "club@example.test");
+                listener.Start();
+                Task.Run(() => { try { while (true) Serve(listener.AcceptTcpClient()); } catch (SocketException) { } });
+            }
+
+            private void Serve(TcpClient client)
+            {
+                using (client)
+                using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+                using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+                {
+                    writer.WriteLine("220 sink");
+                    StringBuilder data = null;
+                    for (string line; (line = reader.ReadLine()) != null && line != "QUIT";)
+                    {
+                        if (data == null)
+                        {
+                            data = line == "DATA" ? new StringBuilder() : null;
+                            writer.WriteLine(data == null ? "250 OK" : "354 Go on");
+                        }
+                        else if (line != ".")
+                            data.Append(line).Append("\r\n");
+                        else
+                        {
+                            Mails.Add(MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(data.ToString()))));
+                            data = null;
+                            writer.WriteLine("250 OK");
+                        }
+                    }
+                    writer.WriteLine("221 Bye");
+                }
+            }
+
+            public void Dispose() => listener.Stop();
+        }
+
+        [Fact]
+        public void SendsOneMailWithTheAttachmentPerContactWithAnAddress()
+        {
+            using (var server = new SmtpSink())
+            {
+                SetSmtp("localhost", server.Port, "club@example.test");
+                contacts.Add(new ContactListItem { Guid = "g3", Firstname = "Eva", Lastname = "Ek", Email = "eva@example.test" });
+                string invite = Path.Combine(dir, "invite.txt");
+                File.WriteAllText(invite, "Party on Friday at eight, bring a dish.");
                 int sent = 0;
                 Program.TrCommEnt.SentMessagesChanged += () => sent++;
                 using (var frm = Sender("Hello {NAME}!", true, false))
                 {
+                    Get<TextBox>(frm, "attachment").Text = invite;
                     Ok(frm);
                 }
-                var mail = Assert.Single(server.ReceivedEmail);
-                Assert.Equal("anna@example.test", mail.ToAddresses.Single().Address);
-                Assert.Equal("Greeting", mail.Subject);
-                Assert.Contains("Hello Berg Anna!", mail.MessageParts[0].BodyData);
-                Assert.Equal(new[] { "g1" }, History("email"));
+                var mails = server.Mails;
+                Assert.Equal(new[] { "anna@example.test", "eva@example.test" }, mails.Select(m => m.To.Mailboxes.Single().Address));
+                Assert.Equal("Greeting", mails[0].Subject);
+                Assert.Contains("Hello Berg Anna!", mails[0].TextBody);
+                foreach (var mail in mails)
+                {
+                    var received = new MemoryStream();
+                    ((MimePart)mail.Attachments.Single()).Content.DecodeTo(received);
+                    Assert.Equal(File.ReadAllBytes(invite), received.ToArray());
+                }
+                Assert.Equal(new[] { "g1", "g3" }, History("email"));
                 Assert.Equal(1, sent);
             }
         }
