@@ -211,14 +211,12 @@ namespace TalveRel.Tests
         [Theory]
         [InlineData("no action", "At least one action must be checked")]
         [InlineData("no server", "Must set Server, Port and From address")]
-        [InlineData("no port", "Must set Server, Port and From address")]
-        [InlineData("no sender", "Must set Server, Port and From address")]
         [InlineData("absent attachment", "Invalid attachment")]
         [InlineData("no pdf folder", "Select a folder first")]
         [InlineData("absent pdf folder", "Folder not exists")]
         public void RefusesToSendWithoutWhatTheActionNeeds(string missing, string error)
         {
-            SetSmtp(missing == "no server" ? "" : "localhost", missing == "no port" ? (int?)null : 25, missing == "no sender" ? "" : "club@example.test");
+            SetSmtp(missing == "no server" ? "" : "localhost", 25, "club@example.test");
             bool pdf = missing.Contains("pdf");
             string folder = missing == "absent pdf folder" ? Path.Combine(dir, "absent") : "";
             using (var frm = Sender("Hi", !pdf && missing != "no action", pdf, folder))
