@@ -135,5 +135,25 @@ namespace LorsaRix.BbCsCloudServices
 			: base(client)
 		{
 		}
+
+		/// <summary>
+		/// Stores the contact under a new id, stamping its change date as the server does, and
+		/// returns it
+		/// </summary>
+		public new Task<CommonContact> CreateContact(CommonContact contact)
+		{
+			contact.ChangeDate = DateTime.Now;
+			return base.CreateContact(contact);
+		}
+
+		/// <summary>
+		/// Replaces the stored contact of the same id, stamping its change date as the server does;
+		/// throws when there is none
+		/// </summary>
+		public new Task UpdateContact(CommonContact contact)
+		{
+			contact.ChangeDate = DateTime.Now;
+			return base.UpdateContact(contact);
+		}
 	}
 }

@@ -149,6 +149,10 @@ namespace TalveRel.Tests
         [Fact]
         public void OutlookSyncUploadsLocalAndDownloadsRemote()
         {
+            // Installation B shares the cloud folder; its database has none of A's contacts.
+            string otherDb = Path.Combine(Directory.CreateDirectory(Path.Combine(folder.Home, "other")).FullName, Program.MainDbFilename);
+            File.Copy(Program.MainDbPath, otherDb);
+            var start = DateTime.Now.AddSeconds(-1);
             AddContact("Ann", "ann@example.org", "111", new DateTime(2026, 1, 1));
             var microsoft = new MicrosoftServices(ClientInfoCollection<CloudType>.Get(CloudType.Microsoft), ServiceTypes.OneDrive);
             microsoft.CreateContact(new CommonContact { Fname = "Bob", Lname = "Birch", Email = "bob@example.org", ChangeDate = new DateTime(2026, 1, 2) }).Wait();
@@ -159,6 +163,15 @@ namespace TalveRel.Tests
             Assert.Equal(remote.Single(c => c.Fname == "Ann").Id, Local("Ann").Live_id);
             Assert.Equal(remote.Single(c => c.Fname == "Bob").Id, Local("Bob").Live_id);
             Assert.Empty(Google().GetContacts().Result);
+
+            // B's sync brings Ann, whom A's sync created in the cloud, with a readable change date.
+            Program.ConnString = LorsaRix.DbOperationsSqlite.BuildConnectionString(otherDb, false, "");
+            Assert.True(new SyncWithLiveData().Sync(false, false, log).Result);
+            var other = new LorsaRix.DbOperationsSqlite(Program.ConnString);
+            other.Connect();
+            var ann = other.BuildFromMatrix<Contact>("select * from contacts where fname=@fname", new Dictionary<string, object> { { "@fname", "Ann" } }).Single();
+            other.Disconnect();
+            Assert.InRange(ann.Change_date.Value, start, DateTime.Now);
         }
 
         [Fact]
