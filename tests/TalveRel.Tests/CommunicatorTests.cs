@@ -20,8 +20,9 @@ namespace TalveRel.Tests
     using TRComm::TalveRel;
 
     /// <summary>
-    /// TRCommunicator's groups and sending, each test on a fresh Communicator database. The temporary
-    /// HOME is the whole class's: the settings file's path is fixed at its first save.
+    /// TRCommunicator's main window jobs (groups, templates, mail settings) and sending, each test on
+    /// a fresh Communicator database. The temporary HOME is the whole class's: the settings file's
+    /// path is fixed at its first save.
     /// </summary>
     public class CommunicatorTests : IClassFixture<TempHome>, IDisposable
     {
@@ -50,6 +51,128 @@ namespace TalveRel.Tests
         }
 
         private static void Ok(Form form) => Call(form, "ok_Click", null, EventArgs.Empty);
+
+        /// <summary>
+        /// The main window as Program.Main builds it, over a TalveRel database that holds the
+        /// fixture's contacts; its grids bind as on Show.
+        /// </summary>
+        private MainForm Main()
+        {
+            string contactsDb = Path.Combine(dir, "TalveRel8.db");
+            global::TalveRel.CreateDB.Create(contactsDb, false);
+            var db = new LorsaRix.DbOperationsSqlite(LorsaRix.DbOperationsSqlite.BuildConnectionString(contactsDb));
+            db.Connect();
+            foreach (var c in contacts)
+                db.Execute("insert into contacts (guid, fname, lname, email, address) values (@guid, @fname, @lname, @email, @address)",
+                    new Dictionary<string, object> { { "@guid", c.Guid }, { "@fname", c.Firstname }, { "@lname", c.Lastname }, { "@email", c.Email }, { "@address", c.Address } });
+            db.Disconnect();
+            Program.ContactsConnString = LorsaRix.DbOperationsSqlite.BuildConnectionString(contactsDb, true);
+            return new MainForm { BindingContext = new BindingContext() };
+        }
+
+        /// <summary>
+        /// Runs the handler, which shows DefineGroup modally; the dialog is answered from the modal
+        /// loop's first idle time through its own OK: a new group of this name, or (null) the first
+        /// existing one.
+        /// </summary>
+        private static void AddToGroup(MainForm main, string newGroup)
+        {
+            EventHandler answer = null;
+            answer = (s, e) =>
+            {
+                var dlg = Application.OpenForms.OfType<DefineGroup>().SingleOrDefault(f => f.Modal);
+                if (dlg == null)
+                    return;
+                Application.Idle -= answer;
+                Get<RadioButton>(dlg, newGroup == null ? "existingGroup" : "newGroup").Checked = true;
+                Get<TextBox>(dlg, "groupName").Text = newGroup ?? "";
+                Ok(dlg);
+            };
+            Application.Idle += answer;
+            Click(main, "addToGroup_Click");
+        }
+
+        private static string[] Shown(DataGridView grid) =>
+            grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NameWithNick"].FormattedValue.ToString()).ToArray();
+
+        [Fact]
+        public void AddsTickedContactsToANewOrAnExistingGroup()
+        {
+            using (var main = Main())
+            {
+                var grid = Get<DataGridView>(main, "contactsGrid");
+                grid.Rows[0].Cells["Selected"].Value = true;
+                AddToGroup(main, "Family");
+                var family = Program.TrCommEnt.Groups.Single();
+                Assert.Equal("Family", family.Name);
+                // Carl is ticked, then hidden by showing the group; his tick still counts.
+                grid.Rows[1].Cells["Selected"].Value = true;
+                Get<ComboBox>(main, "groupCombo").SelectedValue = family.Id;
+                Assert.Equal(new[] { "Berg Anna" }, Shown(grid));
+                AddToGroup(main, null);
+                Assert.Equal(new[] { "Berg Anna", "Dahl Carl" }, Shown(grid));
+                Assert.Equal(new[] { "g1", "g2" }, Program.TrCommEnt.Contact_group_map.Where(m => m.Group_id == family.Id).Select(m => m.Contact_guid).OrderBy(g => g));
+            }
+        }
+
+        [Fact]
+        public void EditGroupsSavesARenameWithOk()
+        {
+            Program.TrCommEnt.Groups.Add(new Group { Name = "Family" });
+            Program.TrCommEnt.SaveChanges();
+            using (var main = Main())
+            {
+                Click(main, "editGroups_Click");
+                var edit = main.MdiChildren.OfType<EditGroup>().Single();
+                Get<DataGridView>(edit, "sqlGrid").Rows[0].Cells["nameDataGridViewTextBoxColumn"].Value = "Kin";
+                Ok(edit);
+                Assert.Empty(main.MdiChildren);
+            }
+            using (var db = new TrCommEntities())
+                Assert.Equal("Kin", db.Groups.Single().Name);
+        }
+
+        [Fact]
+        public void MessagesTabSavesNewAndChangedTemplates()
+        {
+            using (var main = Main())
+            {
+                var grid = Get<DataGridView>(main, "messagesGrid");
+                Click(main, "newMessage_Click");
+                grid.Rows[0].Cells["Name"].Value = "Welcome";
+                Click(main, "saveMessages_Click");
+                Assert.Equal(new[] { "Welcome" }, Get<ComboBox>(main, "messageCombo").Items.Cast<Message>().Select(m => m.Name));
+
+                grid.Rows[0].Cells["Active"].Value = false;
+                Click(main, "saveMessages_Click");
+                Assert.Empty(Get<ComboBox>(main, "messageCombo").Items);
+            }
+            using (var db = new TrCommEntities())
+            {
+                var m = db.Messages.Single();
+                Assert.Equal(new object[] { "Welcome", "Dear {NAME},", false }, new object[] { m.Name, m.Msg, m.Active });
+            }
+        }
+
+        [Fact]
+        public void SettingsTabSavesTheMailSettings()
+        {
+            using (var main = Main())
+            {
+                var values = new[] { ("mail", "club@example.test"), ("header", "Club header"), ("footer", "Club footer"),
+                    ("smtpServer", "smtp.example.test"), ("smtpPort", "587"), ("smtpUser", "club"), ("smtpPass", "secret") };
+                foreach (var (box, text) in values)
+                    Get<TextBox>(main, box).Text = text;
+                Get<CheckBox>(main, "smtpSsl").Checked = true;
+                Click(main, "saveSettings_Click");
+            }
+            using (var db = new TrCommEntities())
+            {
+                var s = db.Settings.Single();
+                Assert.Equal(new object[] { "club@example.test", "Club header", "Club footer", "smtp.example.test", 587, "club", "secret", true },
+                    new object[] { s.Mail, s.Header, s.Footer, s.Smtp_server, s.Smtp_port, s.Smtp_user, s.Smtp_pass, s.Smtp_ssl });
+            }
+        }
 
         [Fact]
         public void DefineGroupRefusesEmptyAndDuplicateNamesAndSavesANewGroup()
