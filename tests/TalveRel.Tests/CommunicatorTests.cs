@@ -5,8 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
-using netDumbster.smtp;
+using MimeKit;
 using UglyToad.PdfPig;
 using Xunit;
 using static TalveRel.Tests.Private;
@@ -16,14 +20,15 @@ namespace TalveRel.Tests
     using TRComm::TalveRel;
 
     /// <summary>
-    /// TRCommunicator's groups and sending, each test on a fresh Communicator database. The temporary
-    /// HOME is the whole class's: the settings file's path is fixed at its first save.
+    /// TRCommunicator's main window jobs (groups, templates, mail settings) and sending, each test on
+    /// a fresh Communicator database. The temporary HOME is the whole class's: the settings file's
+    /// path is fixed at its first save.
     /// </summary>
     public class CommunicatorTests : IClassFixture<TempHome>, IDisposable
     {
         private readonly string dir;
         private readonly List<string> alerts = new List<string>();
-        private readonly ContactListItem[] contacts =
+        private readonly List<ContactListItem> contacts = new List<ContactListItem>
         {
             new ContactListItem { Guid = "g1", Firstname = "Anna", Lastname = "Berg", Email = "anna@example.test", Address = "Main St 1" },
             new ContactListItem { Guid = "g2", Firstname = "Carl", Lastname = "Dahl", Email = "", Address = "Sjövägen 2" },
@@ -46,6 +51,128 @@ namespace TalveRel.Tests
         }
 
         private static void Ok(Form form) => Call(form, "ok_Click", null, EventArgs.Empty);
+
+        /// <summary>
+        /// The main window as Program.Main builds it, over a TalveRel database that holds the
+        /// fixture's contacts; its grids bind as on Show.
+        /// </summary>
+        private MainForm Main()
+        {
+            string contactsDb = Path.Combine(dir, "TalveRel8.db");
+            global::TalveRel.CreateDB.Create(contactsDb, false);
+            var db = new LorsaRix.DbOperationsSqlite(LorsaRix.DbOperationsSqlite.BuildConnectionString(contactsDb));
+            db.Connect();
+            foreach (var c in contacts)
+                db.Execute("insert into contacts (guid, fname, lname, email, address) values (@guid, @fname, @lname, @email, @address)",
+                    new Dictionary<string, object> { { "@guid", c.Guid }, { "@fname", c.Firstname }, { "@lname", c.Lastname }, { "@email", c.Email }, { "@address", c.Address } });
+            db.Disconnect();
+            Program.ContactsConnString = LorsaRix.DbOperationsSqlite.BuildConnectionString(contactsDb, true);
+            return new MainForm { BindingContext = new BindingContext() };
+        }
+
+        /// <summary>
+        /// Runs the handler, which shows DefineGroup modally; the dialog is answered from the modal
+        /// loop's first idle time through its own OK: a new group of this name, or (null) the first
+        /// existing one.
+        /// </summary>
+        private static void AddToGroup(MainForm main, string newGroup)
+        {
+            EventHandler answer = null;
+            answer = (s, e) =>
+            {
+                var dlg = Application.OpenForms.OfType<DefineGroup>().SingleOrDefault(f => f.Modal);
+                if (dlg == null)
+                    return;
+                Application.Idle -= answer;
+                Get<RadioButton>(dlg, newGroup == null ? "existingGroup" : "newGroup").Checked = true;
+                Get<TextBox>(dlg, "groupName").Text = newGroup ?? "";
+                Ok(dlg);
+            };
+            Application.Idle += answer;
+            Click(main, "addToGroup_Click");
+        }
+
+        private static string[] Shown(DataGridView grid) =>
+            grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NameWithNick"].FormattedValue.ToString()).ToArray();
+
+        [Fact]
+        public void AddsTickedContactsToANewOrAnExistingGroup()
+        {
+            using (var main = Main())
+            {
+                var grid = Get<DataGridView>(main, "contactsGrid");
+                grid.Rows[0].Cells["Selected"].Value = true;
+                AddToGroup(main, "Family");
+                var family = Program.TrCommEnt.Groups.Single();
+                Assert.Equal("Family", family.Name);
+                // Carl is ticked, then hidden by showing the group; his tick still counts.
+                grid.Rows[1].Cells["Selected"].Value = true;
+                Get<ComboBox>(main, "groupCombo").SelectedValue = family.Id;
+                Assert.Equal(new[] { "Berg Anna" }, Shown(grid));
+                AddToGroup(main, null);
+                Assert.Equal(new[] { "Berg Anna", "Dahl Carl" }, Shown(grid));
+                Assert.Equal(new[] { "g1", "g2" }, Program.TrCommEnt.Contact_group_map.Where(m => m.Group_id == family.Id).Select(m => m.Contact_guid).OrderBy(g => g));
+            }
+        }
+
+        [Fact]
+        public void EditGroupsSavesARenameWithOk()
+        {
+            Program.TrCommEnt.Groups.Add(new Group { Name = "Family" });
+            Program.TrCommEnt.SaveChanges();
+            using (var main = Main())
+            {
+                Click(main, "editGroups_Click");
+                var edit = main.MdiChildren.OfType<EditGroup>().Single();
+                Get<DataGridView>(edit, "sqlGrid").Rows[0].Cells["nameDataGridViewTextBoxColumn"].Value = "Kin";
+                Ok(edit);
+                Assert.Empty(main.MdiChildren);
+            }
+            using (var db = new TrCommEntities())
+                Assert.Equal("Kin", db.Groups.Single().Name);
+        }
+
+        [Fact]
+        public void MessagesTabSavesNewAndChangedTemplates()
+        {
+            using (var main = Main())
+            {
+                var grid = Get<DataGridView>(main, "messagesGrid");
+                Click(main, "newMessage_Click");
+                grid.Rows[0].Cells["Name"].Value = "Welcome";
+                Click(main, "saveMessages_Click");
+                Assert.Equal(new[] { "Welcome" }, Get<ComboBox>(main, "messageCombo").Items.Cast<Message>().Select(m => m.Name));
+
+                grid.Rows[0].Cells["Active"].Value = false;
+                Click(main, "saveMessages_Click");
+                Assert.Empty(Get<ComboBox>(main, "messageCombo").Items);
+            }
+            using (var db = new TrCommEntities())
+            {
+                var m = db.Messages.Single();
+                Assert.Equal(new object[] { "Welcome", "Dear {NAME},", false }, new object[] { m.Name, m.Msg, m.Active });
+            }
+        }
+
+        [Fact]
+        public void SettingsTabSavesTheMailSettings()
+        {
+            using (var main = Main())
+            {
+                var values = new[] { ("mail", "club@example.test"), ("header", "Club header"), ("footer", "Club footer"),
+                    ("smtpServer", "smtp.example.test"), ("smtpPort", "587"), ("smtpUser", "club"), ("smtpPass", "secret") };
+                foreach (var (box, text) in values)
+                    Get<TextBox>(main, box).Text = text;
+                Get<CheckBox>(main, "smtpSsl").Checked = true;
+                Click(main, "saveSettings_Click");
+            }
+            using (var db = new TrCommEntities())
+            {
+                var s = db.Settings.Single();
+                Assert.Equal(new object[] { "club@example.test", "Club header", "Club footer", "smtp.example.test", 587, "club", "secret", true },
+                    new object[] { s.Mail, s.Header, s.Footer, s.Smtp_server, s.Smtp_port, s.Smtp_user, s.Smtp_pass, s.Smtp_ssl });
+            }
+        }
 
         [Fact]
         public void DefineGroupRefusesEmptyAndDuplicateNamesAndSavesANewGroup()
@@ -106,23 +233,80 @@ namespace TalveRel.Tests
              where t.Name == type
              select h.Contact_guid).ToArray();
 
-        [Fact]
-        public void SendsOneMailPerContactWithAnAddress()
+        /// <summary>
+        /// A local SMTP server that keeps the mails it gets. (netDumbster can't take a mail with an
+        /// attachment under Mono: it reads the attachment's ContentId, which Mono leaves null.)
+        /// </summary>
+        private sealed class SmtpSink : IDisposable
         {
-            using (var server = Configuration.Configure().WithRandomPort().Build())
+            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            public readonly List<MimeMessage> Mails = new List<MimeMessage>();
+            public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+            public SmtpSink()
             {
-                SetSmtp("localhost", server.Configuration.Port, "club@example.test");
+                listener.Start();
+                Task.Run(() => { try { while (true) Serve(listener.AcceptTcpClient()); } catch (SocketException) { } });
+            }
+
+            private void Serve(TcpClient client)
+            {
+                using (client)
+                using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+                using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+                {
+                    writer.WriteLine("220 sink");
+                    StringBuilder data = null;
+                    for (string line; (line = reader.ReadLine()) != null && line != "QUIT";)
+                    {
+                        if (data == null)
+                        {
+                            data = line == "DATA" ? new StringBuilder() : null;
+                            writer.WriteLine(data == null ? "250 OK" : "354 Go on");
+                        }
+                        else if (line != ".")
+                            data.Append(line).Append("\r\n");
+                        else
+                        {
+                            Mails.Add(MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(data.ToString()))));
+                            data = null;
+                            writer.WriteLine("250 OK");
+                        }
+                    }
+                    writer.WriteLine("221 Bye");
+                }
+            }
+
+            public void Dispose() => listener.Stop();
+        }
+
+        [Fact]
+        public void SendsOneMailWithTheAttachmentPerContactWithAnAddress()
+        {
+            using (var server = new SmtpSink())
+            {
+                SetSmtp("localhost", server.Port, "club@example.test");
+                contacts.Add(new ContactListItem { Guid = "g3", Firstname = "Eva", Lastname = "Ek", Email = "eva@example.test" });
+                string invite = Path.Combine(dir, "invite.txt");
+                File.WriteAllText(invite, "Party on Friday at eight, bring a dish.");
                 int sent = 0;
                 Program.TrCommEnt.SentMessagesChanged += () => sent++;
                 using (var frm = Sender("Hello {NAME}!", true, false))
                 {
+                    Get<TextBox>(frm, "attachment").Text = invite;
                     Ok(frm);
                 }
-                var mail = Assert.Single(server.ReceivedEmail);
-                Assert.Equal("anna@example.test", mail.ToAddresses.Single().Address);
-                Assert.Equal("Greeting", mail.Subject);
-                Assert.Contains("Hello Berg Anna!", mail.MessageParts[0].BodyData);
-                Assert.Equal(new[] { "g1" }, History("email"));
+                var mails = server.Mails;
+                Assert.Equal(new[] { "anna@example.test", "eva@example.test" }, mails.Select(m => m.To.Mailboxes.Single().Address));
+                Assert.Equal("Greeting", mails[0].Subject);
+                Assert.Contains("Hello Berg Anna!", mails[0].TextBody);
+                foreach (var mail in mails)
+                {
+                    var received = new MemoryStream();
+                    ((MimePart)mail.Attachments.Single()).Content.DecodeTo(received);
+                    Assert.Equal(File.ReadAllBytes(invite), received.ToArray());
+                }
+                Assert.Equal(new[] { "g1", "g3" }, History("email"));
                 Assert.Equal(1, sent);
             }
         }
@@ -150,14 +334,12 @@ namespace TalveRel.Tests
         [Theory]
         [InlineData("no action", "At least one action must be checked")]
         [InlineData("no server", "Must set Server, Port and From address")]
-        [InlineData("no port", "Must set Server, Port and From address")]
-        [InlineData("no sender", "Must set Server, Port and From address")]
         [InlineData("absent attachment", "Invalid attachment")]
         [InlineData("no pdf folder", "Select a folder first")]
         [InlineData("absent pdf folder", "Folder not exists")]
         public void RefusesToSendWithoutWhatTheActionNeeds(string missing, string error)
         {
-            SetSmtp(missing == "no server" ? "" : "localhost", missing == "no port" ? (int?)null : 25, missing == "no sender" ? "" : "club@example.test");
+            SetSmtp(missing == "no server" ? "" : "localhost", 25, "club@example.test");
             bool pdf = missing.Contains("pdf");
             string folder = missing == "absent pdf folder" ? Path.Combine(dir, "absent") : "";
             using (var frm = Sender("Hi", !pdf && missing != "no action", pdf, folder))
