@@ -77,18 +77,12 @@ namespace TalveRel.Tests
         /// </summary>
         private static void AddToGroup(MainForm main, string newGroup)
         {
-            EventHandler answer = null;
-            answer = (s, e) =>
+            OnDialog<DefineGroup>(dlg =>
             {
-                var dlg = Application.OpenForms.OfType<DefineGroup>().SingleOrDefault(f => f.Modal);
-                if (dlg == null)
-                    return;
-                Application.Idle -= answer;
                 Get<RadioButton>(dlg, newGroup == null ? "existingGroup" : "newGroup").Checked = true;
                 Get<TextBox>(dlg, "groupName").Text = newGroup ?? "";
                 Ok(dlg);
-            };
-            Application.Idle += answer;
+            });
             Click(main, "addToGroup_Click");
         }
 
