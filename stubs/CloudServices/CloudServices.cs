@@ -31,7 +31,7 @@ namespace LorsaRix.BbCsCloudServices
 		/// <summary>
 		/// Stores the contact under a new id and returns it
 		/// </summary>
-		public async Task<CommonContact> CreateContact(CommonContact contact)
+		public virtual async Task<CommonContact> CreateContact(CommonContact contact)
 		{
 			var contacts = CloudFolder.Load<CommonContact>(ContactsFile);
 			contact.Id = Guid.NewGuid().ToString("N");
@@ -43,7 +43,7 @@ namespace LorsaRix.BbCsCloudServices
 		/// <summary>
 		/// Replaces the stored contact of the same id; throws when there is none
 		/// </summary>
-		public async Task UpdateContact(CommonContact contact)
+		public virtual async Task UpdateContact(CommonContact contact)
 		{
 			var contacts = CloudFolder.Load<CommonContact>(ContactsFile);
 			contacts[contacts.FindIndex(x => x.Id == contact.Id)] = contact;
@@ -140,7 +140,7 @@ namespace LorsaRix.BbCsCloudServices
 		/// Stores the contact under a new id, stamping its change date as the server does, and
 		/// returns it
 		/// </summary>
-		public new Task<CommonContact> CreateContact(CommonContact contact)
+		public override Task<CommonContact> CreateContact(CommonContact contact)
 		{
 			contact.ChangeDate = DateTime.Now;
 			return base.CreateContact(contact);
@@ -150,7 +150,7 @@ namespace LorsaRix.BbCsCloudServices
 		/// Replaces the stored contact of the same id, stamping its change date as the server does;
 		/// throws when there is none
 		/// </summary>
-		public new Task UpdateContact(CommonContact contact)
+		public override Task UpdateContact(CommonContact contact)
 		{
 			contact.ChangeDate = DateTime.Now;
 			return base.UpdateContact(contact);
