@@ -1,3 +1,6 @@
+using System.Data.Entity;
+using System.Linq;
+
 namespace TalveRel
 {
     internal abstract class Importer
@@ -42,12 +45,23 @@ namespace TalveRel
 
         public int Import(ImportTypes impType, string dataFilterName)
         {
-            // Notifications stay paused for the whole import; if ImportAction throws,
-            // EnableNotifications is never reached.
+            // Notifications stay paused for the whole import. If ImportAction throws, the records
+            // it added leave the context, so later saves don't fail on them.
             Program.TrEnt.DisableNotifications();
-            int res = ImportAction(impType, dataFilterName);
-            Program.TrEnt.EnableNotifications();
-            return res;
+            try
+            {
+                return ImportAction(impType, dataFilterName);
+            }
+            catch
+            {
+                foreach (var entry in Program.TrEnt.ChangeTracker.Entries().Where(x => x.State == EntityState.Added).ToList())
+                    entry.State = EntityState.Detached;
+                throw;
+            }
+            finally
+            {
+                Program.TrEnt.EnableNotifications();
+            }
         }
 
         protected abstract int ImportAction(ImportTypes impType, string dataFilterName);

@@ -12,7 +12,7 @@ namespace TalveRel.Tests
 {
     /// <summary>
     /// The Data menu jobs not covered by ImportExportTests: database sync, working directory
-    /// backup, compact, the 7.x upgrade and the import-all mode of the contact import form.
+    /// backup, compact, the 7.x upgrade, and the contact import form's import-all mode and failure.
     /// </summary>
     [Collection("TalveRel program")]
     public sealed class DataMenuTests : IDisposable
@@ -221,16 +221,14 @@ namespace TalveRel.Tests
         [DllImport("libX11")] private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
         [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
 
-        [Fact]
-        public void ContactImportFormImportsAllRowsInAllModeAndTakesItsWaitWindowAway()
+        /// <summary>Imports Fname;Lname;Email lines in the form's import-all mode, through its OK
+        /// with the form shown modally and focused, as a desktop's window manager leaves it.</summary>
+        private static void ImportThroughForm(string csv)
         {
-            AddContact("Jane", "jane@old");
-            string csv = folder.WriteFile("c.csv", "Jane;X;jane@new\r\n");
             using (var form = new ContactImporterForm())
             {
                 form.Shown += (s, e) =>
                 {
-                    // The modal dialog keeps the focus, as a desktop's window manager leaves it.
                     IntPtr display = XOpenDisplay(IntPtr.Zero);
                     XSetInputFocus(display, form.Handle, 2, IntPtr.Zero);
                     XCloseDisplay(display);
@@ -247,10 +245,35 @@ namespace TalveRel.Tests
                 };
                 form.ShowDialog();
             }
+        }
+
+        [Fact]
+        public void ContactImportFormImportsAllRowsInAllModeAndTakesItsWaitWindowAway()
+        {
+            AddContact("Jane", "jane@old");
+            ImportThroughForm(folder.WriteFile("c.csv", "Jane;X;jane@new\r\n"));
 
             Assert.Equal("1 items imported", folder.Alerts.Last());
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is LorsaRix.BbCsWinFormLib.Wait);
             Assert.Equal(new[] { "jane@new", "jane@old" }, Program.TrEnt.Contacts.AsNoTracking().Select(c => c.Email).OrderBy(e => e).ToArray());
+        }
+
+        /// <summary>An import that fails validation adds nothing, and the next save works and shows
+        /// on its tab.</summary>
+        [Fact]
+        public void FailedContactImportLeavesTheNextSaveWorking()
+        {
+            using (var main = new MainForm { BindingContext = new BindingContext() })
+            {
+                ImportThroughForm(folder.WriteFile("c.csv", "Anna;Karlsson;anna@example.org\r\n" + new string('B', 100) + ";Berg;b@example.org\r\n"));
+                Assert.StartsWith("Validation failed", folder.Alerts.Last());
+
+                MainWindowTabsTests.Save(new EditLog(), ("txt", "after the import")).Dispose();
+
+                Assert.Equal("after the import", Program.TrEnt.Logs.AsNoTracking().Single().Txt);
+                Assert.Equal(1, Get<DataGridView>(main, "logDataGrid").RowCount);
+                Assert.Empty(Program.TrEnt.Contacts.AsNoTracking());
+            }
         }
     }
 }

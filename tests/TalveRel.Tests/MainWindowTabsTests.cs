@@ -35,7 +35,7 @@ namespace TalveRel.Tests
         }
 
         /// <summary>Fills an editor's text boxes, presses its OK and returns it.</summary>
-        private static Form Save(Form editor, params (string box, string text)[] fields)
+        internal static Form Save(Form editor, params (string box, string text)[] fields)
         {
             editor.BindingContext = new BindingContext();
             foreach (var (box, text) in fields)
