@@ -629,9 +629,9 @@ end"
             if (!passwordOK)
                 throw new NullReferenceException("Must set master password before first use");
 
-            if (pass.Length < 5 || pass.Length > keySize)
+            if (pass.Length < 5 || pass.Length > keySize / 8)
             {
-                Alerts.Error($"Password must have between 5 and {keySize} characters");
+                Alerts.Error($"Password must have between 5 and {keySize / 8} characters");
                 return false;
             }
 
@@ -647,6 +647,10 @@ end"
 
             var allPasswords = Program.TrEnt.Passwords.Select(p => p).ToList();
             var newMP = Program.TrEnt.Master_password.Single();
+            // An entry that can't be decrypted (Decrypt shows the error and returns "") stops the
+            // change before anything is re-encrypted, so no stored password is lost.
+            if (allPasswords.Any(x => !String.IsNullOrEmpty(x.Password1) && Decrypt(x.Password1, key, Guid.Parse(x.Guid).ToByteArray()) == ""))
+                return false;
 
             using (var trans = new System.Transactions.TransactionScope())
             {
@@ -655,7 +659,7 @@ end"
                     x.Password1 = Encrypt(Decrypt(x.Password1, key, Guid.Parse(x.Guid).ToByteArray()),
                         newKey, Guid.Parse(x.Guid).ToByteArray());
                 }
-                newMP.Password = CalculateMD5Hash(pass);
+                newMP.Password = masterPasswordMD5 = CalculateMD5Hash(pass);
                 Program.TrEnt.SaveChanges(true);
                 trans.Complete();
             }
@@ -669,9 +673,9 @@ end"
             if (!passwordOK)
                 throw new NullReferenceException("Must set master password before first use");
 
-            if (oldPass.Length < 5 || oldPass.Length > keySize)
+            if (oldPass.Length < 5 || oldPass.Length > keySize / 8)
             {
-                throw new InvalidOperationException($"Password must have between 5 and {keySize} characters");
+                throw new InvalidOperationException($"Password must have between 5 and {keySize / 8} characters");
             }
 
             if (CalculateMD5Hash(oldPass) == MasterPasswordMD5)

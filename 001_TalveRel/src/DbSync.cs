@@ -61,7 +61,7 @@ namespace TalveRel
     /// <returns>Returns true if successful and false otherwise. Returns a string with synchronization change info.</returns>
     public (bool Success, string Msg) TrySync(bool forcePassRecode = false)
       {
-      try { return Sync(forcePassRecode, false); }
+      try { return Sync(true, forcePassRecode); }
       catch (Exception ex) { return (false, ex.GetFullMessage()); }
       }
 
@@ -103,7 +103,7 @@ namespace TalveRel
         {
         throw new InvalidOperationException("Can not synchronize with older database versions");
         }
-      finally { if (trcmt) trans.Rollback(); }
+      finally { if (trcmt) { trans.Rollback(); trans.Dispose(); } }
 
       bool otherFullPass = db.SqlQuery<bool>("select Coverage='Full' from src.Db_info").SingleOrDefault();
       string syncPass = null;
@@ -165,7 +165,7 @@ namespace TalveRel
           }
         trcmt = false;
         }
-      finally { if (trcmt) trans.Rollback(); }
+      finally { if (trcmt) { trans.Rollback(); trans.Dispose(); } }
 
       // do sync
       try
@@ -422,7 +422,7 @@ namespace TalveRel
         {
         db.ExecuteSqlCommand("attach '" + Quote(sourcePath) + "' as src");
         }
-      catch (Exception) { trans.Rollback(); throw; }
+      catch (Exception) { trans.Rollback(); trans.Dispose(); throw; }
       try
         {
         db.ExecuteSqlCommand("insert into Contacts (Guid, Live_id, Fname, Lname, Nick, Web, Email, Other_emails, Mobile, Phone, Other_phones, Address, Digital_ids, " +

@@ -72,7 +72,7 @@ namespace TalveRel
         {
             using (StreamReader sr = new StreamReader(filePath, encoding))
             {
-                RegexCaptures rxDt = new RegexCaptures("^([^:]+):(.+)$", RegexOptions.IgnoreCase);
+                RegexCaptures rxDt = new RegexCaptures("^([^:]+):(.*)$", RegexOptions.IgnoreCase);
                 RegexCaptures rxRule = new RegexCaptures("^FREQ=(.+);INTERVAL=(\\d+)$", RegexOptions.IgnoreCase);
 
                 string[] dtFormats = new string[] { "yyyyMMdd", "yyyyMMdd\\THHmmss", "yyyyMMdd\\THHmmss\\Z" };
@@ -83,6 +83,8 @@ namespace TalveRel
                 while (!sr.EndOfStream)
                 {
                     string s = sr.ReadLine();
+                    // A line starting with a space or tab continues the one before (RFC 2445 folding).
+                    while (sr.Peek() == ' ' || sr.Peek() == '\t') s += sr.ReadLine().Substring(1);
 
                     if (string.IsNullOrEmpty(s))
                     {
@@ -204,7 +206,7 @@ namespace TalveRel
                     {
                         var ets = Program.TrEnt.Event_types.Where(et => et.Name == ef.EventType);
 
-                        var evType = (ets.Count() == 1) ? ets.Single() : new Event_types() { Name = ef.EventType };
+                        var evType = (ets.Count() == 1) ? ets.Single() : Program.TrEnt.Event_types.Local.FirstOrDefault(et => et.Name == ef.EventType) ?? new Event_types() { Name = ef.EventType };
                         var fs = Program.TrEnt.Frequencies.Where(f => f.Name.ToLower() == ef.Frequency);
 
                         Frequency fr;

@@ -377,7 +377,7 @@ namespace TalveRel
                 // Change notifications are off during the sync. They are turned back on only if
                 // TrySync returns; an exception skips re-enabling them.
                 Program.TrEnt.DisableNotifications();
-                (bool result, string message) = new DbSync(path).TrySync(true);
+                (bool result, string message) = new DbSync(path).TrySync();
                 if(result)
                 {
                     Alerts.Info(message, ownLog:false);

@@ -99,6 +99,8 @@ namespace TalveRel
 				if (file != null)
 				{
 					Alerts.Info("Upload succeeded", false);
+					Program.SetLastTrosUpdateCheck(this.SelectedProvider);
+					this.localLastUpload.Text = DateTime.Now.ToString("G", Program.CrtCulture);
 				}
 				else
 				{
@@ -111,8 +113,6 @@ namespace TalveRel
 				Alerts.Error("Upload failed");
 			}
 
-			Program.SetLastTrosUpdateCheck(this.SelectedProvider);
-			this.localLastUpload.Text = DateTime.Now.ToString("G", Program.CrtCulture);
 			// This handler never calls SetBusy(false); GetStatus re-enables the buttons when it
 			// completes.
 			this.GetStatus();
@@ -163,6 +163,8 @@ namespace TalveRel
 			}
 			catch (Exception xcp)
 			{
+				// A failed sync left the notifications off.
+				Program.TrEnt.EnableNotifications();
 				Alerts.Log(xcp);
 				Alerts.Error("Online synchronization failed");
 			}
@@ -288,7 +290,8 @@ namespace TalveRel
 				Alerts.Debug(xcp);
 				if (retry)
 				{
-					await this.tros.ForceReLogin();
+					// A failed re-login is reported by the retry below.
+					try { await this.tros.ForceReLogin(); } catch (Exception xcp2) { Alerts.Debug(xcp2); }
 					// One retry after a forced re-login; retry=false stops further recursion. The
 					// return skips SetBusy(false) because the nested call clears busy when it
 					// finishes.
@@ -317,9 +320,9 @@ namespace TalveRel
 			catch (Exception xcp)
 			{
 				Alerts.Debug(xcp);
-				await this.tros.ForceReLogin();
 				try
 				{
+					await this.tros.ForceReLogin();
 					await this.tros.GetOnlineFileStatusAsync();
 					Alerts.Info("Successful connection", false);
 				}

@@ -193,7 +193,7 @@ namespace TalveRel
                 if (val != null)
                 {
                     // Single quotes are doubled so the value stays inside its SQL literal.
-                    formattedVal = val.Replace("'", "''").Replace("\n", Environment.NewLine);
+                    formattedVal = val.Replace("'", "''").Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
                     // Date columns are normalised to a sortable text form. For example, under an
                     // en-US culture "3/5/2020 2:02 PM" becomes "2020-03-05 14:02:00". A value that
                     // does not parse is kept unchanged.

@@ -71,11 +71,11 @@ namespace TalveRel
 			// append to first string all parts of the second one that the first doesn't contain
 			StringBuilder builder1 = new StringBuilder(s1);
 			// Parts are whole words; a word already found anywhere in s1, even inside another
-			// word, is not appended.
+			// word, is not appended. Each new word goes on a line of its own.
 			var parts = s2.Split(new[] { " ", "\t", "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 			foreach (var p in parts)
 				if (!s1.Contains(p))
-					builder1.AppendLine(p);
+					builder1.AppendLine().Append(p);
 
 			return builder1.ToString();
 		}

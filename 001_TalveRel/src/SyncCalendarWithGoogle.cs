@@ -240,7 +240,8 @@ namespace TalveRel {
 					Creation_date = remote.CreationDate
 				};
 			}
-			else if (!string.Equals(local.Event_types?.Name.Trim(new[] { ' ', '\r', '\n', '\t' }), remote.Obs?.Trim(new[] { ' ', '\r', '\n', '\t' }), StringComparison.CurrentCultureIgnoreCase)) {
+			// The notes are taken unless they hold only the event type's name.
+			if (!string.Equals(local.Event_types?.Name.Trim(new[] { ' ', '\r', '\n', '\t' }), remote.Obs?.Trim(new[] { ' ', '\r', '\n', '\t' }), StringComparison.CurrentCultureIgnoreCase)) {
 				local.Alarm.Obs = remote.Obs;
 			}
 			local.All_day = remote.AllDay;

@@ -65,9 +65,8 @@ namespace TalveRel {
 									p.Id, p.Fname, p.Lname, p.Email, p.OtherEmailsStr, p.Mobile, p.Phone, p.OtherPhonesStr, p.Address, p.ChangeDate, FirstNonEmpty( p.Nick, p.Organizations ) ) );
 								modifications.Add( "↔↓  [contact] " + p.Lname + " " + p.Fname );
 							}
-							// Pushed up only when the cloud copy is older. dbc still holds the
-							// values read before the update above.
-							if( upToo && IsFirstOlder( p.ChangeDate, dbc.Change_date ) ) {
+							// Pushed up only when the cloud copy is older and was not just taken.
+							else if( upToo && IsFirstOlder( p.ChangeDate, dbc.Change_date ) ) {
 								p.Lname = dbc.Lname;
 								p.Fname = dbc.Fname;
 								p.Nick = dbc.Nick;
@@ -186,8 +185,8 @@ namespace TalveRel {
 				if( db != null && db.ConnectionState == System.Data.ConnectionState.Open )
 					db.Disconnect();
 				// The service may still be null if the failure came before it was created.
-				if( logOffAfterSync )
-					service?.SignOut();
+				if( logOffAfterSync && service != null )
+					await service.SignOut();
 				Program.TrEnt.EnableNotifications();
 			}
 		}

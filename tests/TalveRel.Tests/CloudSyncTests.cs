@@ -137,11 +137,12 @@ namespace TalveRel.Tests
             Assert.Equal(RecurrenceType.Yearly, remote.Frequency.Recurrence);
             remote.StartDate = new DateTime(2040, 3, 16, 10, 0, 0);
             Google().UpdateEvent(calendar.Id, remote).Wait();
-            Google().CreateEvent(calendar.Id, new CommonEvent { Name = "Team call", StartDate = new DateTime(2040, 1, 3, 9, 0, 0), ChangeDate = DateTime.Now,
+            Google().CreateEvent(calendar.Id, new CommonEvent { Name = "Team call", Obs = "Dial in", StartDate = new DateTime(2040, 1, 3, 9, 0, 0), ChangeDate = DateTime.Now,
                 Frequency = new CommonFrequency { Recurrence = RecurrenceType.Weekly, Step = 1, DayOfWeek = 3 } }).Wait();
 
             Assert.True(new SyncCalendarWithGoogle().Sync(false, log).Result);
-            Assert.Equal("weekly", Program.TrEnt.Events.Single(e => e.Name == "Team call").Alarm.Frequency.Name);
+            var call = Program.TrEnt.Events.Single(e => e.Name == "Team call").Alarm;
+            Assert.Equal(new[] { "weekly", "Dial in" }, new[] { call.Frequency.Name, call.Obs });
             // The main context shows what the sync wrote through its own one.
             Assert.Equal(16, party.Alarm.Next_occurrence.Day);
         }
@@ -164,6 +165,11 @@ namespace TalveRel.Tests
             Assert.Equal(remote.Single(c => c.Fname == "Bob").Id, Local("Bob").Live_id);
             Assert.Empty(Google().GetContacts().Result);
 
+            // With the local date ignored, a newer local Ann takes the cloud's values and keeps the cloud's.
+            Program.TrEnt.Database.ExecuteSqlCommand("update contacts set mobile='333', change_date='2100-01-01 00:00:00' where fname='Ann'");
+            Assert.True(new SyncWithLiveData().Sync(true, true, log).Result);
+            Assert.Equal(new[] { "111", "111" }, new[] { Local("Ann").Mobile, microsoft.GetContacts().Result.Single(c => c.Fname == "Ann").Mobile });
+
             // B's sync brings Ann, whom A's sync created in the cloud, with a readable change date.
             Program.ConnString = LorsaRix.DbOperationsSqlite.BuildConnectionString(otherDb, false, "");
             Assert.True(new SyncWithLiveData().Sync(false, false, log).Result);
@@ -178,8 +184,17 @@ namespace TalveRel.Tests
         public void CloudStorageUploadsGetsAndSyncsDeletesAndSavesOptions()
         {
             settings.CloudProvider = CloudType.Google;
+            var lastCheck = settings.LastTrosUpdateCheckGoogle = new DateTime(2020, 1, 1);
+            string online = Path.Combine(folder.Home, "Cloud", "Google", "Storage", Program.MainDbFilename);
             using (var form = new OnlineStorage())
             {
+                // A failed upload is reported and not recorded as the last upload.
+                Directory.CreateDirectory(Path.Combine(online, "x"));
+                Click(form, "uploadButton_Click");
+                Assert.Equal("Upload failed", folder.Alerts.Last());
+                Assert.Equal(lastCheck, settings.LastTrosUpdateCheckGoogle);
+                Directory.Delete(online, true);
+
                 Click(form, "uploadButton_Click");
                 Assert.Equal("Upload succeeded", folder.Alerts.Last());
                 var tros = new TROS(CloudType.Google, Program.MainDbPath);
@@ -191,6 +206,17 @@ namespace TalveRel.Tests
                 new TROS(CloudType.Google, otherDb).UploadAsync().Wait();
                 Assert.True(new DbSync(tros.DownloadAsync(Path.GetTempPath()).Result).Sync(true).Success);
                 Assert.Equal("Dora", Local("Dora").Fname);
+
+                // A sync that fails on the online file leaves change notifications on.
+                File.WriteAllText(otherDb, "not a database");
+                new TROS(CloudType.Google, otherDb).UploadAsync().Wait();
+                Click(form, "syncButton_Click");
+                Assert.Equal("Online synchronization failed", folder.Alerts.Last());
+                bool notified = false;
+                Program.TrEnt.LogChanged += () => notified = true;
+                Program.TrEnt.Logs.Add(new Log { Date = DateTime.Now, Txt = "after" });
+                Program.TrEnt.SaveChanges();
+                Assert.True(notified);
 
                 Click(form, "deleteButton_Click");
                 Assert.Null(tros.GetOnlineFileStatusAsync().Result.Updated);

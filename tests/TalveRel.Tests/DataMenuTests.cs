@@ -87,6 +87,10 @@ namespace TalveRel.Tests
                 "insert into Passwords (Guid, Name, Password) values ('cccccccc-0000-0000-0000-000000000001', 'site', 'ENC')",
                 ("@hash", Cryptography.CalculateMD5Hash("Other123")));
 
+            // The menu's sync asks for the local master password; a cancel there leaves the next sync working.
+            OnDialog<EnterPassword>(dlg => dlg.Close());
+            Assert.Equal((false, "Canceled"), new DbSync(other).TrySync());
+
             var (ok, msg) = new DbSync(other).Sync(false);
 
             Assert.True(ok, msg);

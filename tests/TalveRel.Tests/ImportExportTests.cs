@@ -40,6 +40,15 @@ namespace TalveRel.Tests
             Assert.Equal("Birthday", ev.Event_types.Name);
             Assert.Equal(new DateTime(2030, 3, 15), ev.Alarm.Next_occurrence);
             Assert.Equal(0, new ICsImporter(ics).Import());
+
+            // Two events of a new category share one new event type; a folded line is joined and
+            // an empty value is read.
+            string family = "BEGIN:VEVENT\r\nSUMMARY:{0}\r\nDTSTART;VALUE=DATE:19800316\r\nCATEGORIES:Family\r\n" +
+                "X-WD-NEXT-ALARM;VALUE=DATE:20300316\r\nCREATED:20200101T120000Z\r\nDESCRIPTION:Bring\r\n  a cake\r\nLOCATION:\r\nEND:VEVENT\r\n";
+            ics = WriteFile("family.ics", "BEGIN:VCALENDAR\r\n" + string.Format(family, "Cy") + string.Format(family, "Di") + "END:VCALENDAR\r\n");
+            Assert.Equal(2, new ICsImporter(ics).Import());
+            Assert.Equal(1, Program.TrEnt.Event_types.Count(t => t.Name == "Family"));
+            Assert.Equal("Bring a cake", Program.TrEnt.Events.Single(e => e.Name == "Cy").Alarm.Obs);
         }
 
         [Fact]
