@@ -1,5 +1,8 @@
+using LorsaRix.BbCsStandardLib;
 using LorsaRix.BbCsWinFormLib;
 using System;
+using System.Collections.Generic;
+using System.Data.Entity;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -18,6 +21,7 @@ namespace TalveRel
         private DataGridViewTextBoxColumn idDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn obsDataGridViewTextBoxColumn;
+        private readonly List<Group> groups;
 
         /// <summary>
         /// Creates a new instance of the class.
@@ -27,24 +31,47 @@ namespace TalveRel
         {
             InitializeComponent();
             MdiParent = mainForm;
-            // The grid edits the group objects loaded here; changes reach the store only through
-            // SaveChanges in ok_Click.
-            sqlGrid.DataSource = Program.TrCommEnt.Groups.OrderBy(g => g.Name).ToList();
+            // The grid edits the group objects loaded here, in a list of its own whose deleted rows
+            // ok_Click deletes; changes reach the store only through SaveChanges there.
+            groups = Program.TrCommEnt.Groups.OrderBy(g => g.Name).ToList();
+            sqlGrid.DataSource = new System.ComponentModel.BindingList<Group>(groups.ToList());
         }
 
         private void ok_Click(object sender, EventArgs e)
         {
-            Program.TrCommEnt.SaveChanges();
+            // A group whose row was deleted is deleted with its memberships, as the store does not
+            // cascade.
+            foreach (var group in groups.Except((IList<Group>)sqlGrid.DataSource))
+            {
+                Program.TrCommEnt.Contact_group_map.RemoveRange(Program.TrCommEnt.Contact_group_map.Where(m => m.Group_id == group.Id));
+                Program.TrCommEnt.Groups.Remove(group);
+            }
+            try
+            {
+                Program.TrCommEnt.SaveChanges();
+            }
+            catch (Exception exc)
+            {
+                // A refused save (e.g. a name another group has) keeps the window open, to be
+                // corrected or cancelled.
+                Alerts.Error(exc.GetBaseException());
+                return;
+            }
             // Groups are reloaded only after a successful save.
             Program.TrCommEnt.ReloadGroups();
             Close();
         }
 
         /// <summary>
-        /// Cancel does not call SaveChanges, so grid edits are not written here.
+        /// Cancel does not call SaveChanges, and takes the grid's edits (and a refused save's
+        /// deletions) back out of the shared context, so no later save writes them.
         /// </summary>
         private void cancel_Click(object sender, EventArgs e)
         {
+            foreach (var entry in Program.TrCommEnt.ChangeTracker.Entries().Where(en => (en.Entity is Group || en.Entity is Contact_group_map) && en.State != EntityState.Unchanged).ToList())
+            {
+                entry.Reload();
+            }
             Close();
         }
 
@@ -101,6 +128,7 @@ namespace TalveRel
             // sqlGrid
             // 
             sqlGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            sqlGrid.AllowUserToAddRows = false;
             sqlGrid.AutoGenerateColumns = false;
             sqlGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             sqlGrid.Columns.AddRange(new DataGridViewColumn[] {

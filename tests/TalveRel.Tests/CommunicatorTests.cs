@@ -109,21 +109,55 @@ namespace TalveRel.Tests
             }
         }
 
-        [Fact]
-        public void EditGroupsSavesARenameWithOk()
+        private static EditGroup EditGroups(MainForm main)
         {
-            Program.TrCommEnt.Groups.Add(new Group { Name = "Family" });
-            Program.TrCommEnt.SaveChanges();
+            Click(main, "editGroups_Click");
+            return main.MdiChildren.OfType<EditGroup>().Single();
+        }
+
+        /// <summary>
+        /// Names the first row's group and, when asked, deletes the second row with the Delete key.
+        /// </summary>
+        private static EditGroup Edit(EditGroup edit, string name, bool deleteSecond)
+        {
+            var grid = Get<DataGridView>(edit, "sqlGrid");
+            grid.Rows[0].Cells["nameDataGridViewTextBoxColumn"].Value = name;
+            if (deleteSecond)
+            {
+                grid.Rows[1].Selected = true;
+                Call(grid, "ProcessDeleteKey", Keys.Delete);
+            }
+            return edit;
+        }
+
+        [Fact]
+        public void EditGroupsDropsEditsWithCancelRefusesATakenNameAndSavesARenameAndADeletionWithOk()
+        {
+            // Saved in an earlier session: the shared context tracks no membership.
+            using (var db = new TrCommEntities())
+            {
+                db.Groups.Add(new Group { Name = "Family" });
+                db.Contact_group_map.Add(new Contact_group_map { Contact_guid = "g1", Group = new Group { Name = "Friends" } });
+                db.SaveChanges();
+            }
             using (var main = Main())
             {
-                Click(main, "editGroups_Click");
-                var edit = main.MdiChildren.OfType<EditGroup>().Single();
-                Get<DataGridView>(edit, "sqlGrid").Rows[0].Cells["nameDataGridViewTextBoxColumn"].Value = "Kin";
+                Click(Edit(EditGroups(main), "Kin", true), "cancel_Click");
+                Click(main, "saveSettings_Click");
+                using (var db = new TrCommEntities())
+                    Assert.Equal(new[] { "Family", "Friends" }, db.Groups.Select(g => g.Name).OrderBy(n => n));
+                // A name another group has is refused; the window stays open to be corrected.
+                var edit = Edit(EditGroups(main), "Friends", false);
                 Ok(edit);
+                Assert.Single(alerts);
+                Ok(Edit(edit, "Kin", true));
                 Assert.Empty(main.MdiChildren);
             }
             using (var db = new TrCommEntities())
+            {
                 Assert.Equal("Kin", db.Groups.Single().Name);
+                Assert.Empty(db.Contact_group_map);
+            }
         }
 
         [Fact]
