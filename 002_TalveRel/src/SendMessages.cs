@@ -123,6 +123,7 @@ namespace TalveRel {
             // Date stamp added to PDF file names, as four-digit year, month, day.
             string ts = DateTime.Now.ToString("yyyyMMdd");
             Attachment att = null;
+            Bitmap logo = null;
             if(sendEmail.Checked) {
                 smtpClient = new SmtpClient(g.Smtp_server, g.Smtp_port.Value) {
                     DeliveryMethod = SmtpDeliveryMethod.Network,
@@ -157,7 +158,8 @@ namespace TalveRel {
                 htab["Header"] = g.Header;
 
                 if(File.Exists(Program.LogoPath)) {
-                    doc.AddPicture("logo", new Bitmap(Program.LogoPath), true);
+                    logo = new Bitmap(Program.LogoPath);
+                    doc.AddPicture("logo", logo, true);
                 }
             }
             // The print dialog is shown once, before the loop. Cancelling it unchecks Print, so
@@ -174,46 +176,57 @@ namespace TalveRel {
             Wait wait = new Wait(contactList.Count(), true);
             wait.CancelRequestEvent += () => { cancelReq = true; };
             wait.Start();
-            foreach(var c in contactList) {
-                // Cancellation is checked only at the top of each pass, so the contact in progress
-                // is finished first.
-                if(cancelReq) {
-                    wait.Stop();
-                    Alerts.Warning("Cancelled", false);
-                    break;
-                }
-                wait++;
-                // Fills the {NAME} placeholder with the contact's Name.
-                string msg = Regex.Replace(message, "{NAME}", c.Name);
-                // Contacts with an empty email get no mail but are still printed or saved.
-                if(sendEmail.Checked && c.Email != "") {
-                    MailMessage mm = new MailMessage(g.Mail, c.Email, subject.Text, msg);
-                    if(att != null) {
-                        att.ContentStream.Position = 0;
-                        mm.Attachments.Add(att);
+            try {
+                foreach(var c in contactList) {
+                    // Cancellation is checked only at the top of each pass, so the contact in progress
+                    // is finished first.
+                    if(cancelReq) {
+                        wait.Stop();
+                        Alerts.Warning("Cancelled", false);
+                        break;
                     }
-                    smtpClient.Send(mm);
-                    RegMsgHist(c.Guid, msgIds["email"]);
-                }
-                if(print.Checked || savePdf.Checked) {                    
-                    htab["Message"] = msg;
-                    htab["Address"] = c.Lastname + " " + c.Firstname + Environment.NewLine + c.Address;
-                    doc.SetParameters(htab);
-                    if(print.Checked) {
-                        doc.Print();
-                        RegMsgHist(c.Guid, msgIds["print"]);
+                    wait++;
+                    // Fills the {NAME} placeholder with the contact's Name.
+                    string msg = Regex.Replace(message, "{NAME}", c.Name);
+                    // Contacts with an empty email get no mail but are still printed or saved.
+                    if(sendEmail.Checked && c.Email != "") {
+                        MailMessage mm = new MailMessage(g.Mail, c.Email, subject.Text, msg);
+                        if(att != null) {
+                            att.ContentStream.Position = 0;
+                            mm.Attachments.Add(att);
+                        }
+                        smtpClient.Send(mm);
+                        RegMsgHist(c.Guid, msgIds["email"]);
                     }
-                    if(savePdf.Checked) {
-                        // The file name is the folder, the contact name with all but letters,
-                        // digits, '_', '-' and '.' removed, and the date, e.g. "A. B-C" becomes
-                        // "A.B-C_" plus the stamp plus ".pdf".
-                        doc.SerializeToPdfFile(string.Format("{0}{1}{2}_{3}.pdf", pdfFolder.Text, Path.DirectorySeparatorChar, Regex.Replace(c.Name, @"[^\w\-_\.]", "", RegexOptions.IgnoreCase), ts));
-                        RegMsgHist(c.Guid, msgIds["save_pdf"]);
+                    if(print.Checked || savePdf.Checked) {                    
+                        htab["Message"] = msg;
+                        htab["Address"] = c.Lastname + " " + c.Firstname + Environment.NewLine + c.Address;
+                        doc.SetParameters(htab);
+                        if(print.Checked) {
+                            doc.Print();
+                            RegMsgHist(c.Guid, msgIds["print"]);
+                        }
+                        if(savePdf.Checked) {
+                            // The file name is the folder, the contact name with all but letters,
+                            // digits, '_', '-' and '.' removed, and the date, e.g. "A. B-C" becomes
+                            // "A.B-C_" plus the stamp plus ".pdf".
+                            doc.SerializeToPdfFile(string.Format("{0}{1}{2}_{3}.pdf", pdfFolder.Text, Path.DirectorySeparatorChar, Regex.Replace(c.Name, @"[^\w\-_\.]", "", RegexOptions.IgnoreCase), ts));
+                            RegMsgHist(c.Guid, msgIds["save_pdf"]);
+                        }
                     }
                 }
+            } catch(Exception exc) {
+                // A failed delivery or letter ends the run as a cancel does; those already made
+                // stay recorded.
+                wait.Stop();
+                Alerts.Error(exc);
+                cancelReq = true;
             }
             wait.Stop();
-            // Options are saved even after a cancel.
+            att?.Dispose();
+            smtpClient?.Dispose();
+            logo?.Dispose();
+            // Options are saved even after a cancel or a failure.
             Properties.Settings.Default.DoPrintMsg = print.Checked;
             Properties.Settings.Default.DoEmailMsg = sendEmail.Checked;
             Properties.Settings.Default.DoSavePdf = savePdf.Checked;

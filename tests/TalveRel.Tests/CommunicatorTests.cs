@@ -340,6 +340,24 @@ namespace TalveRel.Tests
         }
 
         [Fact]
+        public void AnUnreachableMailServerIsShownAndTheRunEndsWithTheWaitGoneAndTheOptionsSaved()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            SetSmtp("localhost", port, "club@example.test");
+            using (var frm = Sender("Hi", true, false, dir))
+            {
+                Ok(frm);
+            }
+            Assert.NotEqual("Done", Assert.Single(alerts));
+            Assert.Empty(Application.OpenForms.OfType<LorsaRix.BbCsWinFormLib.Wait>());
+            TRComm::TalveRel.Properties.Settings.Default.Reload();
+            Assert.Equal(dir, TRComm::TalveRel.Properties.Settings.Default.PdfFolder);
+        }
+
+        [Fact]
         public void SavesOnePdfPerContact()
         {
             SetSmtp("", 25, "");
