@@ -17,12 +17,12 @@ namespace TalveRel
             // Make sure path exists
             string path = Path.GetDirectoryName(dbPath);
             // GetDirectoryName returns null for a root path, so the check rejects it before any
-            // file is touched.
+            // file is touched; a bare file name gives "", the current folder, which exists.
             if (path == null)
             {
                 throw new ArgumentException("Invalid path: + " + dbPath);
             }
-            if (!Directory.Exists(path))
+            if (path != "" && !Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
             }
