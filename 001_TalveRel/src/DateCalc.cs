@@ -85,7 +85,7 @@ namespace TalveRel
             }
             // am was pm
             if (h == 12)
-                return new Tuple<int, int>(23, 59); // hack!!!
+                return new Tuple<int, int>(12, 0);
             return new Tuple<int, int>(h + 12, 0);
         }
     }

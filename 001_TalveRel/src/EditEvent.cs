@@ -189,7 +189,6 @@ namespace TalveRel {
                 if (!use24h) {
                     Tuple<int, int> t = DateCalc.Time12To24(h, startAmPm.SelectedIndex);
                     h = t.Item1;
-                    m = t.Item2;
                 }
             }
             // Only the picker's date part is used. The time comes from the hour and minute fields,
@@ -207,7 +206,6 @@ namespace TalveRel {
                     if (!use24h) {
                         Tuple<int, int> t = DateCalc.Time12To24(h, endAmPm.SelectedIndex);
                         h = t.Item1;
-                        m = t.Item2;
                     }
                 }
                 endDateTime = new DateTime(endDate.Value.Year, endDate.Value.Month, endDate.Value.Day, h, m, 0);

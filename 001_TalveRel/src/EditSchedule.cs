@@ -213,7 +213,6 @@ namespace TalveRel
                 {
                     Tuple<int, int> cTime = DateCalc.Time12To24(hour, startAmPm.SelectedIndex);
                     hour = cTime.Item1;
-                    min = cTime.Item2;
                 }
                 // The date comes from the picker and the time from the spin boxes. Seconds are
                 // always 0.
@@ -226,7 +225,6 @@ namespace TalveRel
                     {
                         Tuple<int, int> cTime = DateCalc.Time12To24(hour, endAmPm.SelectedIndex);
                         hour = cTime.Item1;
-                        min = cTime.Item2;
                     }
                     endDT = new DateTime(endDate.Value.Year, endDate.Value.Month, endDate.Value.Day, hour, min, 0);
                 }

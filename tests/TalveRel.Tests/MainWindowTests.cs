@@ -215,6 +215,55 @@ namespace TalveRel.Tests
         }
 
         [Fact]
+        public void EventAndScheduleEditorsIn12HourCultureSaveTheTypedTimes()
+        {
+            // The editors read the culture Program.CrtCulture holds; en-US shows hours 1 to 12 with AM/PM.
+            var crtCulture = typeof(Program).GetField("CrtCulture");
+            var culture = Program.CrtCulture;
+            crtCulture.SetValue(null, new System.Globalization.CultureInfo("en-US"));
+            try
+            {
+                var day = DateTime.Today.AddDays(7);
+                // 12:30 PM to 11:45 PM, typed into either editor
+                void Fill(Form f)
+                {
+                    f.BindingContext = new BindingContext();
+                    Get<DateTimePicker>(f, "startDate").Value = Get<DateTimePicker>(f, "endDate").Value = day;
+                    Get<NumericUpDown>(f, "startHour").Value = 12;
+                    Get<NumericUpDown>(f, "startMinute").Value = 30;
+                    Get<ComboBox>(f, "startAmPm").SelectedIndex = 1;
+                    Get<CheckBox>(f, "endDateCheck").Checked = true;
+                    Get<NumericUpDown>(f, "endHour").Value = 11;
+                    Get<NumericUpDown>(f, "endMinute").Value = 45;
+                    Get<ComboBox>(f, "endAmPm").SelectedIndex = 1;
+                    Click(f, "ok_Click");
+                }
+                using (var sch = new EditSchedule())
+                {
+                    Get<TextBox>(sch, "descr").Text = "Lunch";
+                    Get<TextBox>(sch, "command").Text = "/bin/true";
+                    Fill(sch);
+                }
+                using (var ev = new EditEvent())
+                {
+                    Get<TextBox>(ev, "name").Text = "Lunch";
+                    Get<CheckBox>(ev, "allDayCheck").Checked = false;
+                    Fill(ev);
+                }
+                Assert.Empty(folder.Alerts);
+                foreach (var alarm in new[] { Program.TrEnt.Schedules.Single().Alarm, Program.TrEnt.Events.Single(e => e.Name == "Lunch").Alarm })
+                {
+                    Assert.Equal(day.AddHours(12.5), alarm.Start_date);
+                    Assert.Equal(day.AddHours(23.75), alarm.End_date);
+                }
+            }
+            finally
+            {
+                crtCulture.SetValue(null, culture);
+            }
+        }
+
+        [Fact]
         public void EventAlarmAcknowledgesAndSnoozes()
         {
             var due = DateTime.Today;
