@@ -281,7 +281,10 @@ namespace TalveRel
                         Next_occurrence = Next_occurrence.AddDays(7 * Step);
                     break;
                 case "monthly":
-                    while (Next_occurrence <= today) Next_occurrence = Next_occurrence.AddMonths(Step);
+                    // Each step counts from Start_date, so a day clipped in a short month is not
+                    // carried on, and a weekday position is compared with now on its own day.
+                    for (var n = 0; Next_occurrence <= today; n += Step)
+                        Next_occurrence = Day_of_week != null && Pos_in_month != null ? DateCalc.SpecialDay(Start_date.AddMonths(n), (int)Day_of_week, (int)Pos_in_month) : Start_date.AddMonths(n);
                     if (Day_of_week != null && Pos_in_month != null)
                         Next_occurrence = DateCalc.SpecialDay(Next_occurrence, (int)Day_of_week, (int)Pos_in_month);
                     else
@@ -296,7 +299,8 @@ namespace TalveRel
                     }
                     break;
                 case "yearly":
-                    while (Next_occurrence <= today) Next_occurrence = Next_occurrence.AddYears(Step);
+                    for (var n = 0; Next_occurrence <= today; n += Step)
+                        Next_occurrence = Day_of_week != null && Pos_in_month != null ? DateCalc.SpecialDay(Start_date.AddYears(n), (int)Day_of_week, (int)Pos_in_month) : Start_date.AddYears(n);
                     if (Day_of_week != null && Pos_in_month != null)
                         Next_occurrence = DateCalc.SpecialDay(Next_occurrence, (int)Day_of_week, (int)Pos_in_month);
                     else

@@ -326,6 +326,26 @@ namespace TalveRel.Tests
         }
 
         [Fact]
+        public void FirstOccurrenceIsTheFirstOneAfterNow()
+        {
+            // A start on the 31st at the day's last second, one year back: short months have passed
+            // since, and this month's last day is still ahead.
+            var today = DateTime.Today;
+            Assert.Equal(new DateTime(today.Year, today.Month, DateTime.DaysInMonth(today.Year, today.Month), 23, 59, 59),
+                Timed("monthly", 1, new DateTime(today.Year - 1, 1, 31, 23, 59, 59)).SetFirstOccurrence());
+
+            // Yesterday's weekday position, with the start a month (a year) back at the day's last
+            // second: the start's day is still ahead today, but this month's occurrence has passed.
+            var yesterday = today.AddDays(-1);
+            foreach (var a in new[] { Timed("monthly", 1, today.AddMonths(-1).AddSeconds(86399)), Timed("yearly", 1, today.AddYears(-1).AddSeconds(86399)) })
+            {
+                a.Day_of_week = yesterday.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)yesterday.DayOfWeek;
+                a.Pos_in_month = yesterday.Day > 28 ? -1 : (yesterday.Day + 6) / 7;
+                Assert.True(a.SetFirstOccurrence() > DateTime.Now);
+            }
+        }
+
+        [Fact]
         public void MonthlyNextOccurrenceKeepsTheStartDayAfterAShortMonth()
         {
             var a = Timed("monthly", 1, new DateTime(2024, 1, 31, 8, 0, 0));
