@@ -199,6 +199,7 @@ namespace TalveRel
                             l.Add(DateCalc.SpecialDay(new DateTime(year, month, 1), (int)Day_of_week, (int)Pos_in_month).Day);
                         else
                             l.Add(Next_occurrence.Day);
+                    l.RemoveAll(d => Math.Min(d, DateTime.DaysInMonth(year, month)) > endDay);
                     break;
                 case "yearly":
                     // Yearly alarms only fire in the month of Next_occurrence, and only every Step
@@ -208,6 +209,7 @@ namespace TalveRel
                             l.Add(DateCalc.SpecialDay(new DateTime(year, month, 1), (int)Day_of_week, (int)Pos_in_month).Day);
                         else
                             l.Add(Next_occurrence.Day);
+                    l.RemoveAll(d => Math.Min(d, DateTime.DaysInMonth(year, month)) > endDay);
                     break;
                 case "Easter-yearly":
                     var easterDate = DateCalc.EasterSunday(year);
