@@ -22,7 +22,8 @@ namespace TalveRel
         /// <summary>
         /// Filled by SetCityInfo from the selected city's row and read by SetSunTimeInfo.
         /// </summary>
-        private double lon, lat, off;
+        private double lon, lat, off, dst;
+        private TimeZoneInfo zone;
         private readonly DbOperationsSqlite db = new DbOperationsSqlite(DbOperationsSqlite.BuildConnectionString(Program.GeonamesDbPath, true, ""));
         NameId selectedCountry = null;
         NameId selectedCity = null;
@@ -42,7 +43,10 @@ namespace TalveRel
             var countries = db.QueryAsString("select id, name from countries order by name", null).Select(x => new NameId { id = x["id"], name = x["name"] }).ToList();
             // An empty database throws from the constructor, so the form is never shown.
             if (countries.Count == 0)
+            {
+                db.Disconnect();
                 throw new InvalidOperationException("Geoname database is empty, try to reinstall application");
+            }
             this.countryCombo.DataSource = countries;
             if (!string.IsNullOrEmpty(Properties.Settings.Default.LastSelectedCountry))
             {
@@ -166,6 +170,8 @@ namespace TalveRel
             this.lon = double.Parse(cityInfo["longitude"]);
             this.lat = double.Parse(cityInfo["latitude"]);
             this.off = double.Parse(cityInfo["gmt_offset"]);
+            this.dst = double.Parse(cityInfo["dst_offset"]) - this.off;
+            this.zone = TimeZoneInfo.FindSystemTimeZoneById(cityInfo["timezone_name"]);
             this.SetSunTimeInfo();
         }
 
@@ -184,12 +190,12 @@ namespace TalveRel
                 Alerts.Error("Can not calculate Sunrise and Sunset times");
                 return;
             }
-            // IsDaylightSavingTime judges by this machine's local time zone rules, not the city's;
-            // off holds only the standard GMT offset.
-            if (sunriseTimeOk && sunrise.IsDaylightSavingTime())
-                sunrise = sunrise.AddHours(1);
-            if (sunsetTimeOk && sunset.IsDaylightSavingTime())
-                sunset = sunset.AddHours(1);
+            // The city's own time zone rules tell whether its daylight saving time is on that day;
+            // off holds only the standard GMT offset, and dst what daylight saving adds to it.
+            if (sunriseTimeOk && zone.IsDaylightSavingTime(sunrise))
+                sunrise = sunrise.AddHours(dst);
+            if (sunsetTimeOk && zone.IsDaylightSavingTime(sunset))
+                sunset = sunset.AddHours(dst);
             // A missing sunrise counts from 00:00:00 and a missing sunset up to 23:59:59. E.g.
             // sunrise 06:30 and sunset 19:45 give a day of 13:15 and a night of 10:45; with
             // neither, the day is 23:59:59 and the night 00:00:01.

@@ -280,6 +280,12 @@ namespace TalveRel.Tests
             using (var again = new SunRiseSetForm())
             {
                 Assert.Equal("Finland/Oulu", Get<ComboBox>(again, "countryCombo").Text + "/" + Get<ComboBox>(again, "cityCombo").Text);
+                // Canberra at midsummer, in its summer time (GMT+11) whatever this machine's zone does
+                Click(again, "SunRiseSetForm_Load");
+                Get<ComboBox>(again, "countryCombo").SelectedValue = "6";
+                Get<DateTimePicker>(again, "dateTimePicker").Value = new DateTime(2024, 12, 21);
+                Assert.Equal("Canberra", Get<ComboBox>(again, "cityCombo").Text);
+                Assert.Equal(5, DateTime.Parse((string)Shown(again, "suntimesPropertyGrid", "Sunrise"), Program.CrtCulture).Hour);
             }
         }
 
