@@ -120,7 +120,7 @@ namespace TalveRel
                 timerCrtTime = (DateTime.Now - timerStartTime).TotalMilliseconds/1000 + timerPartialTime;
                 timerValue.Text = timeInSec.Checked
                     ? timerCrtTime.ToString("0.00")
-                    : TimeSpan.FromSeconds(timerCrtTime).ToString("%h\\:mm\\:ss\\.ff");
+                    : (int)TimeSpan.FromSeconds(timerCrtTime).TotalHours + TimeSpan.FromSeconds(timerCrtTime).ToString("\\:mm\\:ss\\.ff");
             }
 
             if (countdownStarted)
@@ -155,7 +155,7 @@ namespace TalveRel
                 {
                     countdownValue.Text = timeInSec.Checked
                         ? remainingTime.ToString("0.00")
-                        : TimeSpan.FromSeconds(remainingTime).ToString("%h\\:mm\\:ss\\.ff");
+                        : (int)TimeSpan.FromSeconds(remainingTime).TotalHours + TimeSpan.FromSeconds(remainingTime).ToString("\\:mm\\:ss\\.ff");
                 }
             }
 
@@ -193,9 +193,9 @@ namespace TalveRel
                 t1.FormClosed += (closedSender, closedArgs) =>
                 {
                     t1 = null;
-                    // This restores the choice the user made before the large display forced
-                    // keep-awake on.
-                    if (desiredNoSleep != noSleep.Checked)
+                    // Once both large displays are closed, this restores the choice the user made
+                    // before a large display forced keep-awake on.
+                    if (t2 == null && desiredNoSleep != noSleep.Checked)
                     {
                         noSleep.Checked = desiredNoSleep;
                     }
@@ -225,7 +225,7 @@ namespace TalveRel
                 t2.FormClosed += (closedSender, closedArgs) =>
                 {
                     t2 = null;
-                    if (desiredNoSleep != noSleep.Checked)
+                    if (t1 == null && desiredNoSleep != noSleep.Checked)
                     {
                         noSleep.Checked = desiredNoSleep;
                     }

@@ -150,6 +150,13 @@ namespace TalveRel.Tests
                 Thread.Sleep(1100);
                 Click(timer, "timer_Tick");
                 Assert.Equal("0.00", Get<TextBox>(timer, "countdownValue").Text);
+                // two days in h:m:s
+                Get<RadioButton>(timer, "timeFormatted").Checked = true;
+                Get<ComboBox>(timer, "countdownFromUm").SelectedIndex = 3;
+                Get<NumericUpDown>(timer, "countdownFromVal").Value = 2;
+                Click(timer, "countdownStart_Click");
+                Click(timer, "timer_Tick");
+                Assert.Matches("^(47:59|48:00):", Get<TextBox>(timer, "countdownValue").Text);
 
                 Click(timer, "bigTimer_Click");
                 var big = Application.OpenForms.OfType<BigTimer>().Single();
