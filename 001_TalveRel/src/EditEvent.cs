@@ -255,14 +255,17 @@ namespace TalveRel {
             alarm.Obs = obs.Text;
             // now save
             Program.TrEnt.DisableNotifications();
-            // Only a new event is added to the set. An edited event was read through the same
-            // context.
-            if (insert) {
-                ev.Alarm = alarm;
-                Program.TrEnt.Events.Add(ev);
+            try {
+                // Only a new event is added to the set. An edited event was read through the same
+                // context.
+                if (insert) {
+                    ev.Alarm = alarm;
+                    Program.TrEnt.Events.Add(ev);
+                }
+                Program.TrEnt.SaveChanges(true);
+            } finally {
+                Program.TrEnt.EnableNotifications();
             }
-            Program.TrEnt.SaveChanges(true);
-            Program.TrEnt.EnableNotifications();
             // if insert and addMore is checked clean all fields and stay open
             // else close the dialog
             if (addMore.Checked) {

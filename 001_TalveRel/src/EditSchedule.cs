@@ -288,15 +288,21 @@ namespace TalveRel
                     al.Obs = obs.Text;
 
                     Program.TrEnt.DisableNotifications();
-                    // When editing, sch came from Program.TrEnt, so SaveChanges picks up the
-                    // changed properties without an Add.
-                    if (insert)
+                    try
                     {
-                        sch.Alarm = al;
-                        Program.TrEnt.Schedules.Add(sch);
+                        // When editing, sch came from Program.TrEnt, so SaveChanges picks up the
+                        // changed properties without an Add.
+                        if (insert)
+                        {
+                            sch.Alarm = al;
+                            Program.TrEnt.Schedules.Add(sch);
+                        }
+                        Program.TrEnt.SaveChanges(true);
                     }
-                    Program.TrEnt.SaveChanges(true);
-                    Program.TrEnt.EnableNotifications();
+                    finally
+                    {
+                        Program.TrEnt.EnableNotifications();
+                    }
 
                     // The dialog stays open for another entry. Clearing sch makes the next OK
                     // build a new Schedule, and insert stays true because addMore is hidden when
