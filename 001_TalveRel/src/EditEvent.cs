@@ -189,7 +189,6 @@ namespace TalveRel {
                 if (!use24h) {
                     Tuple<int, int> t = DateCalc.Time12To24(h, startAmPm.SelectedIndex);
                     h = t.Item1;
-                    m = t.Item2;
                 }
             }
             // Only the picker's date part is used. The time comes from the hour and minute fields,
@@ -207,7 +206,6 @@ namespace TalveRel {
                     if (!use24h) {
                         Tuple<int, int> t = DateCalc.Time12To24(h, endAmPm.SelectedIndex);
                         h = t.Item1;
-                        m = t.Item2;
                     }
                 }
                 endDateTime = new DateTime(endDate.Value.Year, endDate.Value.Month, endDate.Value.Day, h, m, 0);
@@ -257,14 +255,17 @@ namespace TalveRel {
             alarm.Obs = obs.Text;
             // now save
             Program.TrEnt.DisableNotifications();
-            // Only a new event is added to the set. An edited event was read through the same
-            // context.
-            if (insert) {
-                ev.Alarm = alarm;
-                Program.TrEnt.Events.Add(ev);
+            try {
+                // Only a new event is added to the set. An edited event was read through the same
+                // context.
+                if (insert) {
+                    ev.Alarm = alarm;
+                    Program.TrEnt.Events.Add(ev);
+                }
+                Program.TrEnt.SaveChanges(true);
+            } finally {
+                Program.TrEnt.EnableNotifications();
             }
-            Program.TrEnt.SaveChanges(true);
-            Program.TrEnt.EnableNotifications();
             // if insert and addMore is checked clean all fields and stay open
             // else close the dialog
             if (addMore.Checked) {

@@ -213,7 +213,6 @@ namespace TalveRel
                 {
                     Tuple<int, int> cTime = DateCalc.Time12To24(hour, startAmPm.SelectedIndex);
                     hour = cTime.Item1;
-                    min = cTime.Item2;
                 }
                 // The date comes from the picker and the time from the spin boxes. Seconds are
                 // always 0.
@@ -226,7 +225,6 @@ namespace TalveRel
                     {
                         Tuple<int, int> cTime = DateCalc.Time12To24(hour, endAmPm.SelectedIndex);
                         hour = cTime.Item1;
-                        min = cTime.Item2;
                     }
                     endDT = new DateTime(endDate.Value.Year, endDate.Value.Month, endDate.Value.Day, hour, min, 0);
                 }
@@ -290,15 +288,21 @@ namespace TalveRel
                     al.Obs = obs.Text;
 
                     Program.TrEnt.DisableNotifications();
-                    // When editing, sch came from Program.TrEnt, so SaveChanges picks up the
-                    // changed properties without an Add.
-                    if (insert)
+                    try
                     {
-                        sch.Alarm = al;
-                        Program.TrEnt.Schedules.Add(sch);
+                        // When editing, sch came from Program.TrEnt, so SaveChanges picks up the
+                        // changed properties without an Add.
+                        if (insert)
+                        {
+                            sch.Alarm = al;
+                            Program.TrEnt.Schedules.Add(sch);
+                        }
+                        Program.TrEnt.SaveChanges(true);
                     }
-                    Program.TrEnt.SaveChanges(true);
-                    Program.TrEnt.EnableNotifications();
+                    finally
+                    {
+                        Program.TrEnt.EnableNotifications();
+                    }
 
                     // The dialog stays open for another entry. Clearing sch makes the next OK
                     // build a new Schedule, and insert stays true because addMore is hidden when

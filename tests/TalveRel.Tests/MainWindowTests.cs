@@ -215,6 +215,55 @@ namespace TalveRel.Tests
         }
 
         [Fact]
+        public void EventAndScheduleEditorsIn12HourCultureSaveTheTypedTimes()
+        {
+            // The editors read the culture Program.CrtCulture holds; en-US shows hours 1 to 12 with AM/PM.
+            var crtCulture = typeof(Program).GetField("CrtCulture");
+            var culture = Program.CrtCulture;
+            crtCulture.SetValue(null, new System.Globalization.CultureInfo("en-US"));
+            try
+            {
+                var day = DateTime.Today.AddDays(7);
+                // 12:30 PM to 11:45 PM, typed into either editor
+                void Fill(Form f)
+                {
+                    f.BindingContext = new BindingContext();
+                    Get<DateTimePicker>(f, "startDate").Value = Get<DateTimePicker>(f, "endDate").Value = day;
+                    Get<NumericUpDown>(f, "startHour").Value = 12;
+                    Get<NumericUpDown>(f, "startMinute").Value = 30;
+                    Get<ComboBox>(f, "startAmPm").SelectedIndex = 1;
+                    Get<CheckBox>(f, "endDateCheck").Checked = true;
+                    Get<NumericUpDown>(f, "endHour").Value = 11;
+                    Get<NumericUpDown>(f, "endMinute").Value = 45;
+                    Get<ComboBox>(f, "endAmPm").SelectedIndex = 1;
+                    Click(f, "ok_Click");
+                }
+                using (var sch = new EditSchedule())
+                {
+                    Get<TextBox>(sch, "descr").Text = "Lunch";
+                    Get<TextBox>(sch, "command").Text = "/bin/true";
+                    Fill(sch);
+                }
+                using (var ev = new EditEvent())
+                {
+                    Get<TextBox>(ev, "name").Text = "Lunch";
+                    Get<CheckBox>(ev, "allDayCheck").Checked = false;
+                    Fill(ev);
+                }
+                Assert.Empty(folder.Alerts);
+                foreach (var alarm in new[] { Program.TrEnt.Schedules.Single().Alarm, Program.TrEnt.Events.Single(e => e.Name == "Lunch").Alarm })
+                {
+                    Assert.Equal(day.AddHours(12.5), alarm.Start_date);
+                    Assert.Equal(day.AddHours(23.75), alarm.End_date);
+                }
+            }
+            finally
+            {
+                crtCulture.SetValue(null, culture);
+            }
+        }
+
+        [Fact]
         public void EventAlarmAcknowledgesAndSnoozes()
         {
             var due = DateTime.Today;
@@ -274,6 +323,26 @@ namespace TalveRel.Tests
         public void DailyStepCountsWholeDaysFromNextOccurrence()
         {
             Assert.Equal(new[] { 3, 6, 9, 12, 15, 18, 21, 24, 27, 30 }, Timed("daily", 3, new DateTime(2024, 3, 10, 18, 30, 0)).DayOfAlarm(2024, 4));
+        }
+
+        [Fact]
+        public void FirstOccurrenceIsTheFirstOneAfterNow()
+        {
+            // A start on the 31st at the day's last second, one year back: short months have passed
+            // since, and this month's last day is still ahead.
+            var today = DateTime.Today;
+            Assert.Equal(new DateTime(today.Year, today.Month, DateTime.DaysInMonth(today.Year, today.Month), 23, 59, 59),
+                Timed("monthly", 1, new DateTime(today.Year - 1, 1, 31, 23, 59, 59)).SetFirstOccurrence());
+
+            // Yesterday's weekday position, with the start a month (a year) back at the day's last
+            // second: the start's day is still ahead today, but this month's occurrence has passed.
+            var yesterday = today.AddDays(-1);
+            foreach (var a in new[] { Timed("monthly", 1, today.AddMonths(-1).AddSeconds(86399)), Timed("yearly", 1, today.AddYears(-1).AddSeconds(86399)) })
+            {
+                a.Day_of_week = yesterday.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)yesterday.DayOfWeek;
+                a.Pos_in_month = yesterday.Day > 28 ? -1 : (yesterday.Day + 6) / 7;
+                Assert.True(a.SetFirstOccurrence() > DateTime.Now);
+            }
         }
 
         [Fact]

@@ -150,6 +150,13 @@ namespace TalveRel.Tests
                 Thread.Sleep(1100);
                 Click(timer, "timer_Tick");
                 Assert.Equal("0.00", Get<TextBox>(timer, "countdownValue").Text);
+                // two days in h:m:s
+                Get<RadioButton>(timer, "timeFormatted").Checked = true;
+                Get<ComboBox>(timer, "countdownFromUm").SelectedIndex = 3;
+                Get<NumericUpDown>(timer, "countdownFromVal").Value = 2;
+                Click(timer, "countdownStart_Click");
+                Click(timer, "timer_Tick");
+                Assert.Matches("^(47:59|48:00):", Get<TextBox>(timer, "countdownValue").Text);
 
                 Click(timer, "bigTimer_Click");
                 var big = Application.OpenForms.OfType<BigTimer>().Single();
@@ -280,6 +287,12 @@ namespace TalveRel.Tests
             using (var again = new SunRiseSetForm())
             {
                 Assert.Equal("Finland/Oulu", Get<ComboBox>(again, "countryCombo").Text + "/" + Get<ComboBox>(again, "cityCombo").Text);
+                // Canberra at midsummer, in its summer time (GMT+11) whatever this machine's zone does
+                Click(again, "SunRiseSetForm_Load");
+                Get<ComboBox>(again, "countryCombo").SelectedValue = "6";
+                Get<DateTimePicker>(again, "dateTimePicker").Value = new DateTime(2024, 12, 21);
+                Assert.Equal("Canberra", Get<ComboBox>(again, "cityCombo").Text);
+                Assert.Equal(5, DateTime.Parse((string)Shown(again, "suntimesPropertyGrid", "Sunrise"), Program.CrtCulture).Hour);
             }
         }
 
