@@ -171,7 +171,9 @@ namespace TalveRel
             this.lat = double.Parse(cityInfo["latitude"]);
             this.off = double.Parse(cityInfo["gmt_offset"]);
             this.dst = double.Parse(cityInfo["dst_offset"]) - this.off;
-            this.zone = TimeZoneInfo.FindSystemTimeZoneById(cityInfo["timezone_name"]);
+            // The zone is named as in the tz database; a system without that name (Windows) keeps
+            // judging by its own local rules.
+            this.zone = TimeZoneInfo.GetSystemTimeZones().FirstOrDefault(z => z.Id == cityInfo["timezone_name"]) ?? TimeZoneInfo.Local;
             this.SetSunTimeInfo();
         }
 
