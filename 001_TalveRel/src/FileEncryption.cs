@@ -72,7 +72,7 @@ namespace TalveRel
                         outFilePath = saveFileDialog.FileName;
                         wait?.Start();
 
-                        if (File.Exists(outFilePath)) File.Delete(outFilePath);
+                        if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
                         File.Copy(filePath.Text, outFilePath);
 
 
@@ -80,7 +80,7 @@ namespace TalveRel
                     }
                     else if (decryptRadioButton.Checked)
                     {
-                        Match m = new Regex(@"^(.+)(?:_\d+)?\.trenc", RegexOptions.IgnoreCase).Match(filePath.Text);
+                        Match m = new Regex(@"^(.+?)(?:_\d+)?\.trenc$", RegexOptions.IgnoreCase).Match(filePath.Text);
                         outFilePath = m.Success ? m.Groups[1].Value : filePath.Text + ".trdec";
 
                         saveFileDialog.FileName = outFilePath;
@@ -88,7 +88,7 @@ namespace TalveRel
                         outFilePath = saveFileDialog.FileName;
                         wait?.Start();
 
-                        if (File.Exists(outFilePath)) File.Delete(outFilePath);
+                        if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
                         File.Copy(filePath.Text, outFilePath);
 
                         Cryptography.DecryptFile(outFilePath, password.Text, password.Text.Reverse());
@@ -104,7 +104,7 @@ namespace TalveRel
                             outFilePath = saveFileDialog.FileName;
                             wait?.Start();
 
-                            if (File.Exists(outFilePath)) File.Delete(outFilePath);
+                            if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
 
 
                             ZipWrapper.ChangePassword(filePath.Text, outFilePath, null, password.Text);
@@ -118,7 +118,7 @@ namespace TalveRel
                             outFilePath = saveFileDialog.FileName;
                             wait?.Start();
 
-                            if (File.Exists(outFilePath)) File.Delete(outFilePath);
+                            if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
 
                             ZipWrapper.Compress(filePath.Text, outFilePath, password.Text, null);
                         }
@@ -133,8 +133,8 @@ namespace TalveRel
                         outFilePath = saveFileDialog.FileName;
                         wait?.Start();
 
-                        if (File.Exists(outFilePath)) File.Delete(outFilePath);
-                        ZipWrapper.Decompress(filePath.Text, Path.GetDirectoryName(outFilePath), password.Text, false);
+                        if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
+                        ZipWrapper.Decompress(filePath.Text, outFilePath, password.Text, false);
                     }
                     else
                         throw new InvalidOperationException();

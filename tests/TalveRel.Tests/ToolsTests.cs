@@ -241,6 +241,7 @@ namespace TalveRel.Tests
             string file = folder.WriteFile("plain.txt", "secret");
             using (var tool = new FileEncryption())
             {
+                var save = Get<SaveFileDialog>(tool, "saveFileDialog");
                 // a refusal that slipped through would reach the save dialog: null makes that fail, not hang
                 Set(tool, "saveFileDialog", null);
                 Get<TextBox>(tool, "filePath").Text = file + ".missing";
@@ -251,8 +252,16 @@ namespace TalveRel.Tests
                 Click(tool, "ok_Click");
                 Get<TextBox>(tool, "password").Text = Get<TextBox>(tool, "repassword").Text = "abc";
                 Click(tool, "ok_Click");
+                // the input file itself picked as the output (its replace prompt off): refused, the input kept
+                Set(tool, "saveFileDialog", save);
+                Get<TextBox>(tool, "password").Text = Get<TextBox>(tool, "repassword").Text = "pass1234";
+                save.OverwritePrompt = false;
+                OnDialog<Form>(dlg => { dlg.Controls.OfType<ComboBox>().Single(c => c.Text == "plain.txt.trenc").Text = file; dlg.AcceptButton.PerformClick(); });
+                Click(tool, "ok_Click");
             }
-            Assert.Equal(new[] { "Must select a valid input file", "Passwords not match", "Password must have at least 4 characters length" }, folder.Alerts);
+            Assert.Equal(new[] { "Must select a valid input file", "Passwords not match", "Password must have at least 4 characters length" }, folder.Alerts.Take(3));
+            Assert.Equal(4, folder.Alerts.Count);
+            Assert.Equal("secret", File.ReadAllText(file));
             Assert.Equal(new[] { file }, Directory.GetFiles(folder.Home));
         }
 
