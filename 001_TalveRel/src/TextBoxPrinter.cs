@@ -48,7 +48,10 @@ namespace TalveRel {
 				pd.PrintPage += PrintPage;
 				dlg.Dispose();
 				pd.Print();
+				pd.Dispose();
 			}
+			else
+				dlg.Dispose();
 		}
 
 		/// <summary>
@@ -74,7 +77,7 @@ namespace TalveRel {
 			int lineHeight = (int)Math.Round( printFont.GetHeight( ev.Graphics ) );
 			// Whole lines that fit the margin height. For example, 1000 units over a 16-unit font
 			// gives 62.
-			int linesPerPage = (int)Math.Round( ev.MarginBounds.Height / printFont.GetHeight( ev.Graphics ) );
+			int linesPerPage = ev.MarginBounds.Height / lineHeight;
 			int position = 0;
 			if( !string.IsNullOrEmpty( title ) ) {
 				Rectangle rect = new Rectangle( leftMargin, topMargin, textWidth, 3 * lineHeight );
@@ -88,17 +91,18 @@ namespace TalveRel {
 
 			var line = (string)null;
 			while( position < linesPerPage && ( line = NextLine() ) != null ) {
-				// A line wider than the margin wraps. For example, width 1200 over textWidth 650
-				// takes 2 line heights. Max keeps empty lines at 1.
-				int rectHeight = Math.Max( 1, (int)Math.Ceiling( ev.Graphics.MeasureString( line, printFont ).Width / textWidth ) );
+				// A line wider than the margin wraps at words; it takes the line heights that cover its
+				// height as DrawString lays it out in the margin width. Max keeps empty lines at 1.
+				int rectHeight = Math.Max( 1, (int)Math.Ceiling( ev.Graphics.MeasureString( line, printFont, textWidth ).Height / lineHeight ) );
+				// A line that does not fit the rest of the page goes on the next one (drawn anyway at a page's top).
+				if( position > 0 && position + rectHeight > linesPerPage ) { lineIndex--; break; }
 				Rectangle rect = new Rectangle( leftMargin, topMargin + ( position * lineHeight ), textWidth, rectHeight * lineHeight );
 				ev.Graphics.DrawString( line, printFont, Brushes.Black, rect, new StringFormat( StringFormatFlags.NoClip ) );
 				position += rectHeight;
 			}
 
-			// line is null only when the text ran out. If the loop stopped on a full page, it
-			// holds the last drawn line, so another page is requested.
-			ev.HasMorePages = ( line != null );
+			// Another page only while lines are left.
+			ev.HasMorePages = ( lineIndex < textBox.Lines.Length );
 		}
 	}
 }

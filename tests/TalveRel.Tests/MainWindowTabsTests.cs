@@ -299,6 +299,19 @@ namespace TalveRel.Tests
             return -1;
         }
 
+        /// <summary>The y of the lowest dark pixel of a page.</summary>
+        private static int LowestInk(Bitmap page)
+        {
+            for (int y = page.Height - 1; y >= 0; y--)
+            {
+                for (int x = 0; x < page.Width; x++)
+                {
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5f) return y;
+                }
+            }
+            return -1;
+        }
+
         [Fact]
         public void PrintLaysTheGridTheMonthAndTheNotesOutOnPages()
         {
@@ -326,6 +339,15 @@ namespace TalveRel.Tests
             notesDoc.PrintPage += (s, e) => typeof(TextBoxPrinter).GetMethod("PrintPage", statics).Invoke(null, new object[] { s, e });
             Assert.Equal(3, PreviewPages(notesDoc).Length);
             Assert.Null(typeof(TextBoxPrinter).GetField("title", statics).GetValue(null));
+            // Lines wrapped at words keep above the bottom margin: one that no longer fits starts the next page.
+            notes.Text = string.Join("\r\n", Enumerable.Repeat(string.Join(" ", Enumerable.Repeat("wrapping words", 33)), 30));
+            typeof(TextBoxPrinter).GetField("title", statics).SetValue(null, "Notes");
+            typeof(TextBoxPrinter).GetField("lineIndex", statics).SetValue(null, 0);
+            foreach (var page in PreviewPages(notesDoc))
+            {
+                int bottom = page.PhysicalSize.Height - notesDoc.DefaultPageSettings.Margins.Bottom;
+                Assert.InRange(LowestInk((Bitmap)page.Image), 0, page.Image.Height * bottom / page.PhysicalSize.Height);
+            }
         }
 
         [Fact]
