@@ -40,6 +40,7 @@ namespace TalveRel.Tests
             CreateDB.Do(Path.Combine(dir, Program.DbFilename));
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
             Program.TrCommEnt = new TrCommEntities();
+            Alerts.LogFile = Path.Combine(dir, "TRCommunicator.log");
             Alerts.SetMessageBox((text, caption, buttons, icon) => { alerts.Add(text); return DialogResult.OK; });
         }
 
