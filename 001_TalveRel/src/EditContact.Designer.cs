@@ -481,6 +481,7 @@ namespace TalveRel
             this.Name = "EditContact";
             this.ShowInTaskbar = false;
             this.Text = "Edit Contact";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.EditContact_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.contactBindingSource)).EndInit();
             this.createChangedGroupBox.ResumeLayout(false);
             this.ResumeLayout(false);

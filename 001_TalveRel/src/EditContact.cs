@@ -86,6 +86,16 @@ namespace TalveRel
             Close();
         }
 
+        /// <summary>
+        /// The fields write straight into the contact of the shared context, so edits not saved
+        /// with OK are read back from the database when the form closes.
+        /// </summary>
+        private void EditContact_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (Program.TrEnt.Entry(contact).State == System.Data.Entity.EntityState.Modified)
+                Program.TrEnt.Entry(contact).Reload();
+        }
+
         private void liveLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try

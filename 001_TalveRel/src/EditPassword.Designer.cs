@@ -275,6 +275,7 @@ namespace TalveRel
             this.Name = "EditPassword";
             this.ShowInTaskbar = false;
             this.Text = "Edit Password";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.EditPassword_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.passwordBindingSource)).EndInit();
             this.createChangedGroupBox.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -92,6 +92,16 @@ namespace TalveRel
             this.Close();
         }
 
+        /// <summary>
+        /// The fields write straight into the entry of the shared context, so edits not saved
+        /// with OK are read back from the database when the form closes.
+        /// </summary>
+        private void EditPassword_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (Program.TrEnt.Entry(password).State == System.Data.Entity.EntityState.Modified)
+                Program.TrEnt.Entry(password).Reload();
+        }
+
         private void viewpassCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             passwordBox.UseSystemPasswordChar = !viewpassCheckBox.Checked;

@@ -245,6 +245,13 @@ namespace TalveRel.Tests
             Assert.NotEqual("mail-pw", mail.Password1);
             Save(new EditPassword(mail.Id), ("passwordBox", "new-pw")).Dispose();
             Assert.Equal("new-pw", Program.Crypt.Decrypt(Program.TrEnt.Passwords.Single(p => p.Name == "Mail").Password1, mail.Guid));
+            // An edit closed with Cancel is not stored by the next save of the shared context.
+            var edit = new EditPassword(mail.Id);
+            edit.Show();
+            edit.Password.Username = Get<TextBox>(edit, "username").Text = "typed";
+            Click(edit, "cancelButton_Click");
+            Program.TrEnt.SaveChanges();
+            Assert.Equal("bob", Program.TrEnt.Passwords.AsNoTracking().Single(p => p.Name == "Mail").Username);
 
             SelectLast(grid);
             Get<TextBox>(f, "passwordUsername").Text = "ALI";

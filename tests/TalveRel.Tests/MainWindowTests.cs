@@ -72,7 +72,12 @@ namespace TalveRel.Tests
 
                 Call(f, "EditContact");
                 Call(f, "EditContact");
-                Assert.Single(f.OwnedForms.OfType<EditContact>());
+                var edit = Assert.Single(f.OwnedForms.OfType<EditContact>());
+                // An edit closed with Cancel is not stored by the next save of the shared context.
+                edit.Contact.Lname = Get<TextBox>(edit, "lname").Text = "Typed";
+                Click(edit, "cancelButton_Click");
+                Program.TrEnt.SaveChanges();
+                Assert.Null(Program.TrEnt.Contacts.AsNoTracking().Single().Lname);
 
                 Click(f, "contactDelete_Click");
                 Assert.Empty(Program.TrEnt.Contacts);
