@@ -202,11 +202,11 @@ namespace TalveRel
         private void passwordDataGrid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             Program.Crypt.CheckAndSetPassword("TalveRel");
-            if (e.ColumnIndex == passwordDataGrid.Columns["copyPasswordBtn"].Index)
+            if (e.RowIndex >= 0 && e.ColumnIndex == passwordDataGrid.Columns["copyPasswordBtn"].Index)
             {
                 Clipboard.SetText(Program.Crypt.Decrypt(passwordDataGrid.Rows[e.RowIndex].Cells["pwPassword"].Value.ToString(), (System.Guid)passwordDataGrid.Rows[e.RowIndex].Cells["Guid"].Value));
             }
-            else if (e.ColumnIndex == passwordDataGrid.Columns["pwUrl"].Index && passwordDataGrid[e.ColumnIndex, e.RowIndex].Value.ToString().Length > 0)
+            else if (e.RowIndex >= 0 && e.ColumnIndex == passwordDataGrid.Columns["pwUrl"].Index && passwordDataGrid[e.ColumnIndex, e.RowIndex].Value.ToString().Length > 0)
             {
                 string url = passwordDataGrid[e.ColumnIndex, e.RowIndex].Value.ToString();
                 if (!Regex.IsMatch(url, "^(ht|f)tps?://", RegexOptions.IgnoreCase))
@@ -228,7 +228,7 @@ namespace TalveRel
         private void passwordDataGrid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             Program.Crypt.CheckAndSetPassword("TalveRel");
-            if (e.ColumnIndex == passwordDataGrid.Columns["showPasswordBtn"].Index)
+            if (e.RowIndex >= 0 && e.ColumnIndex == passwordDataGrid.Columns["showPasswordBtn"].Index)
             {
                 var p = MousePosition;
                 p.X = p.X - Left - 10;

@@ -259,6 +259,10 @@ namespace TalveRel.Tests
             Click(f, "passUsernameLabel_DoubleClick");
             Call(f, "passwordDataGrid_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["copyPasswordBtn"].Index, 1));
             Assert.Equal("new-pw", Clipboard.GetText());
+            // WinForms raises a press or click on a column header with row index -1 (Mono's grid raises
+            // the press for cells only).
+            Call(f, "passwordDataGrid_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(grid.Columns["showPasswordBtn"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Call(f, "passwordDataGrid_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["copyPasswordBtn"].Index, -1));
 
             SelectLast(grid);
             Click(f, "passwordDelete_Click");
