@@ -595,6 +595,9 @@ namespace TalveRel
             }
             catch (Exception ex)
             {
+                // Load changes nothing when it throws (its writes roll back), so the program goes
+                // on with its data, and the notifications come back on.
+                Program.TrEnt.EnableNotifications();
                 Alerts.Error(ex);
             }
             finally

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using LorsaRix;
 using LorsaRix.Contacts;
 using Xunit;
+using static TalveRel.Tests.Private;
 
 namespace TalveRel.Tests
 {
@@ -122,6 +124,17 @@ namespace TalveRel.Tests
             Assert.Equal(new object[] { kept.Id, kept.Guid, kept.Email, kept.Creation_date }, new object[] { back.Id, back.Guid, back.Email, back.Creation_date });
             Assert.Equal(events, Program.TrEnt.Events.Count());
             Assert.Empty(Program.TrEnt.DeletedObjects);
+
+            // Data > Maintenance > Restore from XML data dump on a file that is no dump: the load
+            // fails and the contact list still follows later saves.
+            using (var f = new MainForm())
+            {
+                Get<OpenFileDialog>(f, "backupOpenFileDialog").FileName = WriteFile("other.zip", "not a zip");
+                OnDialog<Form>(dlg => dlg.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick());
+                Click(f, "restoreFromXMLDataDumpToolStripMenuItem_Click");
+                AddContact("Added", "Later", null);
+                Assert.Equal(2, Get<BindingSource>(f, "contactBindingSource").Count);
+            }
         }
     }
 }
