@@ -70,7 +70,7 @@ namespace TalveRel
             {
                 String waURL = url.Text;
                 #region validacion de url
-                if (!System.Text.RegularExpressions.Regex.IsMatch(url.Text, "^(ht)|ftps?://",
+                if (!System.Text.RegularExpressions.Regex.IsMatch(url.Text, "^(ht|f)tps?://",
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
                     waURL = "http://" + waURL;

@@ -43,7 +43,7 @@ namespace TalveRel
             }
             else if (string.IsNullOrEmpty(PasswordMd5))
             {
-                ok.Enabled = password.Text.Length > MinPasswordLength;
+                ok.Enabled = password.Text.Length >= MinPasswordLength;
             }
             else
             {

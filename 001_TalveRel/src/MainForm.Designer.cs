@@ -752,6 +752,7 @@ namespace TalveRel
             // 
             this.idleToolStripStatusLabel.BorderSides = ((System.Windows.Forms.ToolStripStatusLabelBorderSides)((System.Windows.Forms.ToolStripStatusLabelBorderSides.Left | System.Windows.Forms.ToolStripStatusLabelBorderSides.Right)));
             this.idleToolStripStatusLabel.BorderStyle = System.Windows.Forms.Border3DStyle.Bump;
+            this.idleToolStripStatusLabel.DoubleClickEnabled = true;
             this.idleToolStripStatusLabel.Name = "idleToolStripStatusLabel";
             this.idleToolStripStatusLabel.Size = new System.Drawing.Size(33, 19);
             this.idleToolStripStatusLabel.Text = " Idle";
