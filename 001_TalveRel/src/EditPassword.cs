@@ -70,7 +70,7 @@ namespace TalveRel
             {
                 String waURL = url.Text;
                 #region validacion de url
-                if (!System.Text.RegularExpressions.Regex.IsMatch(url.Text, "^(ht)|ftps?://",
+                if (!System.Text.RegularExpressions.Regex.IsMatch(url.Text, "^(ht|f)tps?://",
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
                     waURL = "http://" + waURL;
@@ -90,6 +90,16 @@ namespace TalveRel
         private void cancelButton_Click(object sender, EventArgs e)
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// The fields write straight into the entry of the shared context, so edits not saved
+        /// with OK are read back from the database when the form closes.
+        /// </summary>
+        private void EditPassword_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (Program.TrEnt.Entry(password).State == System.Data.Entity.EntityState.Modified)
+                Program.TrEnt.Entry(password).Reload();
         }
 
         private void viewpassCheckBox_CheckedChanged(object sender, EventArgs e)
