@@ -334,15 +334,14 @@ namespace TalveRel {
 
          notesWatcher.NotifyFilter = NotifyFilters.LastWrite;
          notesWatcher.IncludeSubdirectories = false;
-         // The watcher raises this on a thread pool thread, so the check and LoadNotes are
-         // marshalled to the UI thread with Invoke. Unsaved edits are only dropped if the user
-         // agrees to reload.
+         // The watcher raises this on a thread pool thread, so LoadNotes is marshalled to the UI
+         // thread with Invoke. Unsaved edits are only dropped if the user agrees to reload.
          notesWatcher.Changed += delegate {
-            this.Invoke(new Action(()=> {
-               if (!this.notesDirty || Alerts.Ask("Notes file was changed, reload it?")) {
+            if (!this.notesDirty || Alerts.Ask("Notes file was changed, reload it?")) {
+               this.Invoke(new Action(()=> {
                   this.LoadNotes();
-               }
-            }));
+               }));
+            }
          };
          // The watcher is only armed when the notes file loaded and autodetection is on. Path and
          // filter are set before EnableRaisingEvents, which needs a valid path.
