@@ -62,6 +62,11 @@ namespace TalveRel
                 try
                 {
                     string outFilePath;
+                    // An old output is deleted first, unless it is the input file itself.
+                    void DeleteOldOutput(string path)
+                    {
+                        if (File.Exists(path) && !string.Equals(Path.GetFullPath(path), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(path);
+                    }
 
                     if (encryptRadioButton.Checked)
                     {
@@ -72,7 +77,7 @@ namespace TalveRel
                         outFilePath = saveFileDialog.FileName;
                         wait?.Start();
 
-                        if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
+                        DeleteOldOutput(outFilePath);
                         File.Copy(filePath.Text, outFilePath);
 
 
@@ -88,7 +93,7 @@ namespace TalveRel
                         outFilePath = saveFileDialog.FileName;
                         wait?.Start();
 
-                        if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
+                        DeleteOldOutput(outFilePath);
                         File.Copy(filePath.Text, outFilePath);
 
                         Cryptography.DecryptFile(outFilePath, password.Text, password.Text.Reverse());
@@ -104,7 +109,7 @@ namespace TalveRel
                             outFilePath = saveFileDialog.FileName;
                             wait?.Start();
 
-                            if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
+                            DeleteOldOutput(outFilePath);
 
 
                             ZipWrapper.ChangePassword(filePath.Text, outFilePath, null, password.Text);
@@ -118,7 +123,7 @@ namespace TalveRel
                             outFilePath = saveFileDialog.FileName;
                             wait?.Start();
 
-                            if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
+                            DeleteOldOutput(outFilePath);
 
                             ZipWrapper.Compress(filePath.Text, outFilePath, password.Text, null);
                         }
@@ -133,7 +138,7 @@ namespace TalveRel
                         outFilePath = saveFileDialog.FileName;
                         wait?.Start();
 
-                        if (File.Exists(outFilePath) && !string.Equals(Path.GetFullPath(outFilePath), Path.GetFullPath(filePath.Text), StringComparison.OrdinalIgnoreCase)) File.Delete(outFilePath);
+                        DeleteOldOutput(outFilePath);
                         ZipWrapper.Decompress(filePath.Text, outFilePath, password.Text, false);
                     }
                     else
