@@ -176,13 +176,13 @@ namespace TalveRel
                     {
                         if (await AutoOnlineStorage.Sync())
                         {
-                            notifyBallonType = NotifyBalloonTypes.DATA_UPDATE;
+                            notifyBalloonType = NotifyBalloonTypes.DATA_UPDATE;
                             notifyIcon.ShowBalloonTip(15000, "TalveRel - data update", "Data was just synchronized", ToolTipIcon.Info);
                         }
                     }
                     else if (await AutoOnlineStorage.CheckForAnyUpdate())
                     {
-                        notifyBallonType = NotifyBalloonTypes.DATA_UPDATE;
+                        notifyBalloonType = NotifyBalloonTypes.DATA_UPDATE;
                         notifyIcon.ShowBalloonTip(15000, "TalveRel - data update", "A newer data file is available online!\r\nClick the balloon to open OnlineStorage or close to acknowledge", ToolTipIcon.Info);
                         // After an available update is announced, the next check is put off by 30
                         // minutes: 30 * 60 * 1000 = 1,800,000 ms. This overrides whatever

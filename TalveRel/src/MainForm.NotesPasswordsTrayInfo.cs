@@ -414,7 +414,7 @@ namespace TalveRel
                 }
                 else
                 {
-                    notifyBallonType = NotifyBalloonTypes.STATUS;
+                    notifyBalloonType = NotifyBalloonTypes.STATUS;
                     notifyIcon.ShowBalloonTip(3000, "Status", StatusMsg, ToolTipIcon.Info);
                 }
             }
@@ -422,7 +422,7 @@ namespace TalveRel
             {
                 if (Settings.Default.LeftClickOpen)
                 {
-                    notifyBallonType = NotifyBalloonTypes.STATUS;
+                    notifyBalloonType = NotifyBalloonTypes.STATUS;
                     notifyIcon.ShowBalloonTip(3000, "Status", StatusMsg, ToolTipIcon.Info);
                 }
                 else

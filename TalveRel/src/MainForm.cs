@@ -74,7 +74,7 @@ namespace TalveRel {
       private DataGridViewColumn lastPasswordGridSortColumn;
       private SortOrder lastPasswordGridSortOrder;
 
-      private MainForm.NotifyBalloonTypes notifyBallonType = MainForm.NotifyBalloonTypes.NONE;
+      private MainForm.NotifyBalloonTypes notifyBalloonType = MainForm.NotifyBalloonTypes.NONE;
 
       public const string KwJoinSeparator = "; ";
 
@@ -532,11 +532,11 @@ namespace TalveRel {
       private void notifyIcon_BalloonTipClosed(object sender, EventArgs e) {
          // Closing a data update balloon counts as acknowledging it. The update check is then
          // re-armed with the periodic interval, not the startup delay.
-         if (this.notifyBallonType == NotifyBalloonTypes.DATA_UPDATE) {
+         if (this.notifyBalloonType == NotifyBalloonTypes.DATA_UPDATE) {
             SetUpdateCheck(false);
             TalveRel.Properties.Settings.Default.LastAckedUpdateCheck = DateTime.Now;
          }
-         this.notifyBallonType = NotifyBalloonTypes.NONE;
+         this.notifyBalloonType = NotifyBalloonTypes.NONE;
       }
 
       private void enablenosleepModeToolStripMenuItem_Click(object sender, EventArgs e) {
