@@ -330,7 +330,7 @@ namespace TalveRel {
          // The calendar numbers weekdays from 1 = Sunday, so a culture week that starts on Monday
          // maps to 2.
          monthCalendar.FirstDayOfWeek = Program.CrtCulture.DateTimeFormat.FirstDayOfWeek == DayOfWeek.Monday ? 2 : 1;
-         bool notesDispo = this.LoadNotes();
+         bool notesLoaded = this.LoadNotes();
 
          notesWatcher.NotifyFilter = NotifyFilters.LastWrite;
          notesWatcher.IncludeSubdirectories = false;
@@ -345,7 +345,7 @@ namespace TalveRel {
          };
          // The watcher is only armed when the notes file loaded and autodetection is on. Path and
          // filter are set before EnableRaisingEvents, which needs a valid path.
-         if (notesDispo && TalveRel.Properties.Settings.Default.AutodetectNotesChanges) {
+         if (notesLoaded && TalveRel.Properties.Settings.Default.AutodetectNotesChanges) {
             notesWatcher.Path = Path.GetDirectoryName(Program.NotesFile);
             notesWatcher.Filter = Path.GetFileName(Program.NotesFile);
             notesWatcher.EnableRaisingEvents = true;
@@ -543,8 +543,8 @@ namespace TalveRel {
          this.SleepModeChanger(!this.noSleepEnabled);
       }
 
-      private void SleepModeChanger(bool b) {
-         this.noSleepEnabled = b;
+      private void SleepModeChanger(bool enabled) {
+         this.noSleepEnabled = enabled;
          enablenosleepModeToolStripMenuItem.Checked = this.noSleepEnabled;
          // The tray icon is redrawn so that it reflects the no-sleep state.
          SetIcon(DateTime.Now);
