@@ -20,7 +20,7 @@ namespace TalveRel
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.saveAsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importWindowsContactsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contactsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator11 = new System.Windows.Forms.ToolStripSeparator();
@@ -282,7 +282,7 @@ namespace TalveRel
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.saveAsToolStripMenuItem,
+            this.importToolStripMenuItem,
             this.exportToolStripMenuItem1,
             this.synchronizeToolStripMenuItem,
             this.toolStripSeparator12,
@@ -296,16 +296,16 @@ namespace TalveRel
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(43, 20);
             this.fileToolStripMenuItem.Text = "&Data";
             // 
-            // saveAsToolStripMenuItem
+            // importToolStripMenuItem
             // 
-            this.saveAsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.importToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.importWindowsContactsToolStripMenuItem,
             this.contactsToolStripMenuItem,
             this.toolStripSeparator11,
             this.iCalendarToolStripMenuItem});
-            this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
-            this.saveAsToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
-            this.saveAsToolStripMenuItem.Text = "&Import";
+            this.importToolStripMenuItem.Name = "importToolStripMenuItem";
+            this.importToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
+            this.importToolStripMenuItem.Text = "&Import";
             // 
             // importWindowsContactsToolStripMenuItem
             // 

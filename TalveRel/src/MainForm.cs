@@ -81,7 +81,7 @@ namespace TalveRel {
       private System.ComponentModel.IContainer components;
       private MenuStrip menuStrip;
       private ToolStripMenuItem fileToolStripMenuItem;
-      private ToolStripMenuItem saveAsToolStripMenuItem;
+      private ToolStripMenuItem importToolStripMenuItem;
       private ToolStripSeparator toolStripSeparator1;
       private ToolStripMenuItem printToolStripMenuItem;
       private ToolStripSeparator toolStripSeparator2;
