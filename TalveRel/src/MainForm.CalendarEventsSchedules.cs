@@ -526,7 +526,7 @@ namespace TalveRel
 			}
 		}
 
-		private void allEventsCheckBox_CheckedChanged(object sender, EventArgs e)
+		private void eventAllTypesCheckBox_CheckedChanged(object sender, EventArgs e)
 		{
 			eventTypeFilter.Enabled = !eventAllTypesCheckBox.Checked;
 			EventFilter();

@@ -366,7 +366,7 @@ namespace TalveRel
             this.betweenTalveRelInstallationsToolStripMenuItem.Name = "betweenTalveRelInstallationsToolStripMenuItem";
             this.betweenTalveRelInstallationsToolStripMenuItem.Size = new System.Drawing.Size(201, 22);
             this.betweenTalveRelInstallationsToolStripMenuItem.Text = "&TalveRel database";
-            this.betweenTalveRelInstallationsToolStripMenuItem.Click += new System.EventHandler(this.exportToolStripMenuItem_Click);
+            this.betweenTalveRelInstallationsToolStripMenuItem.Click += new System.EventHandler(this.betweenTalveRelInstallationsToolStripMenuItem_Click);
             // 
             // toolStripSeparator14
             // 
@@ -1220,7 +1220,7 @@ namespace TalveRel
             this.eventAllTypesCheckBox.TabIndex = 4;
             this.eventAllTypesCheckBox.Text = "&all";
             this.eventAllTypesCheckBox.UseVisualStyleBackColor = true;
-            this.eventAllTypesCheckBox.CheckedChanged += new System.EventHandler(this.allEventsCheckBox_CheckedChanged);
+            this.eventAllTypesCheckBox.CheckedChanged += new System.EventHandler(this.eventAllTypesCheckBox_CheckedChanged);
             // 
             // eventTypeFilter
             // 

@@ -369,7 +369,7 @@ namespace TalveRel
             }
         }
 
-        private void exportToolStripMenuItem_Click(object sender, EventArgs e)
+        private void betweenTalveRelInstallationsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (dbSyncOpenFileDialog.ShowDialog() == DialogResult.OK)
             {
