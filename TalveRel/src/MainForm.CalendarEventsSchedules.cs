@@ -700,10 +700,10 @@ namespace TalveRel
 			}
 
 			var v = scheduleFields;
-			string sdl = scheduleDescription.Text.ToLower();
-			if (sdl.Length > 0)
+			string descrLower = scheduleDescription.Text.ToLower();
+			if (descrLower.Length > 0)
 			{
-				v = v.Where(s => s.Descr.ToLower().Contains(sdl) || s.Command.ToLower().Contains(sdl));
+				v = v.Where(s => s.Descr.ToLower().Contains(descrLower) || s.Command.ToLower().Contains(descrLower));
 			}
 
 			// SelectedIndex 0 means active schedules; any other index means inactive.

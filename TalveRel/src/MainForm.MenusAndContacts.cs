@@ -916,13 +916,13 @@ namespace TalveRel
             var filtered = contactFields;
             // The name filter upper-cases both sides, so it ignores case. The phone/email filter
             // below compares case as is.
-            string cnl = contactName.Text.ToUpperInvariant();
-            if (cnl.Length > 0)
+            string nameUpper = contactName.Text.ToUpperInvariant();
+            if (nameUpper.Length > 0)
             {
                 filtered = from c in filtered
-                           where c.Fname.ToUpper().Contains(cnl) ||
-                                 c.Lname.ToUpper().Contains(cnl) ||
-                                 c.Nick.ToUpper().Contains(cnl)
+                           where c.Fname.ToUpper().Contains(nameUpper) ||
+                                 c.Lname.ToUpper().Contains(nameUpper) ||
+                                 c.Nick.ToUpper().Contains(nameUpper)
                            select c;
 
             }

@@ -178,10 +178,10 @@ namespace TalveRel
                 return;
             }
             var filtered = passwordFields;
-            string pnl = passwordName.Text.ToLower();
+            string nameLower = passwordName.Text.ToLower();
             if (passwordName.Text.Length > 0)
             {
-                filtered = filtered.Where(p => p.Name.ToLower().Contains(pnl) || p.Url.ToLower().Contains(pnl));
+                filtered = filtered.Where(p => p.Name.ToLower().Contains(nameLower) || p.Url.ToLower().Contains(nameLower));
             }
             if (passwordUsername.Text.Length > 0)
             {
@@ -520,10 +520,10 @@ namespace TalveRel
                 return;
             }
             var filtered = infoFields.ToList();
-            string itf = infoTitleFilter.Text.ToLower();
-            if (itf.Length > 0)
+            string titleLower = infoTitleFilter.Text.ToLower();
+            if (titleLower.Length > 0)
             {
-                filtered = filtered.Where(i => i.Title.ToLower().Contains(itf)).ToList();
+                filtered = filtered.Where(i => i.Title.ToLower().Contains(titleLower)).ToList();
             }
             if (selectedKwList.Items.Count == 1)
             {
