@@ -494,26 +494,26 @@ namespace TalveRel
 				return;
 			}
 
-			var v = eventFields;
+			var filtered = eventFields;
 
 			if (eventName.Text.Length > 0)
 			{
-				v = v.Where(e => e.Name.ToLower().Contains(eventName.Text.ToLower()));
+				filtered = filtered.Where(e => e.Name.ToLower().Contains(eventName.Text.ToLower()));
 			}
 			if (eventAllTypesCheckBox.Checked == false)
 			{
-				v = v.Where(e => e.EventType.ToLower() == eventTypeFilter.Text.ToLower());
+				filtered = filtered.Where(e => e.EventType.ToLower() == eventTypeFilter.Text.ToLower());
 			}
 
 			// SelectedIndex 0 shows active events; any other index shows inactive ones.
-			v = v.Where(e => e.Active == (eventActive.SelectedIndex == 0));
+			filtered = filtered.Where(e => e.Active == (eventActive.SelectedIndex == 0));
 
 			// Mono's grid throws when its current row lies past the end of the new, shorter list.
 			eventBindingSource.Position = 0;
-			eventBindingSource.DataSource = v.ToList();
+			eventBindingSource.DataSource = filtered.ToList();
 
 			statusLabelTxt[this.eventPage.Name] =
-				string.Format("{0} events shown from a total of {1}", v.Count(), eventFields.Count());
+				string.Format("{0} events shown from a total of {1}", filtered.Count(), eventFields.Count());
 			SetRecCntStatusLabel();
 
 			// Assigning a new DataSource loses the grid's sort. The last sort recorded by
@@ -699,22 +699,22 @@ namespace TalveRel
 				return;
 			}
 
-			var v = scheduleFields;
+			var filtered = scheduleFields;
 			string descrLower = scheduleDescription.Text.ToLower();
 			if (descrLower.Length > 0)
 			{
-				v = v.Where(s => s.Descr.ToLower().Contains(descrLower) || s.Command.ToLower().Contains(descrLower));
+				filtered = filtered.Where(s => s.Descr.ToLower().Contains(descrLower) || s.Command.ToLower().Contains(descrLower));
 			}
 
 			// SelectedIndex 0 means active schedules; any other index means inactive.
-			v = v.Where(e => e.Active == (scheduleActive.SelectedIndex == 0));
+			filtered = filtered.Where(e => e.Active == (scheduleActive.SelectedIndex == 0));
 
 			// Mono's grid throws when its current row lies past the end of the new, shorter list.
 			scheduleBindingSource.Position = 0;
-			scheduleBindingSource.DataSource = v.ToList();
+			scheduleBindingSource.DataSource = filtered.ToList();
 
 			statusLabelTxt[this.schedulePage.Name] =
-				string.Format("{0} schedules shown from a total of {1}", v.Count(), scheduleFields.Count());
+				string.Format("{0} schedules shown from a total of {1}", filtered.Count(), scheduleFields.Count());
 			SetRecCntStatusLabel();
 
 			// Reapplies the last user sort, which a new DataSource resets.
@@ -893,20 +893,20 @@ namespace TalveRel
 				return;
 			}
 
-			var v = logFields;
+			var filtered = logFields;
 
 			if (logText.Text.Length > 0)
 			{
 				string txt = logText.Text.ToLower();
-				v = v.Where(ev => ev.Txt.ToLower().Contains(txt));
+				filtered = filtered.Where(ev => ev.Txt.ToLower().Contains(txt));
 			}
 
 			// Mono's grid throws when its current row lies past the end of the new, shorter list.
 			logBindingSource.Position = 0;
-			logBindingSource.DataSource = v.ToList();
+			logBindingSource.DataSource = filtered.ToList();
 
 			statusLabelTxt[this.logPage.Name] =
-				string.Format("{0} log entries shown from a total of {1}", v.Count(), logFields.Count());
+				string.Format("{0} log entries shown from a total of {1}", filtered.Count(), logFields.Count());
 			SetRecCntStatusLabel();
 
 			// Rows are in ascending Date order, so moving to the last row shows the newest entry.
