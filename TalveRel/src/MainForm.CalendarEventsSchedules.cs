@@ -199,9 +199,9 @@ namespace TalveRel
 
 		private void iCalendarToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			var oicif = new ICsImporterForm();
-			oicif.ShowDialog();
-			oicif.Dispose();
+			var importerForm = new ICsImporterForm();
+			importerForm.ShowDialog();
+			importerForm.Dispose();
 		}
 
 		private void monthCalendar_MonthChanged(object sender, MonthChangedEventArgs e)
@@ -579,12 +579,12 @@ namespace TalveRel
 
 		private void EditEvent(long eid)
 		{
-			var single =
+			var isInternal =
 				Program.TrEnt.Alarms.Where(a => a.Id == eid).Select(a => a.Frequency.Internal).Single();
 
 			// Alarms with an internal frequency open in a modal EditEvent_Easter dialog. Others
 			// open as non-modal owned forms.
-			if (single)
+			if (isInternal)
 			{
 				// Easter is any other internal event
 				var eeef = new EditEvent_Easter(eid);
