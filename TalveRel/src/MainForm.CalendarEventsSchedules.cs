@@ -362,10 +362,10 @@ namespace TalveRel
 			}
 			if (scheduleToDelete != null)
 			{
-				Schedule ev = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToDelete.Value).Single();
-				if (Alerts.Ask("Do you want to delete \"" + ev.Description + "\""))
+				Schedule schedule = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToDelete.Value).Single();
+				if (Alerts.Ask("Do you want to delete \"" + schedule.Description + "\""))
 				{
-					Program.TrEnt.Alarms.Remove(ev.Alarm);
+					Program.TrEnt.Alarms.Remove(schedule.Alarm);
 					Program.TrEnt.SaveChanges(true);
 				}
 			}
@@ -425,21 +425,21 @@ namespace TalveRel
 			}
 			else if (scheduleToAck != null)
 			{
-				Schedule ev = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToAck.Value).Single();
-				if (!Alerts.Ask("'" + ev.Description + "' will be triggered in " + ev.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
+				Schedule schedule = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToAck.Value).Single();
+				if (!Alerts.Ask("'" + schedule.Description + "' will be triggered in " + schedule.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
 					", do you want to set the next occurrence?"))
 				{
 					return;
 				}
 
-				DateTime nextOcc = ev.Alarm.SetNextOccurrence();
-				if (ev.Alarm.Active)
+				DateTime nextOcc = schedule.Alarm.SetNextOccurrence();
+				if (schedule.Alarm.Active)
 				{
 					msg = "Next occurrence: " + nextOcc.ToString("F", Program.CrtCulture);
 				}
-				else if (ev.Alarm.Autodelete)
+				else if (schedule.Alarm.Autodelete)
 				{
-					Program.TrEnt.Alarms.Remove(ev.Alarm);
+					Program.TrEnt.Alarms.Remove(schedule.Alarm);
 					msg = "Application schedule deleted";
 				}
 				else
@@ -814,22 +814,22 @@ namespace TalveRel
 				return;
 			}
 
-			Schedule e = Program.TrEnt.Schedules.Where(s =>
+			Schedule schedule = Program.TrEnt.Schedules.Where(s =>
 				s.Alarm_id == ((ScheduleFields)scheduleBindingSource.Current).Id).Single();
 
-			if (Alerts.Ask("'" + e.Description + "' will be triggered in " +
-					e.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
+			if (Alerts.Ask("'" + schedule.Description + "' will be triggered in " +
+					schedule.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
 					", do you want to set the next occurrence?"))
 			{
-				DateTime nextOcc = e.Alarm.SetNextOccurrence();
+				DateTime nextOcc = schedule.Alarm.SetNextOccurrence();
 				string msg;
-				if (e.Alarm.Active)
+				if (schedule.Alarm.Active)
 				{
 					msg = "Next occurrence: " + nextOcc.ToString("F", Program.CrtCulture);
 				}
-				else if (e.Alarm.Autodelete)
+				else if (schedule.Alarm.Autodelete)
 				{
-					Program.TrEnt.Alarms.Remove(e.Alarm);
+					Program.TrEnt.Alarms.Remove(schedule.Alarm);
 					msg = "Application schedule deleted";
 				}
 				else
