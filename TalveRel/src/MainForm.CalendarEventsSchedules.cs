@@ -595,13 +595,12 @@ namespace TalveRel
 			{
 				// Reuses an editor already open for this alarm, so one alarm never has two
 				// EditEvent windows.
-				var f = OwnedForms;
-				foreach (var eev in f)
+				foreach (var frm in OwnedForms)
 				{
-					var form = eev as EditEvent;
+					var form = frm as EditEvent;
 					if (form != null && form.Event.Alarm_id == eid)
 					{
-						eev.Activate();
+						frm.Activate();
 						return;
 					}
 				}
@@ -760,13 +759,12 @@ namespace TalveRel
 		/// </summary>
 		private void EditSchedule(long sid)
 		{
-			var f = OwnedForms;
-			foreach (var eev in f)
+			foreach (var frm in OwnedForms)
 			{
-				var form = eev as EditSchedule;
+				var form = frm as EditSchedule;
 				if (form != null && form.Schedule.Alarm_id == sid)
 				{
-					eev.Activate();
+					frm.Activate();
 					return;
 				}
 			}
@@ -856,13 +854,12 @@ namespace TalveRel
 			else
 			{
 				// Reuses an open editor for the same log entry if there is one.
-				var f = OwnedForms;
-				foreach (var lf in f)
+				foreach (var frm in OwnedForms)
 				{
-					var form = lf as EditLog;
+					var form = frm as EditLog;
 					if (form != null && form.Log.Id == ((LogFields)logBindingSource.Current).Id)
 					{
-						lf.Activate();
+						frm.Activate();
 						return;
 					}
 				}
