@@ -377,8 +377,7 @@ namespace TalveRel
                 p.Dispose();
             }
 
-            var ic = Icon.FromHandle(bm.GetHicon());
-            notifyIcon.Icon = ic;
+            notifyIcon.Icon = Icon.FromHandle(bm.GetHicon());
             notifyIcon.Text = d.ToString("D", Program.CrtCulture) + " - TalveRel";
 
             blackBrush.Dispose();
