@@ -25,8 +25,8 @@ namespace TalveRel
 				return;
 			}
 
-			// List of already added email account
-			List<int> l = new List<int>();
+			// Rows whose address was already added
+			List<int> addedRows = new List<int>();
 			// mailto string
 			System.Text.StringBuilder s = new System.Text.StringBuilder();
 			s.Append("mailto:");
@@ -34,13 +34,13 @@ namespace TalveRel
 			{
 				// SelectedCells has one entry per cell, so several cells selected in the same row
 				// would add the same address more than once. Rows already seen are skipped.
-				if (l.Contains(c.RowIndex))
+				if (addedRows.Contains(c.RowIndex))
 				{
 					continue;
 				}
 				else
 				{
-					l.Add(c.RowIndex); // Add at list of contacts
+					addedRows.Add(c.RowIndex); // remember this row
 					s.AppendFormat("{0};", ((ContactFields)c.OwningRow.DataBoundItem).Email);
 				}
 			}
