@@ -74,14 +74,14 @@ namespace TalveRel {
       private DataGridViewColumn lastPasswordGridSortColumn;
       private SortOrder lastPasswordGridSortOrder;
 
-      private MainForm.NotifyBalloonTypes notifyBallonType = MainForm.NotifyBalloonTypes.NONE;
+      private MainForm.NotifyBalloonTypes notifyBalloonType = MainForm.NotifyBalloonTypes.NONE;
 
       public const string KwJoinSeparator = "; ";
 
       private System.ComponentModel.IContainer components;
       private MenuStrip menuStrip;
       private ToolStripMenuItem fileToolStripMenuItem;
-      private ToolStripMenuItem saveAsToolStripMenuItem;
+      private ToolStripMenuItem importToolStripMenuItem;
       private ToolStripSeparator toolStripSeparator1;
       private ToolStripMenuItem printToolStripMenuItem;
       private ToolStripSeparator toolStripSeparator2;
@@ -330,7 +330,7 @@ namespace TalveRel {
          // The calendar numbers weekdays from 1 = Sunday, so a culture week that starts on Monday
          // maps to 2.
          monthCalendar.FirstDayOfWeek = Program.CrtCulture.DateTimeFormat.FirstDayOfWeek == DayOfWeek.Monday ? 2 : 1;
-         bool notesDispo = this.LoadNotes();
+         bool notesLoaded = this.LoadNotes();
 
          notesWatcher.NotifyFilter = NotifyFilters.LastWrite;
          notesWatcher.IncludeSubdirectories = false;
@@ -345,7 +345,7 @@ namespace TalveRel {
          };
          // The watcher is only armed when the notes file loaded and autodetection is on. Path and
          // filter are set before EnableRaisingEvents, which needs a valid path.
-         if (notesDispo && TalveRel.Properties.Settings.Default.AutodetectNotesChanges) {
+         if (notesLoaded && TalveRel.Properties.Settings.Default.AutodetectNotesChanges) {
             notesWatcher.Path = Path.GetDirectoryName(Program.NotesFile);
             notesWatcher.Filter = Path.GetFileName(Program.NotesFile);
             notesWatcher.EnableRaisingEvents = true;
@@ -532,19 +532,19 @@ namespace TalveRel {
       private void notifyIcon_BalloonTipClosed(object sender, EventArgs e) {
          // Closing a data update balloon counts as acknowledging it. The update check is then
          // re-armed with the periodic interval, not the startup delay.
-         if (this.notifyBallonType == NotifyBalloonTypes.DATA_UPDATE) {
+         if (this.notifyBalloonType == NotifyBalloonTypes.DATA_UPDATE) {
             SetUpdateCheck(false);
             TalveRel.Properties.Settings.Default.LastAckedUpdateCheck = DateTime.Now;
          }
-         this.notifyBallonType = NotifyBalloonTypes.NONE;
+         this.notifyBalloonType = NotifyBalloonTypes.NONE;
       }
 
       private void enablenosleepModeToolStripMenuItem_Click(object sender, EventArgs e) {
          this.SleepModeChanger(!this.noSleepEnabled);
       }
 
-      private void SleepModeChanger(bool b) {
-         this.noSleepEnabled = b;
+      private void SleepModeChanger(bool enabled) {
+         this.noSleepEnabled = enabled;
          enablenosleepModeToolStripMenuItem.Checked = this.noSleepEnabled;
          // The tray icon is redrawn so that it reflects the no-sleep state.
          SetIcon(DateTime.Now);

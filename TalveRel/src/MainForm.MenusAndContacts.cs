@@ -176,13 +176,13 @@ namespace TalveRel
                     {
                         if (await AutoOnlineStorage.Sync())
                         {
-                            notifyBallonType = NotifyBalloonTypes.DATA_UPDATE;
+                            notifyBalloonType = NotifyBalloonTypes.DATA_UPDATE;
                             notifyIcon.ShowBalloonTip(15000, "TalveRel - data update", "Data was just synchronized", ToolTipIcon.Info);
                         }
                     }
                     else if (await AutoOnlineStorage.CheckForAnyUpdate())
                     {
-                        notifyBallonType = NotifyBalloonTypes.DATA_UPDATE;
+                        notifyBalloonType = NotifyBalloonTypes.DATA_UPDATE;
                         notifyIcon.ShowBalloonTip(15000, "TalveRel - data update", "A newer data file is available online!\r\nClick the balloon to open OnlineStorage or close to acknowledge", ToolTipIcon.Info);
                         // After an available update is announced, the next check is put off by 30
                         // minutes: 30 * 60 * 1000 = 1,800,000 ms. This overrides whatever
@@ -369,7 +369,7 @@ namespace TalveRel
             }
         }
 
-        private void exportToolStripMenuItem_Click(object sender, EventArgs e)
+        private void betweenTalveRelInstallationsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (dbSyncOpenFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -916,13 +916,13 @@ namespace TalveRel
             var filtered = contactFields;
             // The name filter upper-cases both sides, so it ignores case. The phone/email filter
             // below compares case as is.
-            string cnl = contactName.Text.ToUpperInvariant();
-            if (cnl.Length > 0)
+            string nameUpper = contactName.Text.ToUpperInvariant();
+            if (nameUpper.Length > 0)
             {
                 filtered = from c in filtered
-                           where c.Fname.ToUpper().Contains(cnl) ||
-                                 c.Lname.ToUpper().Contains(cnl) ||
-                                 c.Nick.ToUpper().Contains(cnl)
+                           where c.Fname.ToUpper().Contains(nameUpper) ||
+                                 c.Lname.ToUpper().Contains(nameUpper) ||
+                                 c.Nick.ToUpper().Contains(nameUpper)
                            select c;
 
             }

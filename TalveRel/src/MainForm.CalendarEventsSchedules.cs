@@ -25,8 +25,8 @@ namespace TalveRel
 				return;
 			}
 
-			// List of already added email account
-			List<int> l = new List<int>();
+			// Rows whose address was already added
+			List<int> addedRows = new List<int>();
 			// mailto string
 			System.Text.StringBuilder s = new System.Text.StringBuilder();
 			s.Append("mailto:");
@@ -34,13 +34,13 @@ namespace TalveRel
 			{
 				// SelectedCells has one entry per cell, so several cells selected in the same row
 				// would add the same address more than once. Rows already seen are skipped.
-				if (l.Contains(c.RowIndex))
+				if (addedRows.Contains(c.RowIndex))
 				{
 					continue;
 				}
 				else
 				{
-					l.Add(c.RowIndex); // Add at list of contacts
+					addedRows.Add(c.RowIndex); // remember this row
 					s.AppendFormat("{0};", ((ContactFields)c.OwningRow.DataBoundItem).Email);
 				}
 			}
@@ -199,9 +199,9 @@ namespace TalveRel
 
 		private void iCalendarToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			var oicif = new ICsImporterForm();
-			oicif.ShowDialog();
-			oicif.Dispose();
+			var importerForm = new ICsImporterForm();
+			importerForm.ShowDialog();
+			importerForm.Dispose();
 		}
 
 		private void monthCalendar_MonthChanged(object sender, MonthChangedEventArgs e)
@@ -362,10 +362,10 @@ namespace TalveRel
 			}
 			if (scheduleToDelete != null)
 			{
-				Schedule ev = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToDelete.Value).Single();
-				if (Alerts.Ask("Do you want to delete \"" + ev.Description + "\""))
+				Schedule schedule = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToDelete.Value).Single();
+				if (Alerts.Ask("Do you want to delete \"" + schedule.Description + "\""))
 				{
-					Program.TrEnt.Alarms.Remove(ev.Alarm);
+					Program.TrEnt.Alarms.Remove(schedule.Alarm);
 					Program.TrEnt.SaveChanges(true);
 				}
 			}
@@ -425,21 +425,21 @@ namespace TalveRel
 			}
 			else if (scheduleToAck != null)
 			{
-				Schedule ev = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToAck.Value).Single();
-				if (!Alerts.Ask("'" + ev.Description + "' will be triggered in " + ev.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
+				Schedule schedule = Program.TrEnt.Schedules.Where(s => s.Alarm_id == scheduleToAck.Value).Single();
+				if (!Alerts.Ask("'" + schedule.Description + "' will be triggered in " + schedule.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
 					", do you want to set the next occurrence?"))
 				{
 					return;
 				}
 
-				DateTime nextOcc = ev.Alarm.SetNextOccurrence();
-				if (ev.Alarm.Active)
+				DateTime nextOcc = schedule.Alarm.SetNextOccurrence();
+				if (schedule.Alarm.Active)
 				{
 					msg = "Next occurrence: " + nextOcc.ToString("F", Program.CrtCulture);
 				}
-				else if (ev.Alarm.Autodelete)
+				else if (schedule.Alarm.Autodelete)
 				{
-					Program.TrEnt.Alarms.Remove(ev.Alarm);
+					Program.TrEnt.Alarms.Remove(schedule.Alarm);
 					msg = "Application schedule deleted";
 				}
 				else
@@ -494,26 +494,26 @@ namespace TalveRel
 				return;
 			}
 
-			var v = eventFields;
+			var filtered = eventFields;
 
 			if (eventName.Text.Length > 0)
 			{
-				v = v.Where(e => e.Name.ToLower().Contains(eventName.Text.ToLower()));
+				filtered = filtered.Where(e => e.Name.ToLower().Contains(eventName.Text.ToLower()));
 			}
 			if (eventAllTypesCheckBox.Checked == false)
 			{
-				v = v.Where(e => e.EventType.ToLower() == eventTypeFilter.Text.ToLower());
+				filtered = filtered.Where(e => e.EventType.ToLower() == eventTypeFilter.Text.ToLower());
 			}
 
 			// SelectedIndex 0 shows active events; any other index shows inactive ones.
-			v = v.Where(e => e.Active == (eventActive.SelectedIndex == 0));
+			filtered = filtered.Where(e => e.Active == (eventActive.SelectedIndex == 0));
 
 			// Mono's grid throws when its current row lies past the end of the new, shorter list.
 			eventBindingSource.Position = 0;
-			eventBindingSource.DataSource = v.ToList();
+			eventBindingSource.DataSource = filtered.ToList();
 
 			statusLabelTxt[this.eventPage.Name] =
-				string.Format("{0} events shown from a total of {1}", v.Count(), eventFields.Count());
+				string.Format("{0} events shown from a total of {1}", filtered.Count(), eventFields.Count());
 			SetRecCntStatusLabel();
 
 			// Assigning a new DataSource loses the grid's sort. The last sort recorded by
@@ -526,7 +526,7 @@ namespace TalveRel
 			}
 		}
 
-		private void allEventsCheckBox_CheckedChanged(object sender, EventArgs e)
+		private void eventAllTypesCheckBox_CheckedChanged(object sender, EventArgs e)
 		{
 			eventTypeFilter.Enabled = !eventAllTypesCheckBox.Checked;
 			EventFilter();
@@ -579,12 +579,12 @@ namespace TalveRel
 
 		private void EditEvent(long eid)
 		{
-			var single =
+			var isInternal =
 				Program.TrEnt.Alarms.Where(a => a.Id == eid).Select(a => a.Frequency.Internal).Single();
 
 			// Alarms with an internal frequency open in a modal EditEvent_Easter dialog. Others
 			// open as non-modal owned forms.
-			if (single)
+			if (isInternal)
 			{
 				// Easter is any other internal event
 				var eeef = new EditEvent_Easter(eid);
@@ -595,13 +595,12 @@ namespace TalveRel
 			{
 				// Reuses an editor already open for this alarm, so one alarm never has two
 				// EditEvent windows.
-				var f = OwnedForms;
-				foreach (var eev in f)
+				foreach (var frm in OwnedForms)
 				{
-					var form = eev as EditEvent;
+					var form = frm as EditEvent;
 					if (form != null && form.Event.Alarm_id == eid)
 					{
-						eev.Activate();
+						frm.Activate();
 						return;
 					}
 				}
@@ -699,22 +698,22 @@ namespace TalveRel
 				return;
 			}
 
-			var v = scheduleFields;
-			string sdl = scheduleDescription.Text.ToLower();
-			if (sdl.Length > 0)
+			var filtered = scheduleFields;
+			string descrLower = scheduleDescription.Text.ToLower();
+			if (descrLower.Length > 0)
 			{
-				v = v.Where(s => s.Descr.ToLower().Contains(sdl) || s.Command.ToLower().Contains(sdl));
+				filtered = filtered.Where(s => s.Descr.ToLower().Contains(descrLower) || s.Command.ToLower().Contains(descrLower));
 			}
 
 			// SelectedIndex 0 means active schedules; any other index means inactive.
-			v = v.Where(e => e.Active == (scheduleActive.SelectedIndex == 0));
+			filtered = filtered.Where(e => e.Active == (scheduleActive.SelectedIndex == 0));
 
 			// Mono's grid throws when its current row lies past the end of the new, shorter list.
 			scheduleBindingSource.Position = 0;
-			scheduleBindingSource.DataSource = v.ToList();
+			scheduleBindingSource.DataSource = filtered.ToList();
 
 			statusLabelTxt[this.schedulePage.Name] =
-				string.Format("{0} schedules shown from a total of {1}", v.Count(), scheduleFields.Count());
+				string.Format("{0} schedules shown from a total of {1}", filtered.Count(), scheduleFields.Count());
 			SetRecCntStatusLabel();
 
 			// Reapplies the last user sort, which a new DataSource resets.
@@ -760,13 +759,12 @@ namespace TalveRel
 		/// </summary>
 		private void EditSchedule(long sid)
 		{
-			var f = OwnedForms;
-			foreach (var eev in f)
+			foreach (var frm in OwnedForms)
 			{
-				var form = eev as EditSchedule;
+				var form = frm as EditSchedule;
 				if (form != null && form.Schedule.Alarm_id == sid)
 				{
-					eev.Activate();
+					frm.Activate();
 					return;
 				}
 			}
@@ -814,22 +812,22 @@ namespace TalveRel
 				return;
 			}
 
-			Schedule e = Program.TrEnt.Schedules.Where(s =>
+			Schedule schedule = Program.TrEnt.Schedules.Where(s =>
 				s.Alarm_id == ((ScheduleFields)scheduleBindingSource.Current).Id).Single();
 
-			if (Alerts.Ask("'" + e.Description + "' will be triggered in " +
-					e.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
+			if (Alerts.Ask("'" + schedule.Description + "' will be triggered in " +
+					schedule.Alarm.Next_occurrence.ToString("F", Program.CrtCulture) +
 					", do you want to set the next occurrence?"))
 			{
-				DateTime nextOcc = e.Alarm.SetNextOccurrence();
+				DateTime nextOcc = schedule.Alarm.SetNextOccurrence();
 				string msg;
-				if (e.Alarm.Active)
+				if (schedule.Alarm.Active)
 				{
 					msg = "Next occurrence: " + nextOcc.ToString("F", Program.CrtCulture);
 				}
-				else if (e.Alarm.Autodelete)
+				else if (schedule.Alarm.Autodelete)
 				{
-					Program.TrEnt.Alarms.Remove(e.Alarm);
+					Program.TrEnt.Alarms.Remove(schedule.Alarm);
 					msg = "Application schedule deleted";
 				}
 				else
@@ -856,13 +854,12 @@ namespace TalveRel
 			else
 			{
 				// Reuses an open editor for the same log entry if there is one.
-				var f = OwnedForms;
-				foreach (var lf in f)
+				foreach (var frm in OwnedForms)
 				{
-					var form = lf as EditLog;
+					var form = frm as EditLog;
 					if (form != null && form.Log.Id == ((LogFields)logBindingSource.Current).Id)
 					{
-						lf.Activate();
+						frm.Activate();
 						return;
 					}
 				}
@@ -893,20 +890,20 @@ namespace TalveRel
 				return;
 			}
 
-			var v = logFields;
+			var filtered = logFields;
 
 			if (logText.Text.Length > 0)
 			{
 				string txt = logText.Text.ToLower();
-				v = v.Where(ev => ev.Txt.ToLower().Contains(txt));
+				filtered = filtered.Where(ev => ev.Txt.ToLower().Contains(txt));
 			}
 
 			// Mono's grid throws when its current row lies past the end of the new, shorter list.
 			logBindingSource.Position = 0;
-			logBindingSource.DataSource = v.ToList();
+			logBindingSource.DataSource = filtered.ToList();
 
 			statusLabelTxt[this.logPage.Name] =
-				string.Format("{0} log entries shown from a total of {1}", v.Count(), logFields.Count());
+				string.Format("{0} log entries shown from a total of {1}", filtered.Count(), logFields.Count());
 			SetRecCntStatusLabel();
 
 			// Rows are in ascending Date order, so moving to the last row shows the newest entry.

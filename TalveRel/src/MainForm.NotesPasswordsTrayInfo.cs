@@ -178,10 +178,10 @@ namespace TalveRel
                 return;
             }
             var filtered = passwordFields;
-            string pnl = passwordName.Text.ToLower();
+            string nameLower = passwordName.Text.ToLower();
             if (passwordName.Text.Length > 0)
             {
-                filtered = filtered.Where(p => p.Name.ToLower().Contains(pnl) || p.Url.ToLower().Contains(pnl));
+                filtered = filtered.Where(p => p.Name.ToLower().Contains(nameLower) || p.Url.ToLower().Contains(nameLower));
             }
             if (passwordUsername.Text.Length > 0)
             {
@@ -377,8 +377,7 @@ namespace TalveRel
                 p.Dispose();
             }
 
-            var ic = Icon.FromHandle(bm.GetHicon());
-            notifyIcon.Icon = ic;
+            notifyIcon.Icon = Icon.FromHandle(bm.GetHicon());
             notifyIcon.Text = d.ToString("D", Program.CrtCulture) + " - TalveRel";
 
             blackBrush.Dispose();
@@ -414,7 +413,7 @@ namespace TalveRel
                 }
                 else
                 {
-                    notifyBallonType = NotifyBalloonTypes.STATUS;
+                    notifyBalloonType = NotifyBalloonTypes.STATUS;
                     notifyIcon.ShowBalloonTip(3000, "Status", StatusMsg, ToolTipIcon.Info);
                 }
             }
@@ -422,7 +421,7 @@ namespace TalveRel
             {
                 if (Settings.Default.LeftClickOpen)
                 {
-                    notifyBallonType = NotifyBalloonTypes.STATUS;
+                    notifyBalloonType = NotifyBalloonTypes.STATUS;
                     notifyIcon.ShowBalloonTip(3000, "Status", StatusMsg, ToolTipIcon.Info);
                 }
                 else
@@ -520,10 +519,10 @@ namespace TalveRel
                 return;
             }
             var filtered = infoFields.ToList();
-            string itf = infoTitleFilter.Text.ToLower();
-            if (itf.Length > 0)
+            string titleLower = infoTitleFilter.Text.ToLower();
+            if (titleLower.Length > 0)
             {
-                filtered = filtered.Where(i => i.Title.ToLower().Contains(itf)).ToList();
+                filtered = filtered.Where(i => i.Title.ToLower().Contains(titleLower)).ToList();
             }
             if (selectedKwList.Items.Count == 1)
             {
