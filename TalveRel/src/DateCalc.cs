@@ -23,8 +23,7 @@ namespace TalveRel
 
         public static DateTime Pentecost(int year)
         {
-            DateTime EasterSunday_this_year = EasterSunday(year);
-            return EasterSunday_this_year.AddDays(49);
+            return EasterSunday(year).AddDays(49);
         }
         
         public static DateTime OrthodoxEasterSunday(int year)
@@ -38,8 +37,7 @@ namespace TalveRel
 
         public static DateTime OrthodoxPentecost(int year)
         {
-            DateTime EasterSunday_this_year = OrthodoxEasterSunday(year);
-            return EasterSunday_this_year.AddDays(49);
+            return OrthodoxEasterSunday(year).AddDays(49);
         }
         
         public static DateTime SpecialDay(DateTime ym, int dayOfWeek, int posInMonth)
@@ -75,15 +73,15 @@ namespace TalveRel
             return new Tuple<int, int>(dt.Hour - 12, 1);
         }
 
-        public static Tuple<int, int> Time12To24(int h, int am)
+        public static Tuple<int, int> Time12To24(int h, int pm)
         {
-            if (am == 0)
+            if (pm == 0)
             {
                 if (h == 12)
                     return new Tuple<int, int>(0, 0);
                 return new Tuple<int, int>(h, 0);
             }
-            // am was pm
+            // PM
             if (h == 12)
                 return new Tuple<int, int>(12, 0);
             return new Tuple<int, int>(h + 12, 0);
