@@ -35,7 +35,7 @@ namespace TalveRel {
             // Init needs the controls created by InitializeComponent.
             Init();
             eventType.SelectedIndex = 0;     // default event type
-            // Single requires exactly one non-internal frequency named "yearly", or construction
+            // Single requires exactly one frequency named "yearly", or construction
             // throws.
             frequency.SelectedItem = Program.TrEnt.Frequencies.Where(f => f.Name.ToLower() == "yearly").Single();  // default frequency
             createChangedGroupBox.Visible = false;
@@ -118,8 +118,7 @@ namespace TalveRel {
             }
             // then the extra data, visualization only
             obs.Text = ev.Alarm.Obs;
-            // The cast requires every stored alarm to have a creation date.
-            creationDate.Value = (DateTime)ev.Alarm.Creation_date;
+            creationDate.Value = ev.Alarm.Creation_date;
             if (ev.Alarm.Change_date != null) {
                 changeDate.Value = (DateTime)ev.Alarm.Change_date;
             }
@@ -333,7 +332,7 @@ namespace TalveRel {
         }
 
         /// <summary>
-        /// show this event on google calendar
+        /// open Google Calendar
         /// </summary>
         private void liveLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
             try {
