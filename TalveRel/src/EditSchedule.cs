@@ -127,9 +127,9 @@ namespace TalveRel
             else
             {
                 // Item2 is used as the AM/PM combo index.
-                Tuple<int, int> h = DateCalc.Time24To12(sch.Alarm.Start_date);
-                startHour.Value = h.Item1;
-                startAmPm.SelectedIndex = h.Item2;
+                Tuple<int, int> startTime = DateCalc.Time24To12(sch.Alarm.Start_date);
+                startHour.Value = startTime.Item1;
+                startAmPm.SelectedIndex = startTime.Item2;
             }
             startMinute.Value = sch.Alarm.Start_date.Minute;
 
@@ -144,9 +144,9 @@ namespace TalveRel
                 }
                 else
                 {
-                    Tuple<int, int> m = DateCalc.Time24To12(sch.Alarm.End_date.Value);
-                    endHour.Value = m.Item1;
-                    endAmPm.SelectedIndex = m.Item2;
+                    Tuple<int, int> endTime = DateCalc.Time24To12(sch.Alarm.End_date.Value);
+                    endHour.Value = endTime.Item1;
+                    endAmPm.SelectedIndex = endTime.Item2;
                 }
 
                 endMinute.Value = sch.Alarm.End_date.Value.Minute;
