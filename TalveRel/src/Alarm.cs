@@ -49,13 +49,13 @@ namespace TalveRel
             var holidayKey = string.Format("{0}{1:00}", year, month);
             if (!holidays.ContainsKey(holidayKey))
             {
-                var h = new List<int>();
+                var holidayDays = new List<int>();
                 var firstDay = new DateTime(year, month, 1);
                 for (var day = firstDay; day.Month == month; day = day.AddDays(1))
                 {
                     // set Saturdays and Sundays as holidays
                     if (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday)
-                        h.Add(day.Day);
+                        holidayDays.Add(day.Day);
                 }
 
                 foreach (var a in Program.TrEnt.Events.Where(e => e.Event_types.Is_day_off).Select(e => e.Alarm))
@@ -68,10 +68,10 @@ namespace TalveRel
                     var dayOfAlarm = a.DayOfAlarm(year, month);
                     if (dayOfAlarm.Count > 0)
                     {
-                        h.AddRange(dayOfAlarm);
+                        holidayDays.AddRange(dayOfAlarm);
                     }
                 }
-                holidays.Add(holidayKey, h);
+                holidays.Add(holidayKey, holidayDays);
             }
 
             return holidays[holidayKey];
@@ -83,14 +83,14 @@ namespace TalveRel
         /// </summary>
         public List<int> DayOfAlarm(int year, int month)
         {
-            var l = new List<int>();
-            if (!Active) return l;
+            var days = new List<int>();
+            if (!Active) return days;
 
             // The month counts as from its first second to 23:59:59 on its last day. An alarm
             // starting at any time on the last day still overlaps it.
             if (Start_date > new DateTime(year, month, DateTime.DaysInMonth(year, month), 23, 59, 59) ||
                 (End_date != null && End_date < new DateTime(year, month, 1, 0, 0, 0)))
-                return l;
+                return days;
 
             // An end date inside this month cuts the recurring cases short. In other months they
             // run to the month's last day.
@@ -102,7 +102,7 @@ namespace TalveRel
                     if (Next_occurrence.Year == year &&
                         Next_occurrence.Month == month)
                     {
-                        l.Add(Next_occurrence.Day);
+                        days.Add(Next_occurrence.Day);
                     }
                     break;
                 case "daily":
@@ -128,12 +128,12 @@ namespace TalveRel
 
                         day0 = day0.AddDays(1);
                         // No matching day is left in this month.
-                        if (day0.Month != month) return l;
+                        if (day0.Month != month) return days;
                     }
 
                     for (var d = day0.Day; d <= endDay; d += Step)
                     {
-                        l.Add(d);
+                        days.Add(d);
                     }
 
                     break;
@@ -154,14 +154,14 @@ namespace TalveRel
                         }
 
                         day1 = day1.AddDays(1);
-                        if (day1.Month != month) return l;
+                        if (day1.Month != month) return days;
                     }
 
                     for (var d = day1.Day; d <= endDay; d += Step)
                     {
                         // Days that fall on a holiday are dropped, not moved. The step series is
                         // still counted from the unshifted day.
-                        if (!Holidays(year, month).Contains(d)) l.Add(d);
+                        if (!Holidays(year, month).Contains(d)) days.Add(d);
                     }
 
                     break;
@@ -174,21 +174,21 @@ namespace TalveRel
 
                     // Weekly is a daily search with a stride of 7 × Step days. For example, Step 2
                     // gives a match every 14 days.
-                    var delta = 7 * Step;
+                    var stride = 7 * Step;
                     while (true)
                     {
                         var timeSpan = Next_occurrence.Date - day3.Date;
-                        if (Math.Abs(timeSpan.Days) % delta == 0)
+                        if (Math.Abs(timeSpan.Days) % stride == 0)
                         {
                             break;
                         }
 
                         day3 = day3.AddDays(1);
-                        if (day3.Month != month) return l;
+                        if (day3.Month != month) return days;
                     }
-                    for (var d = day3.Day; d <= endDay; d += delta)
+                    for (var d = day3.Day; d <= endDay; d += stride)
                     {
-                        l.Add(d);
+                        days.Add(d);
                     }
                     break;
                 case "monthly":
@@ -196,20 +196,20 @@ namespace TalveRel
                     // 2024 to April 2024 is 3, so an alarm with Step 3 fires in April.
                     if (Step == 1 || Math.Abs(month - Next_occurrence.Month + (year - Next_occurrence.Year) * 12) % Step == 0)
                         if (Day_of_week != null && Pos_in_month != null)
-                            l.Add(DateCalc.SpecialDay(new DateTime(year, month, 1), (int)Day_of_week, (int)Pos_in_month).Day);
+                            days.Add(DateCalc.SpecialDay(new DateTime(year, month, 1), (int)Day_of_week, (int)Pos_in_month).Day);
                         else
-                            l.Add(Next_occurrence.Day);
-                    l.RemoveAll(d => Math.Min(d, DateTime.DaysInMonth(year, month)) > endDay);
+                            days.Add(Next_occurrence.Day);
+                    days.RemoveAll(d => Math.Min(d, DateTime.DaysInMonth(year, month)) > endDay);
                     break;
                 case "yearly":
                     // Yearly alarms only fire in the month of Next_occurrence, and only every Step
                     // years counted from its year.
                     if (Next_occurrence.Month == month && (Step == 1 || (year - Next_occurrence.Year) % Step == 0))
                         if (Day_of_week != null && Pos_in_month != null)
-                            l.Add(DateCalc.SpecialDay(new DateTime(year, month, 1), (int)Day_of_week, (int)Pos_in_month).Day);
+                            days.Add(DateCalc.SpecialDay(new DateTime(year, month, 1), (int)Day_of_week, (int)Pos_in_month).Day);
                         else
-                            l.Add(Next_occurrence.Day);
-                    l.RemoveAll(d => Math.Min(d, DateTime.DaysInMonth(year, month)) > endDay);
+                            days.Add(Next_occurrence.Day);
+                    days.RemoveAll(d => Math.Min(d, DateTime.DaysInMonth(year, month)) > endDay);
                     break;
                 case "Easter-yearly":
                     var easterDate = DateCalc.EasterSunday(year);
@@ -218,14 +218,14 @@ namespace TalveRel
                     if (Delta != 0)
                         easterDate = easterDate.AddMinutes(Delta);
                     if (easterDate.Month == month)
-                        l.Add(easterDate.Day);
+                        days.Add(easterDate.Day);
                     break;
                 case "OrthodoxEaster-yearly":
-                    var easterDate1 = DateCalc.OrthodoxEasterSunday(year);
+                    var orthodoxEasterDate = DateCalc.OrthodoxEasterSunday(year);
                     if (Delta != 0)
-                        easterDate1 = easterDate1.AddMinutes(Delta);
-                    if (easterDate1.Month == month)
-                        l.Add(easterDate1.Day);
+                        orthodoxEasterDate = orthodoxEasterDate.AddMinutes(Delta);
+                    if (orthodoxEasterDate.Month == month)
+                        days.Add(orthodoxEasterDate.Day);
                     break;
                 default:
                     throw new Exception("Unknown alarm frequency");
@@ -234,13 +234,13 @@ namespace TalveRel
             // Any day past the month's end is folded onto its last day. For example, a day 31 in a
             // 30-day month becomes the 30th, and it is added only once.
             var daysInMonth = DateTime.DaysInMonth(year, month);
-            if (l.Count == 0 || daysInMonth == 31 || l.Max() <= daysInMonth)
-                return l;
+            if (days.Count == 0 || daysInMonth == 31 || days.Max() <= daysInMonth)
+                return days;
             for (var d = daysInMonth + 1; d <= 31; d++)
-                l.Remove(d);
-            if (!l.Contains(daysInMonth))
-                l.Add(daysInMonth);
-            return l;
+                days.Remove(d);
+            if (!days.Contains(daysInMonth))
+                days.Add(daysInMonth);
+            return days;
         }
 
         /// <summary>
@@ -249,10 +249,10 @@ namespace TalveRel
         /// </summary>
         public DateTime SetFirstOccurrence()
         {
-            var today = DateTime.Now;
+            var now = DateTime.Now;
             Next_occurrence = Start_date;
 
-            if (Start_date > today)
+            if (Start_date > now)
             {
                 Alarm_date = Next_occurrence.AddMinutes(-Alarm_lead_time);
                 return Next_occurrence;
@@ -265,11 +265,11 @@ namespace TalveRel
                 case "daily":
                     // Steps forward from Start_date until past now, keeping the original time of
                     // day.
-                    while (Next_occurrence <= today)
+                    while (Next_occurrence <= now)
                         Next_occurrence = Next_occurrence.AddDays(Step);
                     break;
                 case "workdays":
-                    while (Next_occurrence <= today)
+                    while (Next_occurrence <= now)
                     {
                         Next_occurrence = Next_occurrence.AddDays(Step);
                         // After each step, holidays push the date to the next non-holiday. Later
@@ -279,13 +279,13 @@ namespace TalveRel
                     }
                     break;
                 case "weekly":
-                    while (Next_occurrence <= today)
+                    while (Next_occurrence <= now)
                         Next_occurrence = Next_occurrence.AddDays(7 * Step);
                     break;
                 case "monthly":
                     // Each step counts from Start_date, so a day clipped in a short month is not
                     // carried on, and a weekday position is compared with now on its own day.
-                    for (var n = 0; Next_occurrence <= today; n += Step)
+                    for (var n = 0; Next_occurrence <= now; n += Step)
                         Next_occurrence = Day_of_week != null && Pos_in_month != null ? DateCalc.SpecialDay(Start_date.AddMonths(n), (int)Day_of_week, (int)Pos_in_month) : Start_date.AddMonths(n);
                     if (Day_of_week != null && Pos_in_month != null)
                         Next_occurrence = DateCalc.SpecialDay(Next_occurrence, (int)Day_of_week, (int)Pos_in_month);
@@ -301,7 +301,7 @@ namespace TalveRel
                     }
                     break;
                 case "yearly":
-                    for (var n = 0; Next_occurrence <= today; n += Step)
+                    for (var n = 0; Next_occurrence <= now; n += Step)
                         Next_occurrence = Day_of_week != null && Pos_in_month != null ? DateCalc.SpecialDay(Start_date.AddYears(n), (int)Day_of_week, (int)Pos_in_month) : Start_date.AddYears(n);
                     if (Day_of_week != null && Pos_in_month != null)
                         Next_occurrence = DateCalc.SpecialDay(Next_occurrence, (int)Day_of_week, (int)Pos_in_month);
@@ -319,14 +319,14 @@ namespace TalveRel
                 case "Easter-yearly":
                     // Easter alarms ignore Start_date and take this year's date plus Delta, or
                     // next year's date if that has passed.
-                    Next_occurrence = DateCalc.EasterSunday(today.Year).AddMinutes(Delta);
-                    if (Next_occurrence < today)
-                        Next_occurrence = DateCalc.EasterSunday(today.Year + 1).AddMinutes(Delta);
+                    Next_occurrence = DateCalc.EasterSunday(now.Year).AddMinutes(Delta);
+                    if (Next_occurrence < now)
+                        Next_occurrence = DateCalc.EasterSunday(now.Year + 1).AddMinutes(Delta);
                     break;
                 case "OrthodoxEaster-yearly":
-                    Next_occurrence = DateCalc.OrthodoxEasterSunday(today.Year).AddMinutes(Delta);
-                    if (Next_occurrence < today)
-                        Next_occurrence = DateCalc.OrthodoxEasterSunday(today.Year + 1).AddMinutes(Delta);
+                    Next_occurrence = DateCalc.OrthodoxEasterSunday(now.Year).AddMinutes(Delta);
+                    if (Next_occurrence < now)
+                        Next_occurrence = DateCalc.OrthodoxEasterSunday(now.Year + 1).AddMinutes(Delta);
                     break;
                 default:
                     throw new Exception("Unknown alarm frequency");
@@ -432,12 +432,12 @@ namespace TalveRel
         }
 
         /// <summary>
-        /// Only Alarm_date moves, to snzInt minutes from now. Next_occurrence is untouched, so the
+        /// Only Alarm_date moves, to <paramref name="minutes"/> minutes from now. Next_occurrence is untouched, so the
         /// series continues as before.
         /// </summary>
-        public DateTime Snooze(decimal snzInt)
+        public DateTime Snooze(decimal minutes)
         {
-            return Alarm_date = DateTime.Now.AddMinutes((double)snzInt);
+            return Alarm_date = DateTime.Now.AddMinutes((double)minutes);
         }
     }
 }
