@@ -17,7 +17,7 @@ namespace TalveRel
         private Button ack;
         private Button snooze;
         private NumericUpDown snoozePeriod;
-        private ComboBox snoozeMU;
+        private ComboBox snoozeUnit;
         private CheckBox before;
         private ToolTip toolTip;
 
@@ -33,11 +33,11 @@ namespace TalveRel
             eventDate.Text = ev.Alarm.Next_occurrence.ToString("D", Program.CrtCulture) + " " + (ev.All_day ? "" : ev.Alarm.Next_occurrence.ToString("t", Program.CrtCulture));
             eventTxt.Text = ev.Name;
             if ((ev.Alarm.Next_occurrence - DateTime.Now).TotalHours < 1)
-                snoozeMU.SelectedIndex = 0;
+                snoozeUnit.SelectedIndex = 0;
             else if ((ev.Alarm.Next_occurrence - DateTime.Now).TotalDays < 1)
-                snoozeMU.SelectedIndex = 1;
+                snoozeUnit.SelectedIndex = 1;
             else
-                snoozeMU.SelectedIndex = 2;
+                snoozeUnit.SelectedIndex = 2;
             before.Enabled = ev.Alarm.Next_occurrence > DateTime.Now;
         }
 
@@ -65,7 +65,7 @@ namespace TalveRel
         {
             decimal snoozeTime;
 
-            switch (snoozeMU.Text)
+            switch (snoozeUnit.Text)
             {
                 case "days":
                     snoozeTime = snoozePeriod.Value * 24 * 60;
@@ -142,7 +142,7 @@ namespace TalveRel
             this.ack = new System.Windows.Forms.Button();
             this.snooze = new System.Windows.Forms.Button();
             this.snoozePeriod = new System.Windows.Forms.NumericUpDown();
-            this.snoozeMU = new System.Windows.Forms.ComboBox();
+            this.snoozeUnit = new System.Windows.Forms.ComboBox();
             this.before = new System.Windows.Forms.CheckBox();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.snoozePeriod)).BeginInit();
@@ -196,7 +196,7 @@ namespace TalveRel
             // 
             // snooze
             // 
-            this.snooze.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom));
+            this.snooze.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.snooze.Location = new System.Drawing.Point(134, 156);
             this.snooze.Name = "snooze";
             this.snooze.Size = new System.Drawing.Size(75, 23);
@@ -209,7 +209,7 @@ namespace TalveRel
             // 
             // snoozePeriod
             // 
-            this.snoozePeriod.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom));
+            this.snoozePeriod.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.snoozePeriod.Location = new System.Drawing.Point(215, 157);
             this.snoozePeriod.Maximum = new decimal(new int[] {
             999,
@@ -230,23 +230,23 @@ namespace TalveRel
             0,
             0});
             // 
-            // snoozeMU
+            // snoozeUnit
             // 
-            this.snoozeMU.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom));
-            this.snoozeMU.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.snoozeMU.FormattingEnabled = true;
-            this.snoozeMU.Items.AddRange(new object[] {
+            this.snoozeUnit.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+            this.snoozeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.snoozeUnit.FormattingEnabled = true;
+            this.snoozeUnit.Items.AddRange(new object[] {
             "minutes",
             "hours",
             "days"});
-            this.snoozeMU.Location = new System.Drawing.Point(268, 157);
-            this.snoozeMU.Name = "snoozeMU";
-            this.snoozeMU.Size = new System.Drawing.Size(77, 21);
-            this.snoozeMU.TabIndex = 4;
+            this.snoozeUnit.Location = new System.Drawing.Point(268, 157);
+            this.snoozeUnit.Name = "snoozeUnit";
+            this.snoozeUnit.Size = new System.Drawing.Size(77, 21);
+            this.snoozeUnit.TabIndex = 4;
             // 
             // before
             // 
-            this.before.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom));
+            this.before.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.before.AutoSize = true;
             this.before.Location = new System.Drawing.Point(350, 159);
             this.before.Name = "before";
@@ -269,7 +269,7 @@ namespace TalveRel
             this.ClientSize = new System.Drawing.Size(414, 191);
             this.ControlBox = false;
             this.Controls.Add(this.before);
-            this.Controls.Add(this.snoozeMU);
+            this.Controls.Add(this.snoozeUnit);
             this.Controls.Add(this.snoozePeriod);
             this.Controls.Add(this.snooze);
             this.Controls.Add(this.ack);
