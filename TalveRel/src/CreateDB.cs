@@ -646,7 +646,7 @@ end"
             }
 
             var allPasswords = Program.TrEnt.Passwords.Select(p => p).ToList();
-            var newMP = Program.TrEnt.Master_password.Single();
+            var masterPasswordRow = Program.TrEnt.Master_password.Single();
             // An entry that can't be decrypted (Decrypt shows the error and returns "") stops the
             // change before anything is re-encrypted, so no stored password is lost.
             if (allPasswords.Any(x => !String.IsNullOrEmpty(x.Password1) && Decrypt(x.Password1, key, Guid.Parse(x.Guid).ToByteArray()) == ""))
@@ -659,7 +659,7 @@ end"
                     x.Password1 = Encrypt(Decrypt(x.Password1, key, Guid.Parse(x.Guid).ToByteArray()),
                         newKey, Guid.Parse(x.Guid).ToByteArray());
                 }
-                newMP.Password = masterPasswordMD5 = CalculateMD5Hash(pass);
+                masterPasswordRow.Password = masterPasswordMD5 = CalculateMD5Hash(pass);
                 Program.TrEnt.SaveChanges(true);
                 trans.Complete();
             }
@@ -668,7 +668,7 @@ end"
             return true;
         }
 
-        public string ReEcnrypt(string input, string oldPass, Guid guid)
+        public string ReEncrypt(string input, string oldPass, Guid guid)
         {
             if (!passwordOK)
                 throw new NullReferenceException("Must set master password before first use");

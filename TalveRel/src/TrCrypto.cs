@@ -70,11 +70,11 @@ namespace TalveRel
         /// Encrypts input string
         /// </summary>
         /// <param name="input">String to be encrypted.</param>
-        /// <param name="strIv">Encrypted string's GUID (in string format).</param>
+        /// <param name="strGuid">Encrypted string's GUID (in string format).</param>
         /// <returns>The encrypted string if the password is OK. Otherwise an exception will be thrown.</returns>
-        public string Encrypt(string input, string strIv)
+        public string Encrypt(string input, string strGuid)
         {
-            return Encrypt(input, Guid.Parse(strIv));
+            return Encrypt(input, Guid.Parse(strGuid));
         }
 
         /// <summary>
@@ -93,11 +93,11 @@ namespace TalveRel
         /// Decrypts input string.
         /// </summary>
         /// <param name="input">String to be decrypted.</param>
-        /// <param name="strIv">Encrypted string's GUID (in string format).</param>
+        /// <param name="strGuid">Encrypted string's GUID (in string format).</param>
         /// <returns>The decrypted string if the password is OK. Otherwise an exception will be thrown.</returns>
-        public string Decrypt(string input, string strIv)
+        public string Decrypt(string input, string strGuid)
         {
-            return Decrypt(input, Guid.Parse(strIv));
+            return Decrypt(input, Guid.Parse(strGuid));
         }
 
         /// <summary>
@@ -154,14 +154,14 @@ namespace TalveRel
 
             var newKey = Pass2Key(pass);
 
-            var passofa = Program.TrEnt.Passwords.Select(p => p).ToList();
-            var mpassc = Program.TrEnt.Master_password.Single();
-            foreach (var passo in passofa)
+            var allPasswords = Program.TrEnt.Passwords.Select(p => p).ToList();
+            var masterPasswordRow = Program.TrEnt.Master_password.Single();
+            foreach (var entry in allPasswords)
             {
-                var iv = Desc2Iv(Guid.Parse(passo.Guid).ToString("N"));
-                passo.Password1 = Encrypt(Decrypt(passo.Password1, mykey, iv), newKey, iv);
+                var iv = Desc2Iv(Guid.Parse(entry.Guid).ToString("N"));
+                entry.Password1 = Encrypt(Decrypt(entry.Password1, mykey, iv), newKey, iv);
             }
-            mpassc.Password = MasterPasswordMD5 = CalculateMD5Hash(pass); ;
+            masterPasswordRow.Password = MasterPasswordMD5 = CalculateMD5Hash(pass); ;
             Program.TrEnt.SaveChanges(true);
             mykey = newKey;
 
@@ -180,7 +180,7 @@ namespace TalveRel
         /// <exception cref="Exception">Thrown when new mastert password was not parovided (or incorrect)!
         /// If the input is invalid in any other way (i.e. not an encrypted string), then an arbitrary
         /// exception could be thrown!</exception>
-        public string ReEcnrypt(string input, string oldPass, Guid guid)
+        public string ReEncrypt(string input, string oldPass, Guid guid)
         {
             if (string.IsNullOrEmpty(input))
             {
@@ -209,7 +209,6 @@ namespace TalveRel
 
         /// <summary>
         /// Forgets <see cref="mykey"/> (this means the master password will become empty.)
-        /// This mehtod is for the development use only.
         /// </summary>
         public void ForgetMasterPassword()
         {
