@@ -93,10 +93,10 @@ namespace TalveRel
                         ent.Database.ExecuteSqlCommand(cmd);
                 long evTypeId = ent.Event_types.Single(x => x.Name == "Holiday").Id;
 
-                var theFreq = ent.Frequencies.SingleOrDefault(x => x.Name == "yearly") ??
+                var yearlyFreq = ent.Frequencies.SingleOrDefault(x => x.Name == "yearly") ??
                                 throw new InvalidOperationException("Database is corrupt");
-                long freqId = theFreq.Id;
-                int leadTime = theFreq.Default_alarm_lead_time;
+                long freqId = yearlyFreq.Id;
+                int leadTime = yearlyFreq.Default_alarm_lead_time;
 
                 DateTime nextAlarm = now.Month == 12 && now.Day > 25 ? new DateTime(now.Year + 1, 12, 25) : new DateTime(now.Year, 12, 25);
                 ent.Events.Add(new Event() {
@@ -121,10 +121,10 @@ namespace TalveRel
                     }
                 });
 
-                var theFreq2 = ent.Frequencies.SingleOrDefault(x => x.Name == "Easter-yearly") ??
+                var easterFreq = ent.Frequencies.SingleOrDefault(x => x.Name == "Easter-yearly") ??
                                 throw new InvalidOperationException("Database is corrupt");
-                freqId = theFreq2.Id;
-                leadTime = theFreq2.Default_alarm_lead_time;
+                freqId = easterFreq.Id;
+                leadTime = easterFreq.Default_alarm_lead_time;
                 nextAlarm = DateCalc.EasterSunday(now.Year);
                 if (now > nextAlarm)
                     nextAlarm = DateCalc.EasterSunday(now.Year + 1);
@@ -153,10 +153,10 @@ namespace TalveRel
                     }
                 });
 
-                var theFreq3 = ent.Frequencies.SingleOrDefault(x => x.Name == "OrthodoxEaster-yearly") ??
+                var orthodoxEasterFreq = ent.Frequencies.SingleOrDefault(x => x.Name == "OrthodoxEaster-yearly") ??
                                 throw new InvalidOperationException("Database is corrupt");
-                freqId = theFreq3.Id;
-                leadTime = theFreq3.Default_alarm_lead_time;
+                freqId = orthodoxEasterFreq.Id;
+                leadTime = orthodoxEasterFreq.Default_alarm_lead_time;
                 nextAlarm = DateCalc.OrthodoxEasterSunday(now.Year);
                 if (now > nextAlarm)
                     nextAlarm = DateCalc.OrthodoxEasterSunday(now.Year + 1);
@@ -186,10 +186,10 @@ namespace TalveRel
                 });
 
                 evTypeId = ent.Event_types.Single(x => x.Name == "Alarm").Id;
-                var theFreq4 = ent.Frequencies.SingleOrDefault(x => x.Name == "yearly") ??
+                var dstYearlyFreq = ent.Frequencies.SingleOrDefault(x => x.Name == "yearly") ??
                                 throw new InvalidOperationException("Database is corrupt");
-                freqId = theFreq4.Id;
-                leadTime = theFreq4.Default_alarm_lead_time;
+                freqId = dstYearlyFreq.Id;
+                leadTime = dstYearlyFreq.Default_alarm_lead_time;
                 nextAlarm = DateCalc.SpecialDay(new DateTime(now.Year, 3, 31, 3, 0, 0), 7, -1);
                 if (now > nextAlarm)
                     nextAlarm = DateCalc.SpecialDay(new DateTime(now.Year + 1, 3, 31, 3, 0, 0), 7, -1);
