@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace TalveRel
   {
   /// <summary>
-  /// Synchronizes the current database with the database at SourcePath. If Db is not null it must be the initialized Entity model.
+  /// Synchronizes the current database (Program.TrEnt, which must be initialized) with the database at the path given to the constructor (sourcePath).
   /// </summary>
   internal class DbSync
     {
@@ -56,7 +56,7 @@ namespace TalveRel
       }
 
     /// <summary>
-    /// Synchronizes the current database with the database at SourcePath. If Db is not null it must be the initialized Entity model.
+    /// Synchronizes the current database (Program.TrEnt, which must be initialized) with the database at the path given to the constructor (sourcePath).
     /// </summary>
     /// <returns>Returns true if successful and false otherwise. Returns a string with synchronization change info.</returns>
     public (bool Success, string Msg) TrySync(bool forcePassRecode = false)
@@ -66,7 +66,7 @@ namespace TalveRel
       }
 
     /// <summary>
-    /// Synchronizes the current database with the database at SourcePath. If Db is not null it must be the initialized Entity model.
+    /// Synchronizes the current database (Program.TrEnt, which must be initialized) with the database at the path given to the constructor (sourcePath).
     /// This method blocks the UI thread if it shows a dialog box (e.g. to enter the password).
     /// </summary>
     /// <param name="forcePassRecode">If set to true the new password will be saved even if it already matches the other database's</param>
@@ -80,7 +80,7 @@ namespace TalveRel
 
       int changes = 0;
       int totalChanges = 0;
-      void Fi(string txt)
+      void ReportChanges(string txt)
         {
         if (changes != 0)
           {
@@ -90,27 +90,27 @@ namespace TalveRel
         }
       // checks
       var trans = db.BeginTransaction();
-      bool trcmt = true;
+      bool rollback = true;
       try
         {
         db.ExecuteSqlCommand("attach '" + Quote(sourcePath) + "' as src");
         // if the other database version is not the current, exit
         if (!db.SqlQuery<bool>("select s.version=v.version from src.Db_info s, Db_info v").SingleOrDefault())
           throw new InvalidOperationException("Can not synchronize different database versions");
-        trcmt = false;
+        rollback = false;
         }
       catch (SQLiteException ex) when (ex.Message.ToLowerInvariant().Contains("no such table"))
         {
         throw new InvalidOperationException("Can not synchronize with older database versions");
         }
-      finally { if (trcmt) { trans.Rollback(); trans.Dispose(); } }
+      finally { if (rollback) { trans.Rollback(); trans.Dispose(); } }
 
-      bool otherFullPass = db.SqlQuery<bool>("select Coverage='Full' from src.Db_info").SingleOrDefault();
+      bool otherFullCoverage = db.SqlQuery<bool>("select Coverage='Full' from src.Db_info").SingleOrDefault();
       string syncPass = null;
       bool passMatch, checkPassMatch;
 
       // get the password hash
-      trcmt = true;
+      rollback = true;
       try
         {
         if (string.IsNullOrEmpty(otherPassMd5))
@@ -140,7 +140,7 @@ namespace TalveRel
             }
           else
             {
-            // both current and other master passwords are needed for synchronization, the current for ReplacePasswords() & re-encrypt passwords, the other for decryption
+            // both current and other master passwords are needed for synchronization, the current for re-encrypting the passwords, the other for decryption
             if (!Program.Crypt.PasswordOK)
               {
               using (var getPass = new EnterPassword("Enter local master password") { PasswordMd5 = Program.Crypt.MasterPasswordMD5 })
@@ -163,14 +163,14 @@ namespace TalveRel
               }
             } // else password not matching
           }
-        trcmt = false;
+        rollback = false;
         }
-      finally { if (trcmt) { trans.Rollback(); trans.Dispose(); } }
+      finally { if (rollback) { trans.Rollback(); trans.Dispose(); } }
 
       // do sync
       try
         {
-        if (otherFullPass)
+        if (otherFullCoverage)
           {
           // contacts
           changes = db.ExecuteSqlCommand("update Contacts set (Live_id, Fname, Lname, Nick, Web, Email, Other_emails, Mobile, Phone, " +
@@ -179,20 +179,20 @@ namespace TalveRel
             "s.Obs, s.Important_dates, s.Active, s.Do_not_sync, s.Creation_date, s.Change_date, s.Google_id " +
             "from src.Contacts s where s.guid=Contacts.Guid) where Do_not_sync=0 and " +
             "datetime(Change_date, '1 second')<(select s.Change_date from src.Contacts s where s.Guid=Contacts.Guid)");
-          Fi("Contact updates");
+          ReportChanges("Contact updates");
           changes = db.ExecuteSqlCommand("insert into Contacts (Guid, Live_id, Fname, Lname, Nick, Web, Email, Other_emails, Mobile, Phone, Other_phones, Address, Digital_ids, " +
             "Obs, Important_dates, Active, Do_not_sync, Creation_date, Change_date, Google_id) select Guid, Live_id, Fname, Lname, Nick, Web, Email, Other_emails, " +
             "Mobile, Phone, Other_phones, Address, Digital_ids, Obs, Important_dates, Active, Do_not_sync, Creation_date, Change_date, Google_id from src.Contacts " +
             "where Do_not_sync=0 and guid not in (select guid from Contacts union select guid from DeletedObjects)");
-          Fi("Contact inserts");
+          ReportChanges("Contact inserts");
           // event_types
           changes = db.ExecuteSqlCommand("insert into Event_types (Name, Color, Bind_contact, Is_day_off, Obs) select Name, Color, Bind_contact, Is_day_off, " +
             "Obs from src.Event_types where name not in (select name from Event_types)");
-          Fi("Event type inserts");
+          ReportChanges("Event type inserts");
           // frequencies
           changes = db.ExecuteSqlCommand("insert into Frequencies (Name, Default_alarm_lead_time, Internal, Obs) select Name, Default_alarm_lead_time, " +
             "Internal, Obs from src.Frequencies where name not in (select name from Frequencies)");
-          Fi("Frequency inserts");
+          ReportChanges("Frequency inserts");
           // alarms, events and schedules
           int changesEvents = 0, changesEvUpdates = 0, changesSchedules = 0, changeScUpdates = 0;
           foreach (long id in db.SqlQuery<long>("select s.id from src.Alarms s, Alarms a where s.guid=a.guid and " +
@@ -233,29 +233,29 @@ namespace TalveRel
             }
 
           changes = changesEvents;
-          Fi("Event inserts");
+          ReportChanges("Event inserts");
           changes = changesEvUpdates;
-          Fi("Event updates");
+          ReportChanges("Event updates");
           changes = changesSchedules;
-          Fi("Schedule inserts");
+          ReportChanges("Schedule inserts");
           changes = changeScUpdates;
-          Fi("Schedule updates");
+          ReportChanges("Schedule updates");
           // logs
           changes = db.ExecuteSqlCommand("update Logs set (Creation_date, Change_date, Date, Txt, Do_not_sync) = " +
             "(select s.Creation_date, s.Change_date, s.Date, s.Txt, s.Do_not_sync from src.Logs s where s.guid=Logs.guid) " +
             "where Do_not_sync=0 and datetime(Change_date, '1 second')<(select s.Change_date from src.Logs s where s.Guid=Logs.Guid)");
-          Fi("Log updates");
+          ReportChanges("Log updates");
           changes = db.ExecuteSqlCommand("insert into Logs (Guid, Creation_date, Change_date, Date, Txt, Do_not_sync) select Guid, " +
             "Creation_date, Change_date, Date, Txt, Do_not_sync from src.Logs where Do_not_sync=0 and guid not in (select guid from Logs union select guid from DeletedObjects)");
-          Fi("Log inserts");
+          ReportChanges("Log inserts");
           // keywords
           changes = db.ExecuteSqlCommand("update Keywords set (Name, Description, Creation_date, Change_date) = " +
             "(select s.Name, s.Description, s.Creation_date, s.Change_date from src.Keywords s where s.guid=Keywords.guid) " +
             "where datetime(Change_date, '1 second')<(select s.Change_date from src.Keywords s where s.Guid=Keywords.Guid)");
-          Fi("Keyword updates");
+          ReportChanges("Keyword updates");
           changes = db.ExecuteSqlCommand("insert into Keywords (Guid, Name, Description, Creation_date, Change_date) select Guid, " +
             "Name, Description, Creation_date, Change_date from src.Keywords where guid not in (select guid from Keywords union select guid from DeletedObjects)");
-          Fi("Keyword inserts");
+          ReportChanges("Keyword inserts");
           // info
           changes = 0;
           foreach (long iid in db.SqlQuery<long>("select s.id from src.Info s, Info i where s.guid=i.guid and i.Do_not_sync=0 and s.Change_date>datetime(i.Change_date, '1 second')").ToArray())
@@ -270,7 +270,7 @@ namespace TalveRel
               $" where s.Iid={iid} and s.Kid=sk.Id and sk.Guid=k.Guid");
             ++changes;
             }
-          Fi("Info updates");
+          ReportChanges("Info updates");
           changes = 0;
           foreach (long id in db.SqlQuery<long>("select id from src.Info where Do_not_sync=0 and guid not in (select guid from Info union select guid from DeletedObjects)").ToArray())
             {
@@ -283,7 +283,7 @@ namespace TalveRel
               $" where s.Iid={id} and s.Kid=sk.Id and sk.Guid=k.Guid");
             ++changes;
             }
-          Fi("Info inserts");
+          ReportChanges("Info inserts");
 
           if (checkPassMatch && isInteractiveSync)
             {
@@ -291,23 +291,23 @@ namespace TalveRel
             var otherCrypt = new TrCrypto(syncPass);
 
             changes = 0;
-            foreach (var tu in db.SqlQuery<IdPass>("select sp.Guid as Id, sp.Password as Pass from src.Passwords sp, Passwords p where p.Guid=sp.Guid and sp.Change_date>datetime(p.Change_date, '1 second')").ToArray())
+            foreach (var row in db.SqlQuery<IdPass>("select sp.Guid as Id, sp.Password as Pass from src.Passwords sp, Passwords p where p.Guid=sp.Guid and sp.Change_date>datetime(p.Change_date, '1 second')").ToArray())
               {
-              string pass = string.IsNullOrEmpty(tu.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(tu.Pass, tu.Id), tu.Id);
+              string pass = string.IsNullOrEmpty(row.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(row.Pass, row.Id), row.Id);
               db.ExecuteSqlCommand("update Passwords set (Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)=(select s.Name, s.Url, s.Username, '" +
-                  Quote(pass) + "', s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where s.guid='" + Quote(tu.Id) + "') where guid='" + Quote(tu.Id) + "'");
+                  Quote(pass) + "', s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where s.guid='" + Quote(row.Id) + "') where guid='" + Quote(row.Id) + "'");
               ++changes;
               }
-            Fi("Password updates");
+            ReportChanges("Password updates");
             changes = 0;
-            foreach (var tu in db.SqlQuery<IdPass>("select Guid As Id, Password as Pass from src.Passwords where guid not in (select guid from Passwords union select guid from DeletedObjects)").ToArray())
+            foreach (var row in db.SqlQuery<IdPass>("select Guid As Id, Password as Pass from src.Passwords where guid not in (select guid from Passwords union select guid from DeletedObjects)").ToArray())
               {
-              string pass = string.IsNullOrEmpty(tu.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(tu.Pass, tu.Id), tu.Id);
+              string pass = string.IsNullOrEmpty(row.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(row.Pass, row.Id), row.Id);
               db.ExecuteSqlCommand("insert into Passwords (Guid, Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)" +
-                  "select Guid, Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid='" + Quote(tu.Id) + "'");
+                  "select Guid, Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid='" + Quote(row.Id) + "'");
               ++changes;
               }
-            Fi("Password inserts");
+            ReportChanges("Password inserts");
 
             otherCrypt.ForgetMasterPassword();
             if (ForgetMasterPasswordAfterSync)
@@ -319,10 +319,10 @@ namespace TalveRel
             changes = db.ExecuteSqlCommand("update Passwords set (Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date) = " +
               "(select s.Name, s.Url, s.Username, s.Password, s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where s.guid=Passwords.Guid) " +
               "where Do_not_sync=0 and datetime(Change_date, '1 second')<(select s.Change_date from src.Passwords s where s.Guid=Passwords.Guid)");
-            Fi("Password updates");
+            ReportChanges("Password updates");
             changes = db.ExecuteSqlCommand("insert into Passwords (Guid, Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date) select Guid, " +
               "Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where Do_not_sync=0 and guid not in (select guid from Passwords union select guid from DeletedObjects)");
-            Fi("Password inserts");
+            ReportChanges("Password inserts");
             }
           else msg.AppendLine("Passwords can not be synced in not interactive mode");
           }
@@ -334,23 +334,23 @@ namespace TalveRel
             // we need re-encode the passwords only if passowrd hashes were different at entry
             var otherCrypt = new TrCrypto(syncPass);
             changes = 0;
-            foreach (var tu in db.SqlQuery<GuidPass>("select sp.Guid as Id, sp.Password as Pass from src.Passwords sp, Passwords p where p.Guid=GuidBlob2Str(sp.Guid) and sp.Change_date>datetime(p.Change_date, '1 second')").ToArray())
+            foreach (var row in db.SqlQuery<GuidPass>("select sp.Guid as Id, sp.Password as Pass from src.Passwords sp, Passwords p where p.Guid=GuidBlob2Str(sp.Guid) and sp.Change_date>datetime(p.Change_date, '1 second')").ToArray())
               {
-              string pass = string.IsNullOrEmpty(tu.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(tu.Pass, tu.Id), tu.Id);
+              string pass = string.IsNullOrEmpty(row.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(row.Pass, row.Id), row.Id);
               db.ExecuteSqlCommand("update Passwords set (Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)=(select s.Name, s.Url, s.Username, '" +
-                  Quote(pass) + "', s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where s.guid=$sguid) where guid='" + tu.Id.ToString() + "'", new SQLiteParameter("$sguid", tu.Id));
+                  Quote(pass) + "', s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where s.guid=$sguid) where guid='" + row.Id.ToString() + "'", new SQLiteParameter("$sguid", row.Id));
               ++changes;
               }
-            Fi("Password updates");
+            ReportChanges("Password updates");
             changes = 0;
-            foreach (var tu in db.SqlQuery<GuidPass>("select Guid As Id, Password as Pass from src.Passwords where GuidBlob2Str(guid) not in (select guid from Passwords union select guid from DeletedObjects)").ToArray())
+            foreach (var row in db.SqlQuery<GuidPass>("select Guid As Id, Password as Pass from src.Passwords where GuidBlob2Str(guid) not in (select guid from Passwords union select guid from DeletedObjects)").ToArray())
               {
-              string pass = string.IsNullOrEmpty(tu.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(tu.Pass, tu.Id), tu.Id);
+              string pass = string.IsNullOrEmpty(row.Pass) ? "" : Program.Crypt.Encrypt(otherCrypt.Decrypt(row.Pass, row.Id), row.Id);
               db.ExecuteSqlCommand("insert into Passwords (Guid, Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)" +
-                  "select GuidBlob2Str(Guid), Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid=$sguid", new SQLiteParameter("$sguid", tu.Id));
+                  "select GuidBlob2Str(Guid), Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid=$sguid", new SQLiteParameter("$sguid", row.Id));
               ++changes;
               }
-            Fi("Password inserts");
+            ReportChanges("Password inserts");
 
             otherCrypt.ForgetMasterPassword();
             if (ForgetMasterPasswordAfterSync)
@@ -362,11 +362,11 @@ namespace TalveRel
             changes = db.ExecuteSqlCommand("update Passwords set (Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date) = " +
               "(select s.Name, s.Url, s.Username, s.Password, s.Obs, s.Do_not_sync, s.Creation_date, s.Change_date from src.Passwords s where GuidBlob2Str(s.guid)=Passwords.Guid) " +
               "where Do_not_sync=0 and datetime(Change_date, '1 second')<(select s.Change_date from src.Passwords s where GuidBlob2Str(s.Guid)=Passwords.Guid)");
-            Fi("Password updates");
+            ReportChanges("Password updates");
             changes = db.ExecuteSqlCommand("insert into Passwords (Guid, Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)" +
               " select GuidBlob2Str(Guid), Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where Do_not_sync=0 and GuidBlob2Str(guid) not in" +
               " (select guid from Passwords union select guid from DeletedObjects)");
-            Fi("Password inserts");
+            ReportChanges("Password inserts");
             }
           else msg.AppendLine("Passwords can not be synced in not interactive mode");
           }
@@ -451,33 +451,33 @@ namespace TalveRel
         // calculate behavior information
         // Easter-yearly
         var nowdt = DateTime.Now;
-        var easterDate = DateCalc.Pentecost(nowdt.Year);
-        if (nowdt > easterDate) easterDate = DateCalc.Pentecost(nowdt.Year + 1);
-        DateTime easterBehaviorDate = easterDate.AddDays(-7);
+        var pentecostDate = DateCalc.Pentecost(nowdt.Year);
+        if (nowdt > pentecostDate) pentecostDate = DateCalc.Pentecost(nowdt.Year + 1);
+        DateTime pentecostAlarmDate = pentecostDate.AddDays(-7);
 
         db.ExecuteSqlCommand("insert into Alarms (Guid, Frequency_id, Step, Day_of_week, Pos_in_month, Creation_date, Change_date, Start_date, End_date, " +
             "Next_occurrence, Delta, Alarm_date, Alarm_lead_time, Active, Do_not_sync, Autodelete, Obs) " +
             "select '5113615c-1167-4660-af00-e947b884ee70', f.id, 1, NULL," +
-            $" NULL, DATETIME('now'), DATETIME('now'), '1901-05-26 00:00:00', NULL, '{easterDate:yyyy-MM-dd} 00:00:00', 70560,"+
-            $" '{easterBehaviorDate:yyyy-MM-dd} 00:00:00', 10080, 1, 1, 0, NULL from Frequencies f where f.Name='Easter-yearly'");
-        var easterId = db.SqlQuery<long>("select id from Alarms where guid='5113615c-1167-4660-af00-e947b884ee70'").SingleOrDefault();
+            $" NULL, DATETIME('now'), DATETIME('now'), '1901-05-26 00:00:00', NULL, '{pentecostDate:yyyy-MM-dd} 00:00:00', 70560,"+
+            $" '{pentecostAlarmDate:yyyy-MM-dd} 00:00:00', 10080, 1, 1, 0, NULL from Frequencies f where f.Name='Easter-yearly'");
+        var pentecostAlarmId = db.SqlQuery<long>("select id from Alarms where guid='5113615c-1167-4660-af00-e947b884ee70'").SingleOrDefault();
         db.ExecuteSqlCommand("insert into events (Alarm_id, Live_event_id, Live_calendar_id, Google_event_id, Name," +
-            $" Event_type_id, All_day, Calc_age) select {easterId}, NULL, NULL, NULL, 'Pentecost', id, 1, 0" +
+            $" Event_type_id, All_day, Calc_age) select {pentecostAlarmId}, NULL, NULL, NULL, 'Pentecost', id, 1, 0" +
             " from event_types where name='Holiday'");
 
         // OrthodoxEaster-yearly
-        easterDate = DateCalc.OrthodoxPentecost(nowdt.Year);
-        if (nowdt > easterDate) easterDate = DateCalc.OrthodoxPentecost(nowdt.Year + 1);
-        easterBehaviorDate = easterDate.AddDays(-7);
+        pentecostDate = DateCalc.OrthodoxPentecost(nowdt.Year);
+        if (nowdt > pentecostDate) pentecostDate = DateCalc.OrthodoxPentecost(nowdt.Year + 1);
+        pentecostAlarmDate = pentecostDate.AddDays(-7);
 
         db.ExecuteSqlCommand("insert into Alarms (Guid, Frequency_id, Step, Day_of_week, Pos_in_month, Creation_date, Change_date, Start_date, End_date, " +
             "Next_occurrence, Delta, Alarm_date, Alarm_lead_time, Active, Do_not_sync, Autodelete, Obs) " +
             "select '64c7afbc-fef0-43c1-8815-cb53f751cf4e', f.id, 1, NULL," +
-            $" NULL, DATETIME('now'), DATETIME('now'), '1901-06-02 00:00:00', NULL, '{easterDate:yyyy-MM-dd} 00:00:00', 70560," +
-            $" '{easterBehaviorDate:yyyy-MM-dd} 00:00:00', 10080, 1, 1, 0, NULL from Frequencies f where f.Name='OrthodoxEaster-yearly'");
-        easterId = db.SqlQuery<long>("select id from Alarms where guid='64c7afbc-fef0-43c1-8815-cb53f751cf4e'").SingleOrDefault();
+            $" NULL, DATETIME('now'), DATETIME('now'), '1901-06-02 00:00:00', NULL, '{pentecostDate:yyyy-MM-dd} 00:00:00', 70560," +
+            $" '{pentecostAlarmDate:yyyy-MM-dd} 00:00:00', 10080, 1, 1, 0, NULL from Frequencies f where f.Name='OrthodoxEaster-yearly'");
+        pentecostAlarmId = db.SqlQuery<long>("select id from Alarms where guid='64c7afbc-fef0-43c1-8815-cb53f751cf4e'").SingleOrDefault();
         db.ExecuteSqlCommand("insert into events (Alarm_id, Live_event_id, Live_calendar_id, Google_event_id, Name," +
-             $" Event_type_id, All_day, Calc_age) select {easterId}, NULL, NULL, NULL, 'Orthodox Pentecost', e.id, 1, 0" +
+             $" Event_type_id, All_day, Calc_age) select {pentecostAlarmId}, NULL, NULL, NULL, 'Orthodox Pentecost', e.id, 1, 0" +
             " from event_types e where e.name='Holiday'");
 
         // logs
@@ -494,17 +494,17 @@ namespace TalveRel
 
         db.ExecuteSqlCommand("insert into master_password (password) select password from src.master_password");
         // passwords are re-encoded from the old format to the current one
-        var otherCrypt = new TrCrypto(masterPass);
-        var myCrypt = new CrypterPre8(masterPass);
-        foreach (var tu in db.SqlQuery<IdPass>("select Guid As Id, Password as Pass from src.Passwords").ToArray())
+        var currentCrypt = new TrCrypto(masterPass);
+        var pre8Crypt = new CrypterPre8(masterPass);
+        foreach (var row in db.SqlQuery<IdPass>("select Guid As Id, Password as Pass from src.Passwords").ToArray())
           {
-          string pass = string.IsNullOrEmpty(tu.Pass) ? "" : otherCrypt.Encrypt(myCrypt.Decrypt(tu.Pass, tu.Id), tu.Id);
+          string pass = string.IsNullOrEmpty(row.Pass) ? "" : currentCrypt.Encrypt(pre8Crypt.Decrypt(row.Pass, row.Id), row.Id);
           db.ExecuteSqlCommand("insert into Passwords (Guid, Name, Url, Username, Password, Obs, Do_not_sync, Creation_date, Change_date)" +
-              " select Guid, Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid='" + Quote(tu.Id) + "'");
+              " select Guid, Name, Url, Username, '" + Quote(pass) + "', Obs, Do_not_sync, Creation_date, Change_date from src.Passwords where guid='" + Quote(row.Id) + "'");
           }
 
-        otherCrypt.ForgetMasterPassword();
-        myCrypt.ForgetMasterPassword();
+        currentCrypt.ForgetMasterPassword();
+        pre8Crypt.ForgetMasterPassword();
         trans.Commit();
 
         db.ExecuteSqlCommand("reindex"); // reset collations
