@@ -52,7 +52,7 @@ namespace TalveRel
         {
             get
             {
-                List<DateTime> dataTimeList = new List<DateTime>
+                List<DateTime> lastChangeDates = new List<DateTime>
                 {
                     Alarms.Max(x => x.Change_date) ?? DateTime.MinValue,
                     Contacts.Max(x => x.Change_date) ?? DateTime.MinValue,
@@ -60,7 +60,7 @@ namespace TalveRel
                     Passwords.Max(x => x.Change_date) ?? DateTime.MinValue,
                     Infoes.Max(x => x.Change_date) ?? DateTime.MinValue
                 };
-                return dataTimeList.Max();
+                return lastChangeDates.Max();
             }
         }
 
@@ -178,7 +178,7 @@ namespace TalveRel
                 keywordChanged = KeywordChanged != null && ChangeTracker.Entries<Keyword>().Any(x => x.State != EntityState.Unchanged);
                 infoChanged = InfoChanged != null && ChangeTracker.Entries<Info>().Any(x => x.State != EntityState.Unchanged);
             }
-            else //optimizacja - wyeliminowanie generowania zbÄ™dnych zapytaĹ„
+            else // optymalizacja - wyeliminowanie generowania zbędnych zapytań
             {
                 logChanged = passwordChanged = scheduleChanged = eventChanged = eventTypeChanged = contactChanged = keywordChanged = infoChanged = false;
             }
