@@ -162,10 +162,10 @@ namespace TalveRel
         /// </summary>
         /// <param name="template">In this parameter we have a query with parameter placeholders,
         /// which are replaced with the next part of the function</param>
-        /// <param name="x">This Dictionary contains the parameters for the template, and will be
+        /// <param name="row">This Dictionary contains the parameters for the template, and will be
         /// the new set of the query parameters</param>
         /// <returns>The new query to use for inseritng or upating</returns>
-        private string FormatQuery(string template, Dictionary<string, string> x)
+        private string FormatQuery(string template, Dictionary<string, string> row)
         {
             // Column names are read from the template itself, and placeholder {i} is filled from
             // the row value of column pars[i]. A null result means the template is not an insert.
@@ -187,7 +187,7 @@ namespace TalveRel
             {
                 // Every column named in the template must exist as a key in the row, or the lookup
                 // throws.
-                string val = x[pars[i]];
+                string val = row[pars[i]];
                 // A null value is written as an empty string, not as NULL.
                 string formattedVal = "";
                 if (val != null)
@@ -242,9 +242,9 @@ namespace TalveRel
                 try
                 {
                     con.Execute("attach '" + mobileDb.Replace("'", "''") + "' as 'mobile'");
-                    foreach (var mine in con.GetMatrix("select * from mobile.passwords"))
+                    foreach (var mobileRow in con.GetMatrix("select * from mobile.passwords"))
                     {
-                        if (mine["Do_not_sync"] == "1" || deletedItemGuids.Contains(mine["Guid"]))
+                        if (mobileRow["Do_not_sync"] == "1" || deletedItemGuids.Contains(mobileRow["Guid"]))
                         {
                             // if this password is marked as 'Do not sync', skip it
                             // ... or if this password is supposed to be deleted, skip it
@@ -252,14 +252,14 @@ namespace TalveRel
                         }
                         // The local change date decides between an insert, an update, or no action
                         // at all.
-                        DateTime dt = con.GetElement("select change_date from passwords where guid='" + (mine["Guid"] ?? "").Replace("'", "''") + "'", notFound);
+                        DateTime dt = con.GetElement("select change_date from passwords where guid='" + (mobileRow["Guid"] ?? "").Replace("'", "''") + "'", notFound);
                         string query = "";
                         if (dt == notFound)
                         {
                             // new password
                             query = pwInsert;
                         }
-                        else if (dt > notFound && dt < DateTime.Parse(mine["Change_date"]))
+                        else if (dt > notFound && dt < DateTime.Parse(mobileRow["Change_date"]))
                         {
                             // changed password
                             query = pwUpdate;
@@ -271,12 +271,12 @@ namespace TalveRel
                             {
                                 // The password is converted from the mobile key to the local key
                                 // before it is written.
-                                mine["Password"] = Program.Crypt.Encrypt(mobileCrypter.Decrypt(mine["Password"], new Guid(mine["Guid"])), mine["Guid"]);
+                                mobileRow["Password"] = Program.Crypt.Encrypt(mobileCrypter.Decrypt(mobileRow["Password"], new Guid(mobileRow["Guid"])), mobileRow["Guid"]);
                             }
-                            con.Execute(FormatQuery(query, mine));
+                            con.Execute(FormatQuery(query, mobileRow));
                             // The log entry starts with " + " for an insert or ">< " for an
                             // update.
-                            modifications.Add((query == pwInsert ? added : updated) + " [password] " + mine["Name"]);
+                            modifications.Add((query == pwInsert ? added : updated) + " [password] " + mobileRow["Name"]);
                         }
                     }
                     con.Execute("detach 'mobile'");
