@@ -68,17 +68,17 @@ namespace TalveRel
         {
             if (url.Text.Length > 0)
             {
-                String waURL = url.Text;
+                String address = url.Text;
                 #region validacion de url
                 if (!System.Text.RegularExpressions.Regex.IsMatch(url.Text, "^(ht|f)tps?://",
                     System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
-                    waURL = "http://" + waURL;
+                    address = "http://" + address;
                 }
                 #endregion
                 try
                 {
-                    System.Diagnostics.Process.Start(waURL);
+                    System.Diagnostics.Process.Start(address);
                 }
                 catch (Exception ex)
                 {
