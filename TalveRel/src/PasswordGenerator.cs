@@ -70,41 +70,41 @@ namespace TalveRel
         private void Generate()
         {
             this.password.Text = "";
-            StringBuilder sFull = new StringBuilder();
+            StringBuilder pool = new StringBuilder();
             switch (charCase.SelectedIndex)
             {
                 case 0:
-                    sFull.Append(lCase);
+                    pool.Append(lCase);
                     if (!avoidSimilar.Checked)
-                        sFull.Append("lo");
+                        pool.Append("lo");
                     break;
                 case 1:
-                    sFull.Append(uCase);
+                    pool.Append(uCase);
                     if (!avoidSimilar.Checked)
-                        sFull.Append("IO");
+                        pool.Append("IO");
                     break;
                 case 2:
-                    sFull.Append(lCase);
-                    sFull.Append(uCase);
+                    pool.Append(lCase);
+                    pool.Append(uCase);
                     if (!avoidSimilar.Checked)
-                        sFull.Append("loIO");
+                        pool.Append("loIO");
                     break;
             }
             if (useDigits.Checked)
             {
-                sFull.Append(digits);
+                pool.Append(digits);
                 if (!avoidSimilar.Checked)
-                    sFull.Append("01");
+                    pool.Append("01");
             }
             if (useSpecChars.Checked)
-                sFull.Append(special);
+                pool.Append(special);
             StringBuilder pass = new StringBuilder((int)passLength.Value);
             using (RandomNumberGenerator r = RandomNumberGenerator.Create())
             {
                 // Each character is drawn independently from the whole pool, so a password may
                 // lack a digit or special character even when they are enabled.
                 for (int i = 0; i < passLength.Value; i++)
-                    pass.Append(sFull[RandomIndex(r, sFull.Length)]);
+                    pass.Append(pool[RandomIndex(r, pool.Length)]);
             }
             password.Text = pass.ToString();
         }
