@@ -21,7 +21,7 @@ namespace TalveRel
         private Button ok;
         private Button cancel;
         private OpenFileDialog openFileDialog;
-        private GroupBox exportPassGroupBox;
+        private GroupBox passwordGroupBox;
         private TextBox repassword;
         private LorsaRix.BbCsWinFormLib.DblClickLabel label1;
         private TextBox password;
@@ -185,14 +185,14 @@ namespace TalveRel
             this.ok = new System.Windows.Forms.Button();
             this.cancel = new System.Windows.Forms.Button();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
-            this.exportPassGroupBox = new System.Windows.Forms.GroupBox();
+            this.passwordGroupBox = new System.Windows.Forms.GroupBox();
             this.repassword = new System.Windows.Forms.TextBox();
             this.label1 = new LorsaRix.BbCsWinFormLib.DblClickLabel();
             this.password = new System.Windows.Forms.TextBox();
             this.unzipRadioButton = new System.Windows.Forms.RadioButton();
             this.label2 = new System.Windows.Forms.Label();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
-            this.exportPassGroupBox.SuspendLayout();
+            this.passwordGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // encryptRadioButton
@@ -272,17 +272,17 @@ namespace TalveRel
             // 
             this.openFileDialog.Filter = "All files|*.*";
             // 
-            // exportPassGroupBox
+            // passwordGroupBox
             // 
-            this.exportPassGroupBox.Controls.Add(this.repassword);
-            this.exportPassGroupBox.Controls.Add(this.label1);
-            this.exportPassGroupBox.Controls.Add(this.password);
-            this.exportPassGroupBox.Location = new System.Drawing.Point(9, 147);
-            this.exportPassGroupBox.Name = "exportPassGroupBox";
-            this.exportPassGroupBox.Size = new System.Drawing.Size(561, 53);
-            this.exportPassGroupBox.TabIndex = 7;
-            this.exportPassGroupBox.TabStop = false;
-            this.exportPassGroupBox.Text = "&Password";
+            this.passwordGroupBox.Controls.Add(this.repassword);
+            this.passwordGroupBox.Controls.Add(this.label1);
+            this.passwordGroupBox.Controls.Add(this.password);
+            this.passwordGroupBox.Location = new System.Drawing.Point(9, 147);
+            this.passwordGroupBox.Name = "passwordGroupBox";
+            this.passwordGroupBox.Size = new System.Drawing.Size(561, 53);
+            this.passwordGroupBox.TabIndex = 7;
+            this.passwordGroupBox.TabStop = false;
+            this.passwordGroupBox.Text = "&Password";
             // 
             // repassword
             // 
@@ -342,7 +342,7 @@ namespace TalveRel
             this.ClientSize = new System.Drawing.Size(578, 250);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.unzipRadioButton);
-            this.Controls.Add(this.exportPassGroupBox);
+            this.Controls.Add(this.passwordGroupBox);
             this.Controls.Add(this.cancel);
             this.Controls.Add(this.ok);
             this.Controls.Add(this.browseForFile);
@@ -355,8 +355,8 @@ namespace TalveRel
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "File encryption tool";
-            this.exportPassGroupBox.ResumeLayout(false);
-            this.exportPassGroupBox.PerformLayout();
+            this.passwordGroupBox.ResumeLayout(false);
+            this.passwordGroupBox.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
