@@ -24,7 +24,7 @@ namespace TalveRel
         /// Unique name used for the window message to the other instance
         /// and for the single instance mutex
         /// </summary>
-        public const string GeGuid = "BB_TalveRel_2014";
+        public const string SingleInstanceName = "BB_TalveRel_2014";
         /// <summary>
         /// Application user's directory for saving the database and the synchronization informations
         /// </summary>
@@ -49,7 +49,7 @@ namespace TalveRel
         /// <summary>
         /// Filename of the password database for the mobile version
         /// </summary>
-        public const string MobilePassordDbFilename = "TRPass.db";
+        public const string MobilePasswordDbFilename = "TRPass.db";
         /// <summary>
         /// ConnectionString made at program startup, to be used to connect to the database
         /// </summary>
@@ -121,7 +121,7 @@ namespace TalveRel
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Alerts.SetMessageBox(AlertMsgBox.Show);
-            AppInfo ai = AppInfo.GetInstance();
+            AppInfo appInfo = AppInfo.GetInstance();
             // Upgrade carries settings over from the previous installed version. Clearing the flag
             // makes this happen only once.
             if (Properties.Settings.Default.MustUpgrade)
@@ -130,12 +130,12 @@ namespace TalveRel
                 Properties.Settings.Default.MustUpgrade = false;
                 Properties.Settings.Default.Save();
             }
-            UserDir = ai.UserDirectory;
+            UserDir = appInfo.UserDirectory;
             // logging errors
             Alerts.LogFile = Path.Combine(UserDir, "TalveRel.log");
             MainDbPath = Path.Combine(UserDir, MainDbFilename);
             NamedayDbPath = Path.Combine(UserDir, "NameDays.db");
-            GeonamesDbPath = Path.Combine(ai.ExeDirectory, "Geonames.db");
+            GeonamesDbPath = Path.Combine(appInfo.ExeDirectory, "Geonames.db");
             // name of the old database file (ver 7.x)
             string oldDbPath = Path.Combine(UserDir, "TalveRel.db");
             ConnString = DbOperationsSqlite.BuildConnectionString(MainDbPath, false, "");
@@ -153,28 +153,28 @@ namespace TalveRel
             }
             // needed by the zipwrapper
             ZipWrapper.ZipComment = String.Format("Archive created by {0} v{1} on <DATETIME>",
-                AppName, ai.AppVersion);
+                AppName, appInfo.AppVersion);
 
             // following should never fail
             try
             {
                 // initialize client ids for cloud services
-                ClientInfo cl = new ClientInfo();
-                cl.Provider = CloudType.Google;
+                ClientInfo clientInfo = new ClientInfo();
+                clientInfo.Provider = CloudType.Google;
                 // guid is a static field declared after Main, and it is initialised before this
                 // first use. Both providers share the same app guid and app name.
-                cl.AppGuid = guid;
-                cl.AppName = "TotalReminder";
-                cl.ClientId = "YOUR_GOOGLE_CLIENT_ID";
-                cl.ClientSecret = "YOUR_GOOGLE_CLIENT_SECRET";
-                ClientInfoCollection<CloudType>.Set(cl);
-                cl = new ClientInfo();
-                cl.Provider = CloudType.Microsoft;
-                cl.AppGuid = guid;
-                cl.AppName = "TotalReminder";
-                cl.ClientId = "YOUR_MICROSOFT_CLIENT_ID";
-                cl.ClientSecret = "YOUR_MICROSOFT_CLIENT_SECRET";
-                ClientInfoCollection<CloudType>.Set(cl);
+                clientInfo.AppGuid = guid;
+                clientInfo.AppName = "TotalReminder";
+                clientInfo.ClientId = "YOUR_GOOGLE_CLIENT_ID";
+                clientInfo.ClientSecret = "YOUR_GOOGLE_CLIENT_SECRET";
+                ClientInfoCollection<CloudType>.Set(clientInfo);
+                clientInfo = new ClientInfo();
+                clientInfo.Provider = CloudType.Microsoft;
+                clientInfo.AppGuid = guid;
+                clientInfo.AppName = "TotalReminder";
+                clientInfo.ClientId = "YOUR_MICROSOFT_CLIENT_ID";
+                clientInfo.ClientSecret = "YOUR_MICROSOFT_CLIENT_SECRET";
+                ClientInfoCollection<CloudType>.Set(clientInfo);
             }
             catch (Exception exc)
             {
@@ -186,9 +186,9 @@ namespace TalveRel
             try
             {
                 // needed to connect to the other instance
-                MessageId = WindowOps.RegisterWindowMessage(GeGuid);
+                MessageId = WindowOps.RegisterWindowMessage(SingleInstanceName);
                 // prevent multiple instances
-                Mutex m = new Mutex(true, GeGuid, out bool createdNew);
+                Mutex mutex = new Mutex(true, SingleInstanceName, out bool createdNew);
                 if (createdNew)
                 {
                     bool initialize = false;
@@ -215,10 +215,10 @@ namespace TalveRel
                     // do the initial database tasks in the old database if exist
                     if (upgrade)
                     {
-                        DbSync dbs = new DbSync(oldDbPath);
+                        DbSync dbSync = new DbSync(oldDbPath);
                         // If no password hash can be read from the old file, the transfer is
                         // abandoned and the program starts clean.
-                        string md5 = dbs.TryGetPasswordMd5();
+                        string md5 = dbSync.TryGetPasswordMd5();
                         if (String.IsNullOrEmpty(md5))
                         {
                             CreateDB.Initialize();
@@ -232,7 +232,7 @@ namespace TalveRel
                             {
                                 if (ep.ShowDialog() == DialogResult.OK)
                                 {
-                                    if (!dbs.TryTransfer7To8(ep.Password))
+                                    if (!dbSync.TryTransfer7To8(ep.Password))
                                     {
                                         // Every failed or cancelled transfer initialises the new
                                         // database, so the program never starts with a half-filled
@@ -276,9 +276,9 @@ namespace TalveRel
                         Alerts.Error("Application already running");
                     }
                 }
-                // Referencing m after Run keeps the mutex alive for the whole session. Closing it
+                // Referencing mutex after Run keeps the mutex alive for the whole session. Closing it
                 // lets a new instance start.
-                m.Close();
+                mutex.Close();
             }
             catch (Exception exc)
             {
