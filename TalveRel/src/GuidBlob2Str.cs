@@ -18,8 +18,7 @@ namespace TalveRel
             {
                 try
                 {
-                    Guid g = new Guid(b);
-                    return g.ToString();
+                    return new Guid(b).ToString();
                 }
                 catch
                 {
