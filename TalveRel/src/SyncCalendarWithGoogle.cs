@@ -103,21 +103,21 @@ namespace TalveRel {
 							ToGoogle(localEvent, googleEvent);
 							// The change date returned by the server is stored, so the next run
 							// sees both sides as equal and does not push again.
-							var r = await service.UpdateEvent(myCal.Id, googleEvent);
-							localEvent.Alarm.Change_date = r.ChangeDate;
+							var updated = await service.UpdateEvent(myCal.Id, googleEvent);
+							localEvent.Alarm.Change_date = updated.ChangeDate;
 							db.SaveChanges(true);
 							modifications.Add(string.Format("{0} {1} {2:f}", updatedUp, localEvent.Name, localEvent.Alarm.Start_date));
 						}
 					}
 					else {
 						//googleEvent exists locally with different id?
-						var convertedGooglEvent = new Event();
-						FromGoogle(convertedGooglEvent, googleEvent);
+						var convertedGoogleEvent = new Event();
+						FromGoogle(convertedGoogleEvent, googleEvent);
 						// Fallback match on name and next occurrence links events that were
 						// created on both sides separately. SingleOrDefault throws if more than
 						// one matches.
-						localEvent = db.Events.SingleOrDefault(x => x.Name == convertedGooglEvent.Name
-							&& x.Alarm.Next_occurrence == convertedGooglEvent.Alarm.Next_occurrence);
+						localEvent = db.Events.SingleOrDefault(x => x.Name == convertedGoogleEvent.Name
+							&& x.Alarm.Next_occurrence == convertedGoogleEvent.Alarm.Next_occurrence);
 						if (localEvent != null) {
 							if (IsFirstOlder(localEvent.Alarm.Change_date, googleEvent.ChangeDate)) {
 								FromGoogle(localEvent, googleEvent);
@@ -143,15 +143,15 @@ namespace TalveRel {
 
 				}
 
-				//PUSH active and not synched local events, only if user wants so, doing updates only and deleting nothing
+				//PUSH active and not synched local events, only if user wants so, creating new ones only and deleting nothing
 				if (upToo) {
 					// Runs after the GET loop, so events linked there already have an id and are
 					// not created twice.
 					foreach (var localEvent in db.Events.Where(x => x.Alarm.Active == true && x.Alarm.Do_not_sync == false && string.IsNullOrEmpty(x.Google_event_id))) {
 						var googleEvent = new CommonEvent();
 						ToGoogle(localEvent, googleEvent);
-						var r = await service.CreateEvent(myCal.Id, googleEvent);
-						localEvent.Google_event_id = r.Id;
+						var created = await service.CreateEvent(myCal.Id, googleEvent);
+						localEvent.Google_event_id = created.Id;
 						db.SaveChanges(true);
 						modifications.Add(string.Format("{0} {1} {2:f}", addedUp, localEvent.Name, localEvent.Alarm.Start_date));
 					}
@@ -186,37 +186,37 @@ namespace TalveRel {
 				frequencies = new Dictionary<RecurrenceType, Frequency>();
 			else
 				frequencies.Clear();
-			foreach (var m in db.Frequencies) {
-				RecurrenceType freqId;
-				switch (m.Name) {
+			foreach (var frequency in db.Frequencies) {
+				RecurrenceType recurrence;
+				switch (frequency.Name) {
 					case "one time":
-						freqId = RecurrenceType.Once;
+						recurrence = RecurrenceType.Once;
 						break;
 					case "daily":
-						freqId = RecurrenceType.Daily;
+						recurrence = RecurrenceType.Daily;
 						break;
 					case "monthly":
-						freqId = RecurrenceType.Monthly;
+						recurrence = RecurrenceType.Monthly;
 						break;
 					case "yearly":
-						freqId = RecurrenceType.Yearly;
+						recurrence = RecurrenceType.Yearly;
 						break;
 					case "workdays":
-						freqId = RecurrenceType.WorkingDay;
+						recurrence = RecurrenceType.WorkingDay;
 						break;
 					case "weekly":
-						freqId = RecurrenceType.Weekly;
+						recurrence = RecurrenceType.Weekly;
 						break;
 					case "Easter-yearly":
-						freqId = RecurrenceType.Easter;
+						recurrence = RecurrenceType.Easter;
 						break;
 					case "OrthodoxEaster-yearly":
-						freqId = RecurrenceType.OrthodoxEaster;
+						recurrence = RecurrenceType.OrthodoxEaster;
 						break;
 					default:
-						throw new NotImplementedException("db frequency " + m.Name + " not known");
+						throw new NotImplementedException("db frequency " + frequency.Name + " not known");
 				}
-				frequencies.Add(freqId, m);
+				frequencies.Add(recurrence, frequency);
 			}
 		}
 
