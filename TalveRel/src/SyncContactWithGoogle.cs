@@ -47,9 +47,9 @@ namespace TalveRel {
 				db.Execute("update contacts set google_id=null where google_id=''");
 				// Local links whose remote contact no longer exists are cleared, so those contacts
 				// can be pushed as new.
-				foreach (var exLiveId in db.GetKeyVal<int>("select google_id, id from contacts where google_id is not null", -1)) {
-					if (googleContacts.All(x => x.Id != exLiveId.Key)) {
-						db.Execute($"update contacts set google_id=null where id={exLiveId.Value}");
+				foreach (var exGoogleId in db.GetKeyVal<int>("select google_id, id from contacts where google_id is not null", -1)) {
+					if (googleContacts.All(x => x.Id != exGoogleId.Key)) {
+						db.Execute($"update contacts set google_id=null where id={exGoogleId.Value}");
 					}
 				}
 				db.Execute("reindex contacts");
@@ -208,28 +208,28 @@ namespace TalveRel {
 				if (upToo) {
 					// Rows are read in full before the loop runs, and each created contact is
 					// linked right after creation.
-					foreach (var contact in db.GetMatrix("select * from contacts where (google_id is null or google_id='') and active=1 and do_not_sync=0 order by id")) {//in push mode we're sure it's constent, one per person
-						var sContact = new CommonContact {
-							Lname = contact["Lname"],
-							Fname = contact["Fname"],
-							Nick = contact["Nick"],
-							Address = contact["Address"],
-							Obs = contact["Obs"],
-							Mobile = contact["Mobile"],
-							Phone = contact["Phone"],
-							OtherPhonesStr = contact["Other_phones"],
-							Email = contact["Email"],
-							OtherEmailsStr = contact["Other_emails"],
-							Web = contact["Web"],
-							DigitalIds = contact["Digital_ids"],
-							ImportantDates = contact["Important_dates"],
-							ChangeDate = DateTime.Parse(contact["Change_date"])
+					foreach (var row in db.GetMatrix("select * from contacts where (google_id is null or google_id='') and active=1 and do_not_sync=0 order by id")) {//in push mode we're sure it's constent, one per person
+						var googleContact = new CommonContact {
+							Lname = row["Lname"],
+							Fname = row["Fname"],
+							Nick = row["Nick"],
+							Address = row["Address"],
+							Obs = row["Obs"],
+							Mobile = row["Mobile"],
+							Phone = row["Phone"],
+							OtherPhonesStr = row["Other_phones"],
+							Email = row["Email"],
+							OtherEmailsStr = row["Other_emails"],
+							Web = row["Web"],
+							DigitalIds = row["Digital_ids"],
+							ImportantDates = row["Important_dates"],
+							ChangeDate = DateTime.Parse(row["Change_date"])
 						};
-						var res = await service.CreateContact(sContact);
+						var created = await service.CreateContact(googleContact);
 						// If the run fails between creating and linking, the contact is created
 						// again on the next run.
-						db.Execute($"update contacts set google_id=@googleId where id={contact["Id"]}", new Dictionary<string, object> { { "@googleId", res.Id } });
-						modifications.Add(" +↑ [contact] " + contact["Lname"] + " " + contact["Fname"]);
+						db.Execute($"update contacts set google_id=@googleId where id={row["Id"]}", new Dictionary<string, object> { { "@googleId", created.Id } });
+						modifications.Add(" +↑ [contact] " + row["Lname"] + " " + row["Fname"]);
 					}
 				}
 				db.Execute("update contacts set google_id=null where google_id=''");
