@@ -9,7 +9,7 @@ namespace TalveRel {
 		public SyncWithLiveData( bool logOff = true ) : base( logOff ) { }
 
 		/// <summary>
-		/// Synchronizes local contacts-database with Microsoft OneDrive database. Conflict resolution strategy:
+		/// Synchronizes local contacts-database with Outlook (Microsoft) contacts. Conflict resolution strategy:
 		/// if there is a conflict, the older value is overwriten by the newer one, logging operation in the modifications list.
 		/// Merge logic:
 		/// - Emails <= Merge existing ones from the client and the database into a list with unique values
@@ -17,7 +17,7 @@ namespace TalveRel {
 		/// - Change date <= newer date from both parties.
 		/// </summary>
 		/// <param name="upToo">True to upload modifications to database, else changes stay only locally until sync</param>
-		/// <param name="ignoreLocalDate">True to overwrite local data upon conflict resolution, else local changes are considered newer.</param>
+		/// <param name="ignoreLocalDate">True to overwrite local data upon conflict resolution, else the newer change date wins.</param>
 		/// <param name="modifications">Returns a list of modified elements</param>
 		public async Task<bool> Sync( bool upToo, bool ignoreLocalDate, List<string> modifications ) {
 			// Cleared first so the caller's list only holds the changes made by this run.
@@ -38,10 +38,9 @@ namespace TalveRel {
 				var liveContacts = await service.GetContacts();
 				// limpiamos los ids de contactos que están en la lista local pero que fueron borrados o cambiados su id en la nube
 				db.Execute("update contacts set live_id=null where live_id=''");
-				var exLiveIds = db.GetKeyVal<int>("select live_id, id from contacts where live_id is not null", -1);
 				// A local link whose id no longer comes back from the cloud is cleared. That row
 				// is then handled later by the name match or by the upload step.
-				foreach( var exLiveId in exLiveIds ) {
+				foreach( var exLiveId in db.GetKeyVal<int>("select live_id, id from contacts where live_id is not null", -1) ) {
 					// chequeando si el valor dentro de la lista live existe o no en el conjunto que se obtuvo de la nube
 					if( liveContacts.All( x => x.Id != exLiveId.Key ) ) {
 						// borramos el live_id ya que no es válido
@@ -93,54 +92,54 @@ namespace TalveRel {
 							modifications.Add( " +↓ [contact] " + p.Lname + " " + p.Fname );
 						} else {
 							// esto es un viejo contacto que tiene el live_id como nulo
-							var rr = db.GetRow("select * from contacts where id=" + id.ToString());
+							var row = db.GetRow("select * from contacts where id=" + id.ToString());
 							// si el contacto tiene el do_not_sync = true, no se considera para sincronizar ni para actualizar
-							if( string.Equals( rr["Do_not_sync"], "true", StringComparison.OrdinalIgnoreCase ) )
+							if( string.Equals( row["Do_not_sync"], "true", StringComparison.OrdinalIgnoreCase ) )
 								continue;
 							// combinar los campos
-							rr["Other_emails"] = Merge( rr["Other_emails"], p.OtherEmailsStr );
+							row["Other_emails"] = Merge( row["Other_emails"], p.OtherEmailsStr );
 							// A differing cloud email is kept as an extra one, so nothing is lost.
 							// It is added only if not already present.
 							if( !string.IsNullOrEmpty( p.Email ) ) {
 								// si en la lista de otros emails no está p.Email...
-								if( string.IsNullOrEmpty( rr["Email"] ) )
-									rr["Email"] = p.Email;
-								else if( rr["Email"] != p.Email && !rr["Other_emails"].Contains( p.Email ) )
-									rr["Other_emails"] = rr["Other_emails"] + Environment.NewLine + p.Email;
+								if( string.IsNullOrEmpty( row["Email"] ) )
+									row["Email"] = p.Email;
+								else if( row["Email"] != p.Email && !row["Other_emails"].Contains( p.Email ) )
+									row["Other_emails"] = row["Other_emails"] + Environment.NewLine + p.Email;
 							}
 
-							rr["Other_phones"] = Merge( rr["Other_phones"], p.OtherPhonesStr );
+							row["Other_phones"] = Merge( row["Other_phones"], p.OtherPhonesStr );
 							if( !string.IsNullOrEmpty( p.Phone ) ) {
 								// si en la lista de otros teléfonos no está p.Phone...
-								if( string.IsNullOrEmpty( rr["Phone"] ) )
-									rr["Phone"] = p.Phone;
-								else if( rr["Phone"] != p.Phone && !rr["Other_phones"].Contains( p.Phone ) )
-									rr["Other_phones"] = rr["Other_phones"] + Environment.NewLine + p.Phone;
+								if( string.IsNullOrEmpty( row["Phone"] ) )
+									row["Phone"] = p.Phone;
+								else if( row["Phone"] != p.Phone && !row["Other_phones"].Contains( p.Phone ) )
+									row["Other_phones"] = row["Other_phones"] + Environment.NewLine + p.Phone;
 							}
 							if( !string.IsNullOrEmpty( p.Mobile ) ) {
 								// si en la lista de otros teléfonos no está p.Mobile...
-								if( string.IsNullOrEmpty( rr["Mobile"] ) )
-									rr["Mobile"] = p.Mobile;
-								else if( rr["Mobile"] != p.Mobile && !rr["Other_phones"].Contains( p.Mobile ) )
-									rr["Other_phones"] = rr["Other_phones"] + Environment.NewLine + p.Mobile;
+								if( string.IsNullOrEmpty( row["Mobile"] ) )
+									row["Mobile"] = p.Mobile;
+								else if( row["Mobile"] != p.Mobile && !row["Other_phones"].Contains( p.Mobile ) )
+									row["Other_phones"] = row["Other_phones"] + Environment.NewLine + p.Mobile;
 							}
 
 							// Differing addresses are stacked on separate lines, since there is no
 							// other-addresses field.
 							if( !string.IsNullOrEmpty( p.Address ) ) {
-								if( string.IsNullOrEmpty( rr["Address"] ) )
-									rr["Address"] = p.Address;
-								else if( rr["Address"] != p.Address )
-									rr["Address"] = rr["Address"] + Environment.NewLine + p.Address;
+								if( string.IsNullOrEmpty( row["Address"] ) )
+									row["Address"] = p.Address;
+								else if( row["Address"] != p.Address )
+									row["Address"] = row["Address"] + Environment.NewLine + p.Address;
 							}
 
 							// The newer of both dates is kept. A missing cloud date counts as
 							// MinValue, so the local date stays.
-							var d = DateTime.Parse(rr["Change_date"]);
+							var d = DateTime.Parse(row["Change_date"]);
 							if( d < ( p.ChangeDate ?? DateTime.MinValue ) )
 								d = p.ChangeDate.Value;
 							db.Execute( SqlFormat( "update contacts set email='{1}', other_emails='{2}', mobile='{3}', phone='{4}', other_phones='{5}',  address='{6}', change_date='{7}', live_id='{8}' where id='{0}'",
-								id, rr["Email"], rr["Other_emails"], rr["Mobile"], rr["Phone"], rr["Other_phones"], rr["Address"], d.ToString( "yyyy-MM-dd HH:mm:ss" ), p.Id ) );
+								id, row["Email"], row["Other_emails"], row["Mobile"], row["Phone"], row["Other_phones"], row["Address"], d.ToString( "yyyy-MM-dd HH:mm:ss" ), p.Id ) );
 							modifications.Add( "↔↓  [contact] " + p.Lname + " " + p.Fname );
 						}
 					}
@@ -150,24 +149,24 @@ namespace TalveRel {
 				if( upToo ) {
 					// Runs after the linking pass, so rows linked there already have a live_id and
 					// are not created again.
-					foreach( var rr in db.GetMatrix( "select * from contacts where (live_id is null or live_id='') and active=1 and do_not_sync=0 order by id" ) ) {
+					foreach( var row in db.GetMatrix( "select * from contacts where (live_id is null or live_id='') and active=1 and do_not_sync=0 order by id" ) ) {
 						var p = new CommonContact() {
-							Lname = rr["Lname"],
-							Fname = rr["Fname"],
-							Nick = rr["Nick"],
-							Email = rr["Email"],
-							OtherEmailsStr = rr["Other_emails"],
-							Mobile = rr["Mobile"],
-							Phone = rr["Phone"],
-							OtherPhonesStr = rr["Other_phones"],
-							Address = rr["Address"],
-							Obs = rr["Obs"]
+							Lname = row["Lname"],
+							Fname = row["Fname"],
+							Nick = row["Nick"],
+							Email = row["Email"],
+							OtherEmailsStr = row["Other_emails"],
+							Mobile = row["Mobile"],
+							Phone = row["Phone"],
+							OtherPhonesStr = row["Other_phones"],
+							Address = row["Address"],
+							Obs = row["Obs"]
 						};
-						var crc = await service.CreateContact( p );
+						var created = await service.CreateContact( p );
 						// The cloud id is stored so the next sync links this row instead of
 						// creating a duplicate.
-						db.Execute( SqlFormat( "update contacts set live_id='{0}' where id={1}", crc.Id, rr["Id"] ) );
-						modifications.Add( " +↑ [contact] " + rr["Lname"] + " " + rr["Fname"] );
+						db.Execute( SqlFormat( "update contacts set live_id='{0}' where id={1}", created.Id, row["Id"] ) );
+						modifications.Add( " +↑ [contact] " + row["Lname"] + " " + row["Fname"] );
 					}
 				}
 
