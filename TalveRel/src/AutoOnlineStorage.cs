@@ -88,8 +88,8 @@ namespace TalveRel
         /// </summary>
         private static async Task<bool> Sync(TROS t, bool forced)
         {
-            string mf = null;
-            string sf = null;
+            string mainFile = null;
+            string secondaryFile = null;
             try
             {
                 var tros = t ?? new TROS(Properties.Settings.Default.CloudProvider, Program.MainDbPath, "TRPass.db")
@@ -108,7 +108,7 @@ namespace TalveRel
                     return false;
                 }
 
-                (mf, sf) = await tros.DownloadAsync(Path.GetTempPath(), getMain, getSecondary);
+                (mainFile, secondaryFile) = await tros.DownloadAsync(Path.GetTempPath(), getMain, getSecondary);
 
                 var diffMsg = new StringBuilder();
                 // Notifications are off while the databases are merged. The finally block turns
@@ -116,7 +116,7 @@ namespace TalveRel
                 Program.TrEnt.DisableNotifications();
                 if (getMain)
                 {
-                    var (success, msg) = (new DbSync(mf)).Sync(false, false);
+                    var (success, msg) = (new DbSync(mainFile)).Sync(false, false);
                     // A failed main merge stops here, before the secondary file is touched. The
                     // check time is not stamped, so the next sync tries again.
                     if (!success) return false;
@@ -128,7 +128,7 @@ namespace TalveRel
 
                 if (getSecondary)
                 {
-                    var (success, msg) = (new DbSync(sf)).Sync(false, false);
+                    var (success, msg) = (new DbSync(secondaryFile)).Sync(false, false);
                     if (!success) return false;
                     if (!string.IsNullOrEmpty(msg))
                     {
@@ -157,8 +157,8 @@ namespace TalveRel
                 Program.TrEnt.EnableNotifications();
                 // The downloaded copies in the temp folder are removed whether the merge succeeded
                 // or not.
-                if (!string.IsNullOrEmpty(mf) && File.Exists(mf)) File.Delete(mf);
-                if (!string.IsNullOrEmpty(sf) && File.Exists(sf)) File.Delete(sf);
+                if (!string.IsNullOrEmpty(mainFile) && File.Exists(mainFile)) File.Delete(mainFile);
+                if (!string.IsNullOrEmpty(secondaryFile) && File.Exists(secondaryFile)) File.Delete(secondaryFile);
             }
         }
     }
