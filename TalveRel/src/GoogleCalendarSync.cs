@@ -19,7 +19,7 @@ namespace TalveRel
 		private Button cancel;
 		private Button ok;
 		private TextBox localLastChanged;
-		private LinkLabel peopleLink;
+		private LinkLabel calendarLink;
 		private Label label1;
 		private CheckBox upload;
 		private Label label2;
@@ -87,11 +87,11 @@ namespace TalveRel
 			Close();
 		}
 
-		private void OnlineStorage_FormClosing(object sender,FormClosingEventArgs e)
+		private void GoogleCalendarSync_FormClosing(object sender,FormClosingEventArgs e)
 		{
 		}
 
-		private void liveLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e)
+		private void calendarLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e)
 		{
 			try { Process.Start(Settings.Default.GoogleCalendarUrl); }
 			catch(Exception exc) { Alerts.Error(exc.Message); }
@@ -109,7 +109,7 @@ namespace TalveRel
 		private void InitializeComponent()
 		{
 			this.cancel = new System.Windows.Forms.Button();
-			this.peopleLink = new System.Windows.Forms.LinkLabel();
+			this.calendarLink = new System.Windows.Forms.LinkLabel();
 			this.ok = new System.Windows.Forms.Button();
 			this.localLastChanged = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
@@ -128,16 +128,16 @@ namespace TalveRel
 			this.cancel.UseVisualStyleBackColor = true;
 			this.cancel.Click += new System.EventHandler(this.cancel_Click);
 			// 
-			// peopleLink
+			// calendarLink
 			// 
-			this.peopleLink.AutoSize = true;
-			this.peopleLink.Location = new System.Drawing.Point(107, 163);
-			this.peopleLink.Name = "peopleLink";
-			this.peopleLink.Size = new System.Drawing.Size(135, 13);
-			this.peopleLink.TabIndex = 6;
-			this.peopleLink.TabStop = true;
-			this.peopleLink.Text = "Click here for direct access";
-			this.peopleLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.liveLink_LinkClicked);
+			this.calendarLink.AutoSize = true;
+			this.calendarLink.Location = new System.Drawing.Point(107, 163);
+			this.calendarLink.Name = "calendarLink";
+			this.calendarLink.Size = new System.Drawing.Size(135, 13);
+			this.calendarLink.TabIndex = 6;
+			this.calendarLink.TabStop = true;
+			this.calendarLink.Text = "Click here for direct access";
+			this.calendarLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.calendarLink_LinkClicked);
 			// 
 			// ok
 			// 
@@ -204,7 +204,7 @@ namespace TalveRel
 			this.Controls.Add(this.localLastChanged);
 			this.Controls.Add(this.upload);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.peopleLink);
+			this.Controls.Add(this.calendarLink);
 			this.Controls.Add(this.ok);
 			this.Controls.Add(this.cancel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -212,7 +212,7 @@ namespace TalveRel
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Google calendar events synchronization";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnlineStorage_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GoogleCalendarSync_FormClosing);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

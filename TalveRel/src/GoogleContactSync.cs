@@ -90,11 +90,11 @@ namespace TalveRel
 			Close();
 		}
 
-		private void OnlineStorage_FormClosing(object sender,FormClosingEventArgs e)
+		private void GoogleContactSync_FormClosing(object sender,FormClosingEventArgs e)
 		{
 		}
 
-		private void liveLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e)
+		private void peopleLink_LinkClicked(object sender,LinkLabelLinkClickedEventArgs e)
 		{
 			try { Process.Start(Settings.Default.GoogleContactsUrl); }
 			catch(Exception exc) { Alerts.Error(exc.Message); }
@@ -141,7 +141,7 @@ namespace TalveRel
 			this.peopleLink.TabIndex = 6;
 			this.peopleLink.TabStop = true;
 			this.peopleLink.Text = "Click here for direct access";
-			this.peopleLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.liveLink_LinkClicked);
+			this.peopleLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.peopleLink_LinkClicked);
 			// 
 			// ok
 			// 
@@ -227,7 +227,7 @@ namespace TalveRel
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Google contacts synchronization";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnlineStorage_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GoogleContactSync_FormClosing);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

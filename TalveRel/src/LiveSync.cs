@@ -85,14 +85,14 @@ namespace TalveRel {
       this.Close();
     }
 
-    private void OnlineStorage_FormClosing(object sender, FormClosingEventArgs e) {
+    private void LiveSync_FormClosing(object sender, FormClosingEventArgs e) {
 
       // This runs on every close, including Cancel, so the checkbox state is always saved.
       Properties.Settings.Default.LogoutFromLiveAfterSync = this.logOff.Checked;
       Properties.Settings.Default.Save();
     }
 
-    private void liveLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+    private void peopleLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
       try {
         Process.Start(Properties.Settings.Default.PeopleURL);
       }
@@ -141,7 +141,7 @@ namespace TalveRel {
       this.peopleLink.TabIndex = 6;
       this.peopleLink.TabStop = true;
       this.peopleLink.Text = "Click here for direct access";
-      this.peopleLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.liveLink_LinkClicked);
+      this.peopleLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.peopleLink_LinkClicked);
       // 
       // ok
       // 
@@ -228,7 +228,7 @@ namespace TalveRel {
       this.ShowInTaskbar = false;
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
       this.Text = "Outlook contacts (People)  synchronization";
-      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnlineStorage_FormClosing);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.LiveSync_FormClosing);
       this.ResumeLayout(false);
       this.PerformLayout();
     }
