@@ -18,7 +18,7 @@ namespace TalveRel
 		private void InitializeComponent()
 		{
 			this.cancel = new System.Windows.Forms.Button();
-			this.exportPassGroupBox = new System.Windows.Forms.GroupBox();
+			this.onlineAccessGroupBox = new System.Windows.Forms.GroupBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.useGoogle = new System.Windows.Forms.RadioButton();
 			this.useOneDrive = new System.Windows.Forms.RadioButton();
@@ -45,13 +45,13 @@ namespace TalveRel
 			this.ok = new System.Windows.Forms.Button();
 			this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
 			this.groupBox5 = new System.Windows.Forms.GroupBox();
-			this.localLastUpload = new System.Windows.Forms.TextBox();
+			this.localLastUpdateCheck = new System.Windows.Forms.TextBox();
 			this.dblClickLabel2 = new LorsaRix.BbCsWinFormLib.DblClickLabel();
 			this.dblClickLabel1 = new LorsaRix.BbCsWinFormLib.DblClickLabel();
 			this.localLastChanged = new System.Windows.Forms.TextBox();
 			this.dblClickLabel3 = new LorsaRix.BbCsWinFormLib.DblClickLabel();
 			this.backupsToKeep = new System.Windows.Forms.NumericUpDown();
-			this.exportPassGroupBox.SuspendLayout();
+			this.onlineAccessGroupBox.SuspendLayout();
 			this.groupBox2.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.updateCheckPeriod)).BeginInit();
 			this.groupBox3.SuspendLayout();
@@ -70,18 +70,18 @@ namespace TalveRel
 			this.cancel.UseVisualStyleBackColor = true;
 			this.cancel.Click += new System.EventHandler(this.cancel_Click);
 			// 
-			// exportPassGroupBox
+			// onlineAccessGroupBox
 			// 
-			this.exportPassGroupBox.Controls.Add(this.label1);
-			this.exportPassGroupBox.Controls.Add(this.useGoogle);
-			this.exportPassGroupBox.Controls.Add(this.useOneDrive);
-			this.exportPassGroupBox.Controls.Add(this.testButton);
-			this.exportPassGroupBox.Location = new System.Drawing.Point(9, 12);
-			this.exportPassGroupBox.Name = "exportPassGroupBox";
-			this.exportPassGroupBox.Size = new System.Drawing.Size(511, 53);
-			this.exportPassGroupBox.TabIndex = 0;
-			this.exportPassGroupBox.TabStop = false;
-			this.exportPassGroupBox.Text = "Online access";
+			this.onlineAccessGroupBox.Controls.Add(this.label1);
+			this.onlineAccessGroupBox.Controls.Add(this.useGoogle);
+			this.onlineAccessGroupBox.Controls.Add(this.useOneDrive);
+			this.onlineAccessGroupBox.Controls.Add(this.testButton);
+			this.onlineAccessGroupBox.Location = new System.Drawing.Point(9, 12);
+			this.onlineAccessGroupBox.Name = "onlineAccessGroupBox";
+			this.onlineAccessGroupBox.Size = new System.Drawing.Size(511, 53);
+			this.onlineAccessGroupBox.TabIndex = 0;
+			this.onlineAccessGroupBox.TabStop = false;
+			this.onlineAccessGroupBox.Text = "Online access";
 			// 
 			// label1
 			// 
@@ -351,7 +351,7 @@ namespace TalveRel
 			// 
 			// groupBox5
 			// 
-			this.groupBox5.Controls.Add(this.localLastUpload);
+			this.groupBox5.Controls.Add(this.localLastUpdateCheck);
 			this.groupBox5.Controls.Add(this.dblClickLabel2);
 			this.groupBox5.Controls.Add(this.dblClickLabel1);
 			this.groupBox5.Controls.Add(this.localLastChanged);
@@ -362,13 +362,13 @@ namespace TalveRel
 			this.groupBox5.TabStop = false;
 			this.groupBox5.Text = "Local file";
 			// 
-			// localLastUpload
+			// localLastUpdateCheck
 			// 
-			this.localLastUpload.Location = new System.Drawing.Point(127, 60);
-			this.localLastUpload.Name = "localLastUpload";
-			this.localLastUpload.ReadOnly = true;
-			this.localLastUpload.Size = new System.Drawing.Size(237, 20);
-			this.localLastUpload.TabIndex = 3;
+			this.localLastUpdateCheck.Location = new System.Drawing.Point(127, 60);
+			this.localLastUpdateCheck.Name = "localLastUpdateCheck";
+			this.localLastUpdateCheck.ReadOnly = true;
+			this.localLastUpdateCheck.Size = new System.Drawing.Size(237, 20);
+			this.localLastUpdateCheck.TabIndex = 3;
 			// 
 			// dblClickLabel2
 			// 
@@ -425,7 +425,7 @@ namespace TalveRel
 			this.Controls.Add(this.groupBox4);
 			this.Controls.Add(this.groupBox3);
 			this.Controls.Add(this.groupBox2);
-			this.Controls.Add(this.exportPassGroupBox);
+			this.Controls.Add(this.onlineAccessGroupBox);
 			this.Controls.Add(this.cancel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "OnlineStorage";
@@ -433,8 +433,8 @@ namespace TalveRel
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Cloud storage and synchronization";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnlineStorage_FormClosing);
-			this.exportPassGroupBox.ResumeLayout(false);
-			this.exportPassGroupBox.PerformLayout();
+			this.onlineAccessGroupBox.ResumeLayout(false);
+			this.onlineAccessGroupBox.PerformLayout();
 			this.groupBox2.ResumeLayout(false);
 			this.groupBox2.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.updateCheckPeriod)).EndInit();
@@ -450,7 +450,7 @@ namespace TalveRel
 		#endregion
 
 		private System.Windows.Forms.Button cancel;
-		private System.Windows.Forms.GroupBox exportPassGroupBox;
+		private System.Windows.Forms.GroupBox onlineAccessGroupBox;
 		private System.Windows.Forms.Button statusButton;
 		private System.Windows.Forms.Button downloadButton;
 		private System.Windows.Forms.Button syncButton;
@@ -478,7 +478,7 @@ namespace TalveRel
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.RadioButton useGoogle;
 		private System.Windows.Forms.RadioButton useOneDrive;
-		private System.Windows.Forms.TextBox localLastUpload;
+		private System.Windows.Forms.TextBox localLastUpdateCheck;
 		private LorsaRix.BbCsWinFormLib.DblClickLabel dblClickLabel2;
 		private LorsaRix.BbCsWinFormLib.DblClickLabel dblClickLabel1;
 		private System.Windows.Forms.NumericUpDown backupsToKeep;

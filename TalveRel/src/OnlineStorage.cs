@@ -62,7 +62,7 @@ namespace TalveRel
 			this.GetStatus();
 			this.localLastChanged.Text = Program.TrEnt.LastChangeDate.ToString("G", Program.CrtCulture);
 			var lastCheck = Program.GetLastTrosUpdateCheck();
-			this.localLastUpload.Text = lastCheck > DateTime.MinValue ? lastCheck.ToString("G", Program.CrtCulture) : "-";
+			this.localLastUpdateCheck.Text = lastCheck > DateTime.MinValue ? lastCheck.ToString("G", Program.CrtCulture) : "-";
 		}
 
 		#endregion
@@ -100,7 +100,7 @@ namespace TalveRel
 				{
 					Alerts.Info("Upload succeeded", false);
 					Program.SetLastTrosUpdateCheck(this.SelectedProvider);
-					this.localLastUpload.Text = DateTime.Now.ToString("G", Program.CrtCulture);
+					this.localLastUpdateCheck.Text = DateTime.Now.ToString("G", Program.CrtCulture);
 				}
 				else
 				{
@@ -158,7 +158,7 @@ namespace TalveRel
 					}
 
 					Program.SetLastTrosUpdateCheck(this.SelectedProvider);
-					this.localLastUpload.Text = DateTime.Now.ToString("G", Program.CrtCulture);
+					this.localLastUpdateCheck.Text = DateTime.Now.ToString("G", Program.CrtCulture);
 				}
 			}
 			catch (Exception xcp)
@@ -361,7 +361,7 @@ namespace TalveRel
 			{
 				this.tros = new TROS(this.SelectedProvider, Program.MainDbPath, "TRPass.db") { BackupsToKeep = Properties.Settings.Default.NumberOfBackupsToKeep };
 				var lastCheck = Program.GetLastTrosUpdateCheck(this.SelectedProvider);
-				this.localLastUpload.Text = lastCheck > DateTime.MinValue ? lastCheck.ToString("G", Program.CrtCulture) : "-";
+				this.localLastUpdateCheck.Text = lastCheck > DateTime.MinValue ? lastCheck.ToString("G", Program.CrtCulture) : "-";
 				this.GetStatus();
 			}
 		}
