@@ -16,7 +16,7 @@ namespace TalveRel
         /// </summary>
         protected readonly List<Dictionary<string, string>> Records = new List<Dictionary<string, string>>();
 
-        protected ContactImporter(string path, int enc) : base(path, enc)
+        protected ContactImporter(string path, int codepage) : base(path, codepage)
         {
         }
 

@@ -63,7 +63,7 @@ namespace TalveRel
         {
         }
 
-        public ICsImporter(string path, int enc) : base(path, enc)
+        public ICsImporter(string path, int codepage) : base(path, codepage)
         {
             Load();
         }

@@ -17,14 +17,14 @@ namespace TalveRel
         /// </summary>
         protected Importer(string path) : this(path, -1)
         { }
-        protected Importer(string path, int enc)
+        protected Importer(string path, int codepage)
         {
             this.filePath = path;
             // Only values 0 to 65535 are treated as a code page; any other value keeps UTF-8
             // rather than calling GetEncoding.
-            if (enc >= 0 && enc <= 65535)
+            if (codepage >= 0 && codepage <= 65535)
             {
-                this.encoding = System.Text.Encoding.GetEncoding(enc);
+                this.encoding = System.Text.Encoding.GetEncoding(codepage);
             }
         }
 
