@@ -15,15 +15,14 @@ namespace TalveRel {
 
       FillEncodingCombo(encodingCombo);
 
-      var types = typeof (Contact).GetProperties();
-      foreach (var type in types) {
+      foreach (var property in typeof (Contact).GetProperties()) {
         // Skips read-only, collection and id properties. The skip combo gets the same names, so
         // its text matches a dataFields cell.
-        if (type.CanWrite && !type.PropertyType.FullName.Contains("Collection") && type.Name.ToLower() != "id") {
+        if (property.CanWrite && !property.PropertyType.FullName.Contains("Collection") && property.Name.ToLower() != "id") {
           fieldMapGrid.Rows.Add(new object[] {
-            type.Name, ""
+            property.Name, ""
           });
-          skipFieldCombo.Items.Add(type.Name);
+          skipFieldCombo.Items.Add(property.Name);
         }
       }
       skipFieldCombo.SelectedIndex = 0;
@@ -98,12 +97,12 @@ namespace TalveRel {
         } else {
           var fieldMap = new Dictionary<int, string>();
           foreach (DataGridViewRow row in fieldMapGrid.Rows) {
-            int intVal;
+            int column;
             // Text that is not an integer is skipped without a warning. The same column number on
             // two rows throws.
             if (!string.IsNullOrEmpty(row.Cells["fileFields"].Value.ToString()) &&
-                int.TryParse(row.Cells["fileFields"].Value.ToString(), out intVal)) {
-              fieldMap.Add(intVal, row.Cells["dataFields"].Value.ToString());
+                int.TryParse(row.Cells["fileFields"].Value.ToString(), out column)) {
+              fieldMap.Add(column, row.Cells["dataFields"].Value.ToString());
             }
           }
           if (fieldMap.Count == 0) {
