@@ -10,15 +10,15 @@ using LorsaRix.BbCsStandardLib;
 namespace TalveRel
 {
     /// <summary>
-    /// Importer of vCalendar files.
+    /// Importer of iCalendar files.
     /// </summary>
     //<remarks>
-    // Using the vCalendar specifications (http://www.ietf.org/rfc/rfc2445.txt).
+    // Using the iCalendar specifications (http://www.ietf.org/rfc/rfc2445.txt).
     //</remarks>
     internal sealed class ICsImporter: Importer
     {
         /// <summary>
-        /// This class contains the data of to be imported designed in a way to suite the VCalendar.
+        /// This class contains the data of to be imported designed in a way to suite the iCalendar.
         /// </summary>
         public class EventData
         {
@@ -72,13 +72,13 @@ namespace TalveRel
         {
             using (StreamReader sr = new StreamReader(filePath, encoding))
             {
-                RegexCaptures rxDt = new RegexCaptures("^([^:]+):(.*)$", RegexOptions.IgnoreCase);
+                RegexCaptures rxLine = new RegexCaptures("^([^:]+):(.*)$", RegexOptions.IgnoreCase);
                 RegexCaptures rxRule = new RegexCaptures("^FREQ=(.+);INTERVAL=(\\d+)$", RegexOptions.IgnoreCase);
 
                 string[] dtFormats = new string[] { "yyyyMMdd", "yyyyMMdd\\THHmmss", "yyyyMMdd\\THHmmss\\Z" };
 
                 bool open = false;
-                EventData ef = null;
+                EventData eventData = null;
 
                 while (!sr.EndOfStream)
                 {
@@ -94,67 +94,66 @@ namespace TalveRel
                     {
                         if (s.ToUpper() == "END:VEVENT")
                         {
-                            if (ef.IsValid())
+                            if (eventData.IsValid())
                             {
-                                EventList.Add(ef);
+                                EventList.Add(eventData);
                             }
                             open = false;
                             continue;
                         }
 
-                        rxDt.Match(s);
-                        if (rxDt.IsMatched && rxDt.NrOfCaptures == 2)
+                        rxLine.Match(s);
+                        if (rxLine.IsMatched && rxLine.NrOfCaptures == 2)
                         {
-                            string key = rxDt[0].ToUpper();
-                            switch (key)
+                            switch (rxLine[0].ToUpper())
                             {
                                 case "SUMMARY": //The event name.
-                                    ef.Name = rxDt[1];
+                                    eventData.Name = rxLine[1];
                                     break;
 
                                 case "DTSTART":
                                 case "DTSTART;VALUE=DATE": //The start date for the event.
-                                    ef.Start = DateTime.ParseExact(rxDt[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
+                                    eventData.Start = DateTime.ParseExact(rxLine[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
                                     break;
 
                                 case "CATEGORIES":  //The event type.
-                                    ef.EventType = rxDt[1];
+                                    eventData.EventType = rxLine[1];
                                     break;
 
                                 case "X-WD-CALC-AGE":   //Program specific boolean field for enabling calculation of age of person an event is associated with.
-                                    ef.CalcAge = (rxDt[1].ToUpper() == "TRUE");
+                                    eventData.CalcAge = (rxLine[1].ToUpper() == "TRUE");
                                     break;
 
                                 case "X-WD-NEXT-ALARM;VALUE=DATE":  //The date of the occurrence of the next alarm.
-                                    ef.NextOcc = DateTime.ParseExact(rxDt[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
-                                    ef.AllDay = true;
+                                    eventData.NextOcc = DateTime.ParseExact(rxLine[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
+                                    eventData.AllDay = true;
                                     break;
 
                                 case "X-WD-NEXT-ALARM;VALUE=DATE-TIME":  //The date and time of the occurrence of the next alarm.
-                                    ef.NextOcc = DateTime.ParseExact(rxDt[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
-                                    ef.AllDay = false;
+                                    eventData.NextOcc = DateTime.ParseExact(rxLine[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
+                                    eventData.AllDay = false;
                                     break;
 
                                 case "CREATED": //The date with time to indicate when this event record was created.
-                                    ef.Created = DateTime.ParseExact(rxDt[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
+                                    eventData.Created = DateTime.ParseExact(rxLine[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
                                     break;
 
                                 case "LAST-MODIFIED":   //The date with time to indicate when this event record was modified.
-                                    ef.Changed = DateTime.ParseExact(rxDt[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
+                                    eventData.Changed = DateTime.ParseExact(rxLine[1], dtFormats, null, DateTimeStyles.AllowWhiteSpaces);
                                     break;
 
                                 case "RRULE":   //The recurrent rule to specify how often this event is supposed to reoccur.
-                                    rxRule.Match(rxDt[1]);
-                                    int s2;
-                                    if (rxRule.IsMatched && int.TryParse(rxRule[1], out s2))
+                                    rxRule.Match(rxLine[1]);
+                                    int interval;
+                                    if (rxRule.IsMatched && int.TryParse(rxRule[1], out interval))
                                     {
-                                        ef.Frequency = rxRule[0].ToLower();
-                                        ef.Step = s2;
+                                        eventData.Frequency = rxRule[0].ToLower();
+                                        eventData.Step = interval;
                                     }
                                     break;
 
                                 case "DESCRIPTION": //The descriptive comment.
-                                    ef.Obs = rxDt[1];
+                                    eventData.Obs = rxLine[1];
                                     break;
 
                                 default:
@@ -169,7 +168,7 @@ namespace TalveRel
                     }
                     if (s.ToUpper() == "BEGIN:VEVENT")
                     {
-                        ef = new EventData();
+                        eventData = new EventData();
                         open = true;
                         continue;
                     }
@@ -187,27 +186,27 @@ namespace TalveRel
             // enlisted connection, which waits on the first one's lock. SaveChanges alone writes
             // all the new events in one transaction.
             {
-                foreach (var ef in EventList)
+                foreach (var eventData in EventList)
                 {
                     bool import = true;
 
                     switch (impType)
                     {
                         case ImportTypes.SKIP_EXISTING_NAMEDATA:   //Based on name and next date of occurrence.
-                            import = Program.TrEnt.Events.Where(e => e.Name == ef.Name && e.Alarm.Next_occurrence == ef.NextOcc).Count()==0;
+                            import = Program.TrEnt.Events.Where(e => e.Name == eventData.Name && e.Alarm.Next_occurrence == eventData.NextOcc).Count()==0;
                             break;
                         case ImportTypes.SKIP_EXISTING_NAMES:   //Based on name only.
-                            import = Program.TrEnt.Events.Where(e => e.Name == ef.Name).Count()==0;
+                            import = Program.TrEnt.Events.Where(e => e.Name == eventData.Name).Count()==0;
                             break;
                         default:    //Always import.
                             break;
                     }
                     if (import)
                     {
-                        var ets = Program.TrEnt.Event_types.Where(et => et.Name == ef.EventType);
+                        var ets = Program.TrEnt.Event_types.Where(et => et.Name == eventData.EventType);
 
-                        var evType = (ets.Count() == 1) ? ets.Single() : Program.TrEnt.Event_types.Local.FirstOrDefault(et => et.Name == ef.EventType) ?? new Event_types() { Name = ef.EventType };
-                        var fs = Program.TrEnt.Frequencies.Where(f => f.Name.ToLower() == ef.Frequency);
+                        var evType = (ets.Count() == 1) ? ets.Single() : Program.TrEnt.Event_types.Local.FirstOrDefault(et => et.Name == eventData.EventType) ?? new Event_types() { Name = eventData.EventType };
+                        var fs = Program.TrEnt.Frequencies.Where(f => f.Name.ToLower() == eventData.Frequency);
 
                         Frequency fr;
                         if (fs.Count() == 1)
@@ -217,31 +216,31 @@ namespace TalveRel
                         else
                         {
                             fr = yearly;
-                            ef.Step = 1;
+                            eventData.Step = 1;
                         }
 
-                        var e_new = new Event
+                        var newEvent = new Event
                         {
-                            Name = ef.Name,
+                            Name = eventData.Name,
                             Event_types = evType,
-                            Calc_age = ef.CalcAge,
-                            All_day = ef.AllDay,
+                            Calc_age = eventData.CalcAge,
+                            All_day = eventData.AllDay,
 
                             Alarm = new Alarm
                             {
-                                Start_date = ef.Start,
-                                Next_occurrence = ef.NextOcc,
-                                Alarm_date = ef.NextOcc.AddMinutes(-fr.Default_alarm_lead_time),
-                                Creation_date = ef.Created,
-                                Change_date = ef.Changed,
-                                Obs = ef.Obs,
+                                Start_date = eventData.Start,
+                                Next_occurrence = eventData.NextOcc,
+                                Alarm_date = eventData.NextOcc.AddMinutes(-fr.Default_alarm_lead_time),
+                                Creation_date = eventData.Created,
+                                Change_date = eventData.Changed,
+                                Obs = eventData.Obs,
                                 Frequency = fr,
-                                Step = ef.Step,
+                                Step = eventData.Step,
                                 Active = true,
                                 Alarm_lead_time = fr.Default_alarm_lead_time
                             }
                         };
-                        Program.TrEnt.Events.Add(e_new);
+                        Program.TrEnt.Events.Add(newEvent);
                         importCount++;
                     }
                 }
