@@ -12,13 +12,13 @@ namespace TalveRel
     {
         private readonly List<YM> list = new List<YM>();
 
-        public bool Contains(int y, int m) => list.Any(ym => ym.year == y && ym.month == m); // sprawdzenie czy wĹ‚aĹ›nie przeglÄ…dany miesiÄ…c zostaĹ‚ juĹĽ doĹ‚adowany
+        public bool Contains(int y, int m) => list.Any(ym => ym.year == y && ym.month == m); // sprawdzenie czy właśnie przeglądany miesiąc został już doładowany
 
         public void Add(int y, int m)
         {
             // Duplicates are ignored. Lookups scan the list linearly.
             if (!Contains(y, m))
-                list.Add(new YM { year = y, month = m }); // pamiÄ™tam Ĺĺże ten rok i miesiÄ…c byĹ‚ juĹĽ przetwarzany
+                list.Add(new YM { year = y, month = m }); // pamiętam, że ten rok i miesiąc był już przetwarzany
         }
 
         public void Clear() => list.Clear();
@@ -36,7 +36,7 @@ namespace TalveRel
     /// </summary>
     public class LogFields
     {
-        private const int ShortTxtMaxLengh = 80;
+        private const int ShortTxtMaxLength = 80;
         private string txt;
         private string shortTxt;
 
@@ -52,8 +52,8 @@ namespace TalveRel
             set
             {
                 txt = value ?? "";
-                shortTxt = txt.Substring(0, Math.Min(ShortTxtMaxLengh, txt.Length)).Replace(Environment.NewLine, " ").Trim();
-                if (txt.Length > ShortTxtMaxLengh)
+                shortTxt = txt.Substring(0, Math.Min(ShortTxtMaxLength, txt.Length)).Replace(Environment.NewLine, " ").Trim();
+                if (txt.Length > ShortTxtMaxLength)
                     shortTxt += " ...";
             }
         }
