@@ -21,19 +21,19 @@ namespace TalveRel
 
     public class InfoFieldsComparer : IEqualityComparer<InfoFields>
     {
-        public bool Equals(InfoFields b1, InfoFields b2)
+        public bool Equals(InfoFields x, InfoFields y)
         {
             // A null on either side counts as unequal, even when both are null.
-            if (b1 == null || b2 == null)
+            if (x == null || y == null)
                 return false;
 
             // Identity is the Id alone; Title and keywords are ignored.
-            return b1.Id == b2.Id;
+            return x.Id == y.Id;
         }
 
-        public int GetHashCode(InfoFields b)
+        public int GetHashCode(InfoFields obj)
         {
-            return (b == null ? 0 : b.Id.GetHashCode());
+            return (obj == null ? 0 : obj.Id.GetHashCode());
         }
     }
 }
