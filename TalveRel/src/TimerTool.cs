@@ -160,14 +160,14 @@ namespace TalveRel
             }
 
             // The large displays copy the text that was just formatted.
-            if (t1 != null)
+            if (bigTimerDisplay != null)
             {
-                t1.Contents = timerValue.Text;
+                bigTimerDisplay.Contents = timerValue.Text;
             }
 
-            if (t2 != null)
+            if (bigCountdownDisplay != null)
             {
-                t2.Contents = countdownValue.Text;
+                bigCountdownDisplay.Contents = countdownValue.Text;
             }
         }
 
@@ -179,23 +179,23 @@ namespace TalveRel
             NoSleepChangedEvent?.Invoke(desiredNoSleep = noSleep.Checked);
         }
 
-        private BigTimer t1;
-        private BigTimer t2;
+        private BigTimer bigTimerDisplay;
+        private BigTimer bigCountdownDisplay;
         private void bigTimer_Click(object sender, EventArgs e)
         {
-            if (t1 != null)
+            if (bigTimerDisplay != null)
             {
-                t1.Activate();
+                bigTimerDisplay.Activate();
             }
             else
             {
-                t1 = new BigTimer {Owner = this};
-                t1.FormClosed += (closedSender, closedArgs) =>
+                bigTimerDisplay = new BigTimer {Owner = this};
+                bigTimerDisplay.FormClosed += (closedSender, closedArgs) =>
                 {
-                    t1 = null;
+                    bigTimerDisplay = null;
                     // Once both large displays are closed, this restores the choice the user made
                     // before a large display forced keep-awake on.
-                    if (t2 == null && desiredNoSleep != noSleep.Checked)
+                    if (bigCountdownDisplay == null && desiredNoSleep != noSleep.Checked)
                     {
                         noSleep.Checked = desiredNoSleep;
                     }
@@ -209,23 +209,23 @@ namespace TalveRel
                     noSleep.Checked = true;
                     desiredNoSleep = false;
                 }
-                t1.Show();
+                bigTimerDisplay.Show();
             }
         }
 
         private void bigCountdown_Click(object sender, EventArgs e)
         {
-            if (t2 != null)
+            if (bigCountdownDisplay != null)
             {
-                t2.Activate();
+                bigCountdownDisplay.Activate();
             }
             else
             {
-                t2 = new BigTimer {Owner = this};
-                t2.FormClosed += (closedSender, closedArgs) =>
+                bigCountdownDisplay = new BigTimer {Owner = this};
+                bigCountdownDisplay.FormClosed += (closedSender, closedArgs) =>
                 {
-                    t2 = null;
-                    if (t1 == null && desiredNoSleep != noSleep.Checked)
+                    bigCountdownDisplay = null;
+                    if (bigTimerDisplay == null && desiredNoSleep != noSleep.Checked)
                     {
                         noSleep.Checked = desiredNoSleep;
                     }
@@ -236,7 +236,7 @@ namespace TalveRel
                     noSleep.Checked = true;
                     desiredNoSleep = false;
                 }
-                t2.Show();
+                bigCountdownDisplay.Show();
             }
         }
 
