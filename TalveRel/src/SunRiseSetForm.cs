@@ -22,7 +22,7 @@ namespace TalveRel
         /// <summary>
         /// Filled by SetCityInfo from the selected city's row and read by SetSunTimeInfo.
         /// </summary>
-        private double lon, lat, off, dst;
+        private double lon, lat, gmtOffset, dstShift;
         private TimeZoneInfo zone;
         private readonly DbOperationsSqlite db = new DbOperationsSqlite(DbOperationsSqlite.BuildConnectionString(Program.GeonamesDbPath, true, ""));
         NameId selectedCountry = null;
@@ -111,7 +111,7 @@ namespace TalveRel
                 // The capital is matched by city name; if no city of that country has that name,
                 // the most populous city is used.
                 var row = db.GetRow("select c.id, c.name from cities c, countries t where c.country_id=t.id and t.id=@country and t.capital=c.name", new Dictionary<string, object> { { "@country", this.selectedCountry.id } });
-                if (row.Count==0) // there is no relation between country and its capital city, take capital name heuristically.
+                if (row.Count==0) // no city bears the capital's name: take the most populous one
                     row = db.GetRow("select id, name from cities where country_id=@country order by population desc limit 1", new Dictionary<string, object> { { "@country", this.selectedCountry.id } });
                 if (row.Count == 0)
                     throw new InvalidOperationException("Geoname database is corrupt, try to reinstall application");
@@ -133,14 +133,14 @@ namespace TalveRel
             string[] langs = countryInfo["languages"].Split(new char[] { ',', ';' });
             for (int i = 0; i < langs.Length;++i)
             {
-                string ssr = langs[i];
-                rc.Match(ssr);
+                string langCode = langs[i];
+                rc.Match(langCode);
                 if (rc.IsMatched)
-                    ssr = rc.Captures[0];
-                if (ssr.Length == 2)
-                    sb.AppendFormat("{0}, ", this.db.GetElement("select name from languagecodes where code2=@code", new Dictionary<string, object> { { "@code", ssr } }));
-                else if (ssr.Length == 3)
-                    sb.AppendFormat("{0}, ", this.db.GetElement("select name from languagecodes where code=@code", new Dictionary<string, object> { { "@code", ssr } }));
+                    langCode = rc.Captures[0];
+                if (langCode.Length == 2)
+                    sb.AppendFormat("{0}, ", this.db.GetElement("select name from languagecodes where code2=@code", new Dictionary<string, object> { { "@code", langCode } }));
+                else if (langCode.Length == 3)
+                    sb.AppendFormat("{0}, ", this.db.GetElement("select name from languagecodes where code=@code", new Dictionary<string, object> { { "@code", langCode } }));
             }
             // Drops the trailing ", " left by the last language.
             if (sb.Length >= 2)
@@ -169,8 +169,8 @@ namespace TalveRel
             // prepare for calculating sunrise/sunset
             this.lon = double.Parse(cityInfo["longitude"]);
             this.lat = double.Parse(cityInfo["latitude"]);
-            this.off = double.Parse(cityInfo["gmt_offset"]);
-            this.dst = double.Parse(cityInfo["dst_offset"]) - this.off;
+            this.gmtOffset = double.Parse(cityInfo["gmt_offset"]);
+            this.dstShift = double.Parse(cityInfo["dst_offset"]) - this.gmtOffset;
             // The zone is named as in the tz database; a system without that name (Windows) keeps
             // judging by its own local rules.
             this.zone = TimeZoneInfo.GetSystemTimeZones().FirstOrDefault(z => z.Id == cityInfo["timezone_name"]) ?? TimeZoneInfo.Local;
@@ -187,17 +187,17 @@ namespace TalveRel
             DateTime sunrise = DateTime.MinValue, sunset = sunrise;
             bool sunriseTimeOk = false, sunsetTimeOk = false;
             // On failure the previous sun times stay in the grid.
-            if (!SunTimes.Instance.CalculateSunRiseSetTimes(this.lat, this.lon, this.off, this.dateTimePicker.Value, ref sunrise, ref sunset, ref sunriseTimeOk, ref sunsetTimeOk))
+            if (!SunTimes.Instance.CalculateSunRiseSetTimes(this.lat, this.lon, this.gmtOffset, this.dateTimePicker.Value, ref sunrise, ref sunset, ref sunriseTimeOk, ref sunsetTimeOk))
             {
                 Alerts.Error("Can not calculate Sunrise and Sunset times");
                 return;
             }
             // The city's own time zone rules tell whether its daylight saving time is on that day;
-            // off holds only the standard GMT offset, and dst what daylight saving adds to it.
+            // gmtOffset holds only the standard GMT offset, and dstShift what daylight saving adds to it.
             if (sunriseTimeOk && zone.IsDaylightSavingTime(sunrise))
-                sunrise = sunrise.AddHours(dst);
+                sunrise = sunrise.AddHours(dstShift);
             if (sunsetTimeOk && zone.IsDaylightSavingTime(sunset))
-                sunset = sunset.AddHours(dst);
+                sunset = sunset.AddHours(dstShift);
             // A missing sunrise counts from 00:00:00 and a missing sunset up to 23:59:59. E.g.
             // sunrise 06:30 and sunset 19:45 give a day of 13:15 and a night of 10:45; with
             // neither, the day is 23:59:59 and the night 00:00:01.
