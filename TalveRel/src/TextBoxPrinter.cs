@@ -14,7 +14,7 @@ namespace TalveRel {
 		private static Font printFont = new Font( "Arial", 10 );
 
 		/// <summary>
-		/// An <see cref="int"/> containing the number representing the last line to print from the <see cref="TextBox"/>.
+		/// An <see cref="int"/> containing the number representing the next line to print from the <see cref="TextBox"/>.
 		/// </summary>
 		private static int lineIndex = 0;
 
@@ -32,12 +32,12 @@ namespace TalveRel {
 			Print( tBox, "" );
 		}
 
-		public static void Print( this TextBox tBox, string tit ) {
+		public static void Print( this TextBox tBox, string titleText ) {
 			// Resets the shared state for each job; pages are then pulled one after another
 			// through PrintPage.
 			lineIndex = 0;
 			textBox = tBox;
-			title = tit;
+			title = titleText;
 			var dlg = new PrintDialog();
 			// Page ranges and selection are turned off because NextLine always walks every line
 			// from the start.
@@ -71,9 +71,9 @@ namespace TalveRel {
 		/// <param name="sender">An <see cref="object"/> representing the sender of the event.</param>
 		/// <param name="ev">A <see cref="PrintPageEventArgs"/> containing args for the <see cref="PrintDocument"/>.</param>
 		private static void PrintPage( object sender, PrintPageEventArgs ev ) {
-			int leftMargin = (int)Math.Round( (double)ev.MarginBounds.Left );
-			int topMargin = (int)Math.Round( (double)ev.MarginBounds.Top );
-			int textWidth = (int)Math.Round( (double)ev.MarginBounds.Width );
+			int leftMargin = ev.MarginBounds.Left;
+			int topMargin = ev.MarginBounds.Top;
+			int textWidth = ev.MarginBounds.Width;
 			int lineHeight = (int)Math.Round( printFont.GetHeight( ev.Graphics ) );
 			// Whole lines that fit the margin height. For example, 1000 units over a 16-unit font
 			// gives 62.
@@ -89,7 +89,7 @@ namespace TalveRel {
 				position = 3;
 			}
 
-			var line = (string)null;
+			string line = null;
 			while( position < linesPerPage && ( line = NextLine() ) != null ) {
 				// A line wider than the margin wraps at words; it takes the line heights that cover its
 				// height as DrawString lays it out in the margin width. Max keeps empty lines at 1.
