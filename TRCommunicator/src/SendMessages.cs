@@ -84,10 +84,10 @@ namespace TalveRel {
             }
 
             // The settings table must hold exactly one row; Single throws otherwise.
-            Setting g = Program.TrCommEnt.Settings.Select(s => s).Single();
+            Setting setting = Program.TrCommEnt.Settings.Single();
             if(sendEmail.Checked) {
                 // Empty strings count as unset; a missing port blocks email entirely.
-                if(g.Smtp_server == "" || !g.Smtp_port.HasValue ||g.Mail == "") {
+                if(setting.Smtp_server == "" || !setting.Smtp_port.HasValue ||setting.Mail == "") {
                     Alerts.Error("Must set Server, Port and From address");
                     return;
                 }
@@ -109,34 +109,33 @@ namespace TalveRel {
 
             // Maps type names to ids. The names "email", "print" and "save_pdf" are looked up
             // later and must exist, or the indexer throws.
-            IQueryable<Message_types> lst = Program.TrCommEnt.Message_types.Select(t => t);
-            Dictionary<string, long> msgIds = new Dictionary<string, long>();
-            foreach(var e2 in lst) {
-                msgIds[e2.Name] = e2.Id;
+            Dictionary<string, long> msgTypeIds = new Dictionary<string, long>();
+            foreach(var msgType in Program.TrCommEnt.Message_types) {
+                msgTypeIds[msgType.Name] = msgType.Id;
             }
             
 
 
             SmtpClient smtpClient = null;
             Stampa.ReportDocument doc = null;
-            Hashtable htab = null;
+            Hashtable parameters = null;
             // Date stamp added to PDF file names, as four-digit year, month, day.
             string ts = DateTime.Now.ToString("yyyyMMdd");
             Attachment att = null;
             Bitmap logo = null;
             if(sendEmail.Checked) {
-                smtpClient = new SmtpClient(g.Smtp_server, g.Smtp_port.Value) {
+                smtpClient = new SmtpClient(setting.Smtp_server, setting.Smtp_port.Value) {
                     DeliveryMethod = SmtpDeliveryMethod.Network,
                     UseDefaultCredentials = false
                 };
                 // Credentials are set only when both user and password are non-empty; otherwise
                 // none are sent, as default credentials are off.
-                if(g.Smtp_user != "" && g.Smtp_pass != "") {
-                    smtpClient.Credentials = new NetworkCredential(g.Smtp_user, g.Smtp_pass);
+                if(setting.Smtp_user != "" && setting.Smtp_pass != "") {
+                    smtpClient.Credentials = new NetworkCredential(setting.Smtp_user, setting.Smtp_pass);
                 }
                 // A null setting leaves the client's own SSL default.
-                if(g.Smtp_ssl.HasValue) {
-                    smtpClient.EnableSsl = g.Smtp_ssl.Value;
+                if(setting.Smtp_ssl.HasValue) {
+                    smtpClient.EnableSsl = setting.Smtp_ssl.Value;
                 }
                 // One attachment object is built here and added to every message in the loop, its
                 // stream rewound before each, so every message carries the whole file.
@@ -153,9 +152,9 @@ namespace TalveRel {
             if(print.Checked || savePdf.Checked) {
                 doc = new Stampa.ReportDocument();
                 doc.setXML(System.IO.Path.Combine(AppInfo.GetInstance().ExeDirectory, "template.xml"));
-                htab = new Hashtable();
-                htab["Footer"] = g.Footer;
-                htab["Header"] = g.Header;
+                parameters = new Hashtable();
+                parameters["Footer"] = setting.Footer;
+                parameters["Header"] = setting.Header;
 
                 if(File.Exists(Program.LogoPath)) {
                     logo = new Bitmap(Program.LogoPath);
@@ -165,9 +164,9 @@ namespace TalveRel {
             // The print dialog is shown once, before the loop. Cancelling it unchecks Print, so
             // nothing is printed and that choice is saved below.
             if(print.Checked) {
-                PrintDialog printDialog1 = new PrintDialog();
-                printDialog1.Document = doc;
-                DialogResult result = printDialog1.ShowDialog();
+                PrintDialog printDialog = new PrintDialog();
+                printDialog.Document = doc;
+                DialogResult result = printDialog.ShowDialog();
                 if(result != DialogResult.OK) {
                     print.Checked = false;
                 }
@@ -190,28 +189,28 @@ namespace TalveRel {
                     string msg = Regex.Replace(message, "{NAME}", c.Name);
                     // Contacts with an empty email get no mail but are still printed or saved.
                     if(sendEmail.Checked && c.Email != "") {
-                        MailMessage mm = new MailMessage(g.Mail, c.Email, subject.Text, msg);
+                        MailMessage mm = new MailMessage(setting.Mail, c.Email, subject.Text, msg);
                         if(att != null) {
                             att.ContentStream.Position = 0;
                             mm.Attachments.Add(att);
                         }
                         smtpClient.Send(mm);
-                        RegMsgHist(c.Guid, msgIds["email"]);
+                        RegMsgHist(c.Guid, msgTypeIds["email"]);
                     }
                     if(print.Checked || savePdf.Checked) {                    
-                        htab["Message"] = msg;
-                        htab["Address"] = c.Lastname + " " + c.Firstname + Environment.NewLine + c.Address;
-                        doc.SetParameters(htab);
+                        parameters["Message"] = msg;
+                        parameters["Address"] = c.Lastname + " " + c.Firstname + Environment.NewLine + c.Address;
+                        doc.SetParameters(parameters);
                         if(print.Checked) {
                             doc.Print();
-                            RegMsgHist(c.Guid, msgIds["print"]);
+                            RegMsgHist(c.Guid, msgTypeIds["print"]);
                         }
                         if(savePdf.Checked) {
                             // The file name is the folder, the contact name with all but letters,
                             // digits, '_', '-' and '.' removed, and the date, e.g. "A. B-C" becomes
                             // "A.B-C_" plus the stamp plus ".pdf".
                             doc.SerializeToPdfFile(string.Format("{0}{1}{2}_{3}.pdf", pdfFolder.Text, Path.DirectorySeparatorChar, Regex.Replace(c.Name, @"[^\w\-_\.]", "", RegexOptions.IgnoreCase), ts));
-                            RegMsgHist(c.Guid, msgIds["save_pdf"]);
+                            RegMsgHist(c.Guid, msgTypeIds["save_pdf"]);
                         }
                     }
                 }
