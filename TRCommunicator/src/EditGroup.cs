@@ -16,7 +16,7 @@ namespace TalveRel
         private System.ComponentModel.IContainer components;
         private Button ok;
         private Button cancel;
-        private DataGridView sqlGrid;
+        private DataGridView groupGrid;
         private BindingSource groupBindingSource;
         private DataGridViewTextBoxColumn idDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn nameDataGridViewTextBoxColumn;
@@ -34,14 +34,14 @@ namespace TalveRel
             // The grid edits the group objects loaded here, in a list of its own whose deleted rows
             // ok_Click deletes; changes reach the store only through SaveChanges there.
             groups = Program.TrCommEnt.Groups.OrderBy(g => g.Name).ToList();
-            sqlGrid.DataSource = new System.ComponentModel.BindingList<Group>(groups.ToList());
+            groupGrid.DataSource = new System.ComponentModel.BindingList<Group>(groups.ToList());
         }
 
         private void ok_Click(object sender, EventArgs e)
         {
             // A group whose row was deleted is deleted with its memberships, as the store does not
             // cascade.
-            foreach (var group in groups.Except((IList<Group>)sqlGrid.DataSource))
+            foreach (var group in groups.Except((IList<Group>)groupGrid.DataSource))
             {
                 Program.TrCommEnt.Contact_group_map.RemoveRange(Program.TrCommEnt.Contact_group_map.Where(m => m.Group_id == group.Id));
                 Program.TrCommEnt.Groups.Remove(group);
@@ -94,12 +94,12 @@ namespace TalveRel
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(EditGroup));
             ok = new Button();
             cancel = new Button();
-            sqlGrid = new DataGridView();
+            groupGrid = new DataGridView();
             idDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             obsDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             groupBindingSource = new BindingSource(components);
-            ((System.ComponentModel.ISupportInitialize)sqlGrid).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)groupGrid).BeginInit();
             ((System.ComponentModel.ISupportInitialize)groupBindingSource).BeginInit();
             SuspendLayout();
             // 
@@ -125,21 +125,21 @@ namespace TalveRel
             cancel.UseVisualStyleBackColor = true;
             cancel.Click += new EventHandler(cancel_Click);
             // 
-            // sqlGrid
+            // groupGrid
             // 
-            sqlGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            sqlGrid.AllowUserToAddRows = false;
-            sqlGrid.AutoGenerateColumns = false;
-            sqlGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            sqlGrid.Columns.AddRange(new DataGridViewColumn[] {
+            groupGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            groupGrid.AllowUserToAddRows = false;
+            groupGrid.AutoGenerateColumns = false;
+            groupGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            groupGrid.Columns.AddRange(new DataGridViewColumn[] {
                 idDataGridViewTextBoxColumn,
                 nameDataGridViewTextBoxColumn,
                 obsDataGridViewTextBoxColumn});
-            sqlGrid.DataSource = groupBindingSource;
-            sqlGrid.Location = new System.Drawing.Point(6, 7);
-            sqlGrid.Name = "sqlGrid";
-            sqlGrid.Size = new System.Drawing.Size(274, 278);
-            sqlGrid.TabIndex = 0;
+            groupGrid.DataSource = groupBindingSource;
+            groupGrid.Location = new System.Drawing.Point(6, 7);
+            groupGrid.Name = "groupGrid";
+            groupGrid.Size = new System.Drawing.Size(274, 278);
+            groupGrid.TabIndex = 0;
             // 
             // idDataGridViewTextBoxColumn
             // 
@@ -172,14 +172,14 @@ namespace TalveRel
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(287, 343);
-            Controls.Add(sqlGrid);
+            Controls.Add(groupGrid);
             Controls.Add(cancel);
             Controls.Add(ok);
             Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             Name = "EditGroup";
             ShowInTaskbar = false;
             Text = "Edit groups";
-            ((System.ComponentModel.ISupportInitialize)sqlGrid).EndInit();
+            ((System.ComponentModel.ISupportInitialize)groupGrid).EndInit();
             ((System.ComponentModel.ISupportInitialize)groupBindingSource).EndInit();
             ResumeLayout(false);
         }

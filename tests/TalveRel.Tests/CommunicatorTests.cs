@@ -121,7 +121,7 @@ namespace TalveRel.Tests
         /// </summary>
         private static EditGroup Edit(EditGroup edit, string name, bool deleteSecond)
         {
-            var grid = Get<DataGridView>(edit, "sqlGrid");
+            var grid = Get<DataGridView>(edit, "groupGrid");
             grid.Rows[0].Cells["nameDataGridViewTextBoxColumn"].Value = name;
             if (deleteSecond)
             {
