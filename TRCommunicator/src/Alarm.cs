@@ -51,7 +51,7 @@ namespace TalveRel
         /// </summary>
         public DateTime Alarm_date { get; set; }
         /// <summary>
-        /// In case of a previous alarm, in seconds
+        /// In case of a previous alarm, in minutes
         /// </summary>
         public int Alarm_lead_time { get; set; }
         public bool Active { get; set; }
