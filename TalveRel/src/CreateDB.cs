@@ -645,7 +645,7 @@ end"
                 return false;
             }
 
-            var allPasswords = Program.TrEnt.Passwords.Select(p => p).ToList();
+            var allPasswords = Program.TrEnt.Passwords.ToList();
             var masterPasswordRow = Program.TrEnt.Master_password.Single();
             // An entry that can't be decrypted (Decrypt shows the error and returns "") stops the
             // change before anything is re-encrypted, so no stored password is lost.

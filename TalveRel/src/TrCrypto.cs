@@ -154,7 +154,7 @@ namespace TalveRel
 
             var newKey = Pass2Key(pass);
 
-            var allPasswords = Program.TrEnt.Passwords.Select(p => p).ToList();
+            var allPasswords = Program.TrEnt.Passwords.ToList();
             var masterPasswordRow = Program.TrEnt.Master_password.Single();
             foreach (var entry in allPasswords)
             {
